@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Ixlevik.RpFramework.Server.Core;
+using Ixlevik.RpFramework.Server.Core.PackageManager;
 using Ixlevik.RpFramework.Math;
 using Ixlevik.Valdelin.StackManager.Address;
 using Ixlevik.Valdelin.ChassisManager;
@@ -305,7 +306,7 @@ namespace Ixlevik.Valdelin.StackManager
 			if(i_tsVersion.Equals("MARCH2014_SPEC"))
 				return 4;
 
-			throw new ValidationException( "Unspecified GTPv1 version %s", i_tsVersion );
+			throw new ValidationException( "Unspecified GTPv1 version {0}", i_tsVersion );
 		}
 
 		/// <summary>

@@ -7,7 +7,7 @@ using Ixlevik.RpFramework.Server.Core;
 namespace Ixlevik.Valdelin.StackManager
 {
     // all interaction with chassis manager is implemented in this class
-    public class StackDirectives
+    public class GTPNGIM
     {
         /// <summary>
         /// Builds one load directive per port and sends them all in a single call, so every port
@@ -82,7 +82,7 @@ namespace Ixlevik.Valdelin.StackManager
         /// port gets its own monitor bound to that port, without one the request is sent
         /// unmonitored.
         /// </summary>
-        public static void ApplyDirective(StackPlugin plugin, String directive, IMMonitorDelegate.ExecDelegate handler)
+        public static void ApplyDirective(StackPlugin plugin, String directive, IMMonitorDelegate.ExecDelegate handler = null)
         {
             ArrayList directiveList = new ArrayList();
             ArrayList portList = plugin.PortGroup.GetPortDescriptions();
@@ -109,7 +109,7 @@ namespace Ixlevik.Valdelin.StackManager
         /// Every tag is written inside the batch in array order, and every port receives the same
         /// list; an empty array sends an empty batch.
         /// </summary>
-        public static void ApplyDirective(StackPlugin plugin, Tag[] tags)
+        public static void ApplyDirective(StackPlugin plugin, params Tag[] tags)
         {
             ArrayList directiveList = new ArrayList();
             ArrayList portList = plugin.PortGroup.GetPortDescriptions();
