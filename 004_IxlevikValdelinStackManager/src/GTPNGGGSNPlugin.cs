@@ -274,7 +274,7 @@ namespace Ixlevik.Valdelin.StackManager
 
         public virtual PropertyObjectList[] SecondaryRangeLists
         {
-            get { return null; }
+            get { return new PropertyObjectList[] { m_apRangeList }; }
         }
 
         // Returns -1 for a null list, or for a target whose type cannot be stored in that list,

@@ -6,7 +6,6 @@ using Ixlevik.RpFramework.Metaschema;
 using Ixlevik.RpFramework.Server.Core;
 using Ixlevik.RpFramework.Server.Core.PackageManager;
 using Ixlevik.Valdelin.StackManager.OnionFsmLayers;
-using System.Collections.ObjectModel;
 using Ixlevik.Valdelin.StackManager.Fsm;
 
 namespace Ixlevik.Valdelin.StackManager

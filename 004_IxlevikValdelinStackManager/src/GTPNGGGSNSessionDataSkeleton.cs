@@ -215,12 +215,12 @@ namespace Ixlevik.Valdelin.StackManager
             return base.EventMatcher(i_context);
         }
 
-        public static PackageManager.ClassInfo _classInfo
+        public static Ixlevik.RpFramework.Server.Core.PackageManager.ClassInfo _classInfo
         {
             get
             {
                 ArrayList flatMethods= new ArrayList();
-                return new PackageManager.ClassInfo(IpSessionDataSkeleton._classInfo, typeof(GTPNGGGSNSessionData), 1, false, flatMethods, "");
+                return new Ixlevik.RpFramework.Server.Core.PackageManager.ClassInfo(IpSessionDataSkeleton._classInfo, typeof(GTPNGGGSNSessionData), 1, false, flatMethods, "");
             }
         }
 
@@ -266,12 +266,12 @@ namespace Ixlevik.Valdelin.StackManager
             return base.EventMatcher(i_context);
         }
 
-        public static PackageManager.ClassInfo _classInfo
+        public static Ixlevik.RpFramework.Server.Core.PackageManager.ClassInfo _classInfo
         {
             get
             {
                 ArrayList flatMethods= new ArrayList();
-                return new PackageManager.ClassInfo(LayerPluginSkeleton._classInfo, typeof(GTPNGPCRFPlugin), 1, false, flatMethods, "");
+                return new Ixlevik.RpFramework.Server.Core.PackageManager.ClassInfo(LayerPluginSkeleton._classInfo, typeof(GTPNGPCRFPlugin), 1, false, flatMethods, "");
             }
         }
  

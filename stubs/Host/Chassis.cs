@@ -33,9 +33,9 @@ namespace Ixlevik.Valdelin.ChassisManager
             this.port = port;
         }
 
-        public string UniqueId { get { return String.Format("{0}/{1}/{2}", chassis, card, port); } }
+        public string uniquePortId { get { return String.Format("{0}/{1}/{2}", chassis, card, port); } }
 
-        public override string ToString() { return UniqueId; }
+        public override string ToString() { return uniquePortId; }
 
         /// <summary>Keeps the request and, when it is monitored, answers it.</summary>
         public void Receive(IMDirective request)

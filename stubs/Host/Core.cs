@@ -141,6 +141,13 @@ namespace Ixlevik.RpFramework.Server.Core
 
         public ServerObjectBase Parent;
 
+        /// <summary>Who refers to an object.</summary>
+        public class ReferenceInfo
+        {
+            public readonly ServerObjectBase Referrer;
+            public ReferenceInfo(ServerObjectBase referrer) { Referrer = referrer; }
+        }
+
         public event ValueChangeHandler ValueChanged;
 
         public object SyncRoot { get { return m_syncRoot; } }
@@ -232,12 +239,12 @@ namespace Ixlevik.RpFramework.Server.Core
 
         public ServerObjectBase Owner { get { return m_owner; } }
 
-        public SchemaProperty schema
+        public Schema schema
         {
             get
             {
                 PropertyMetadata metadata = m_owner.GetMetadata(m_name);
-                return metadata != null ? metadata.Schema : new SchemaProperty { Name = m_name, Help = m_name, Description = m_name };
+                return metadata != null ? metadata.Schema : new Schema { Name = m_name, Help = m_name, Description = m_name };
             }
         }
 
@@ -375,12 +382,12 @@ namespace Ixlevik.RpFramework.Server.Core
     public class PropertyObjectList : Property, IList
     {
         private readonly ArrayList m_items = new ArrayList();
-        public readonly Type ItemType;
+        public readonly Type ElementType;
 
         public event System.ComponentModel.ListChangedEventHandler ListChanging;
         public event System.ComponentModel.ListChangedEventHandler ListChanged;
 
-        public PropertyObjectList(ServerObjectBase owner, string name, Type itemType) : base(owner, name) { ItemType = itemType; }
+        public PropertyObjectList(ServerObjectBase owner, string name, Type itemType) : base(owner, name) { ElementType = itemType; }
         public PropertyObjectList(ServerObjectBase owner, string name) : this(owner, name, typeof(ServerObjectBase)) { }
 
         private void Raise(System.ComponentModel.ListChangedEventHandler handler, System.ComponentModel.ListChangedType type, int index)
@@ -456,6 +463,7 @@ namespace Ixlevik.RpFramework.Server.Core
         public void CopyTo(Array array, int index) { m_items.CopyTo(array, index); }
         public IEnumerator GetEnumerator() { return ((ArrayList)m_items.Clone()).GetEnumerator(); }
         public object[] ToArray() { return m_items.ToArray(); }
+        public Array ToArray(Type type) { return m_items.ToArray(type); }
     }
 }
 

@@ -12,6 +12,7 @@ namespace Ixlevik.Valdelin.StackManager.Fsm
     {
         public readonly string Name;
         public readonly int Id;
+        public int Rank { get { return Id; } }
         public readonly List<FsmTransition> Transitions = new List<FsmTransition>();
 
         public FsmState(string name, int id)
@@ -121,9 +122,10 @@ namespace Ixlevik.Valdelin.StackManager.Fsm
         public readonly object Target;
         public readonly FsmModel Model;
         public FsmState State;
+        public FsmState CurrentState { get { return State; } }
         public event Action<FsmObject, FsmTransition> StateChanged;
 
-        public FsmObject(object target, FsmModel model)
+        public FsmObject(FsmModel model, int timeout, object target, IFsmLayer layer)
         {
             Target = target;
             Model = model;

@@ -12,6 +12,7 @@ namespace Ixlevik.RpFramework.Metaschema
     [AttributeUsage(AttributeTargets.Property)] public class SerializablePropertyAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Property)] public class SynchronizedAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Property)] public class RuntimeOnlyAttribute : Attribute { }
+    [AttributeUsage(AttributeTargets.Property)] public class ShadowedAttribute : Attribute { }
 
     [AttributeUsage(AttributeTargets.Property)]
     public class HelpAttribute : Attribute
@@ -39,7 +40,7 @@ namespace Ixlevik.RpFramework.Metaschema
     public class ChoicesAttribute : Attribute
     {
         public readonly object[] Values;
-        public ChoicesAttribute(bool editable, object[] values) { Values = values; }
+        public ChoicesAttribute(bool editable, params object[] values) { Values = values; }
     }
 
     /// <summary>Dictionary that callers can only read.</summary>
@@ -56,16 +57,23 @@ namespace Ixlevik.RpFramework.Metaschema
     }
 
     /// <summary>The schema of one property: what its attributes say.</summary>
-    public class SchemaProperty
+    public class Schema
     {
         public string Name;
         public string Help;
         public string Description;
         public object Default;
-        public object[] Choices;
+        public List<Choice> Choices = new List<Choice>();
+
+        /// <summary>One allowed value: its label, value and description.</summary>
+        public class Choice
+        {
+            public string Label, Description;
+            public object Value;
+        }
     }
 
-    public class SchemaInt : SchemaProperty
+    public class SchemaInt : Schema
     {
         public long Min = long.MinValue;
         public long Max = long.MaxValue;
@@ -75,12 +83,12 @@ namespace Ixlevik.RpFramework.Metaschema
     public class PropertyMetadata
     {
         public readonly PropertyInfo Info;
-        public readonly SchemaProperty Schema;
+        public readonly Schema Schema;
 
         public PropertyMetadata(PropertyInfo info)
         {
             Info = info;
-            Schema = info.PropertyType == typeof(long) || info.PropertyType == typeof(int) ? new SchemaInt() : new SchemaProperty();
+            Schema = info.PropertyType == typeof(long) || info.PropertyType == typeof(int) ? new SchemaInt() : new Schema();
             Schema.Name = info.Name;
             HelpAttribute help = (HelpAttribute)Attribute.GetCustomAttribute(info, typeof(HelpAttribute));
             DescriptionAttribute description = (DescriptionAttribute)Attribute.GetCustomAttribute(info, typeof(DescriptionAttribute));
@@ -90,7 +98,8 @@ namespace Ixlevik.RpFramework.Metaschema
             System.ComponentModel.DefaultValueAttribute def2 = (System.ComponentModel.DefaultValueAttribute)Attribute.GetCustomAttribute(info, typeof(System.ComponentModel.DefaultValueAttribute));
             Schema.Default = def != null ? def.Value : def2 != null ? def2.Value : null;
             ChoicesAttribute choices = (ChoicesAttribute)Attribute.GetCustomAttribute(info, typeof(ChoicesAttribute));
-            Schema.Choices = choices != null ? choices.Values : null;
+            for (int i = 0; choices != null && i + 1 < choices.Values.Length; i += 3)
+                Schema.Choices.Add(new Schema.Choice { Label = Convert.ToString(choices.Values[i]), Value = choices.Values[i + 1], Description = i + 2 < choices.Values.Length ? Convert.ToString(choices.Values[i + 2]) : "" });
             ValidationMinMaxAttribute minMax = (ValidationMinMaxAttribute)Attribute.GetCustomAttribute(info, typeof(ValidationMinMaxAttribute));
             SchemaInt schemaInt = Schema as SchemaInt;
             if (schemaInt != null && minMax != null)
@@ -145,6 +154,12 @@ namespace Ixlevik.RpFramework.Metaschema
         {
             Type = type;
             Properties = properties;
+        }
+
+        public Schema FindProperty(string name)
+        {
+            PropertyMetadata metadata;
+            return Properties.TryGetValue(name, out metadata) ? metadata.Schema : null;
         }
     }
 }

@@ -9,6 +9,7 @@ using Ixlevik.RpFramework.Metaschema;
 using Ixlevik.RpFramework.Server.Core;
 using Ixlevik.RpFramework.Server.Core.PackageManager;
 using Ixlevik.Valdelin.ChassisManager;
+using System.Linq;
 using Ixlevik.Valdelin.StackManager.Fsm;
 
 namespace Ixlevik.Valdelin.StackManager.Helper
@@ -34,9 +35,26 @@ namespace Ixlevik.Valdelin.StackManager.Helper
     }
 }
 
+// Namespaces that the plug-in's files import; the types it uses from them live elsewhere here.
 namespace Ixlevik.Valdelin.StackManager.Utils { internal static class NamespaceMarker { } }
 namespace Ixlevik.Valdelin.StackManager.Utils.ProtocolUtils { internal static class NamespaceMarker { } }
 namespace Ixlevik.Valdelin.StackMonitor.Egtp { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Helpers { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.XTypes { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Runtime { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.Instruments { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.Instruments.Protocols { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Client.Core { internal static class NamespaceMarker { } }
+namespace Ixlevik.Valdelin.StackManager.VxLAN { internal static class NamespaceMarker { } }
+namespace Ixlevik.Valdelin.StackManager.QoS { internal static class NamespaceMarker { } }
+namespace Ixlevik.Valdelin.StackManager.Link { internal static class NamespaceMarker { } }
+namespace Ixlevik.Valdelin.StackManager.OnionFsmLayers { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Config { internal static class NamespaceMarker { } }
+namespace Ixlevik.Valdelin.StackManager.Tracking { internal static class NamespaceMarker { } }
+namespace Ixlevik.Valdelin.StackManager.Server { internal static class NamespaceMarker { } }
+namespace Ixlevik.Valdelin.ChassisManager.Server { internal static class NamespaceMarker { } }
+namespace Ixlevik.Valdelin.StackManager.LacpInfoProvider { internal static class NamespaceMarker { } }
+namespace GTPNG.Common { internal static class NamespaceMarker { } }
 
 namespace Ixlevik.RpFramework.Server.Core
 {
@@ -51,8 +69,25 @@ namespace Ixlevik.RpFramework.Server.Core
     }
 }
 
+namespace Ixlevik.RpFramework.XProtocolObjectSkeleton
+{
+    public enum eValidateMode { Full, Partial }
+}
+
 namespace Ixlevik.Valdelin.StackManager
 {
+    using Ixlevik.RpFramework.XProtocolObjectSkeleton;
+
+    public enum eApplications { Rp, Internal }
+
+    [AttributeUsage(AttributeTargets.Class)] public class UseBaseStylesAttribute : Attribute { public UseBaseStylesAttribute(string[] styles) { } }
+    [AttributeUsage(AttributeTargets.Class)] public class PluginCategoryAttribute : Attribute { public PluginCategoryAttribute(string category) { } }
+    [AttributeUsage(AttributeTargets.Class)] public class PluginNameAttribute : Attribute { public readonly string Name; public PluginNameAttribute(string name) { Name = name; } }
+    [AttributeUsage(AttributeTargets.Class)] public class PluginApplicationsAttribute : Attribute { public PluginApplicationsAttribute(eApplications applications) { } }
+    [AttributeUsage(AttributeTargets.Class)] public class IncompatiblePluginTypesAttribute : Attribute { public IncompatiblePluginTypesAttribute(string[] types) { } }
+    [AttributeUsage(AttributeTargets.Class)] public class StackTitleOverrideAttribute : Attribute { public StackTitleOverrideAttribute(string title) { } }
+    [AttributeUsage(AttributeTargets.Class)] public class IsInternalAttribute : Attribute { public IsInternalAttribute(string value) { } }
+
     /// <summary>A block of a range's items placed on one port.</summary>
     public class PortSubrange
     {
@@ -74,11 +109,177 @@ namespace Ixlevik.Valdelin.StackManager
     {
     }
 
-    public class PluginStatPublisherDefs
+    /// <summary>Where the IP interfaces of a range are placed on one port.</summary>
+    public class IpDistributionInfo
     {
+        public PortDescription portDesc;
+        public long startingId;
+        public long count;
+        public int rangeId;
+        public RangeBase ipRange;
+    }
+
+    [Flags]
+    public enum eIpSubrangeFields { IpAddress = 1, InterfaceId = 2, MacAddress = 4, Vlans = 8 }
+
+    public class DualIPAddress
+    {
+        public readonly string Address;
+        public readonly bool IsIpV6;
+        public DualIPAddress(string address, bool isIpV6) { Address = address; IsIpV6 = isIpV6; }
+        public override string ToString() { return Address; }
+    }
+
+    /// <summary>One interface of a range on a port.</summary>
+    public class IpSubrangeInfo
+    {
+        public string portId, ipType, ipAddress, macAddress;
+        public int ipPrefix;
+        public long intId = -1;
+        public int outerVlanId = -1, innerVlanId = -1;
+        public DualIPAddress ipGateway;
+    }
+
+    public class IpSubrangeList : List<IpSubrangeInfo>
+    {
+    }
+
+    public class IpSubrangeListBuilder
+    {
+        public class InfoItem : IpSubrangeInfo { }
+
+        private readonly IpSubrangeList m_list = new IpSubrangeList();
+        public void Add(InfoItem item) { m_list.Add(item); }
+        public IpSubrangeList Get() { return m_list; }
+    }
+
+    /// <summary>A statistics publisher: its protocol name and the XML that defines its views.</summary>
+    public abstract class PluginStatPublisherDefs
+    {
+        public abstract string ProtocolValue { get; }
+        public abstract string XmlDefinitions { get; }
+
+        public class PluginInterfaceInfo
+        {
+            public PortDescription port;
+            public RangeBase range;
+            public int index, count, rangeId, interfaceId;
+        }
+
         public class ConfigInfo
         {
             public ArrayList interfaces = new ArrayList();
+        }
+    }
+
+    public class PluginStatPublisherDefsList : List<PluginStatPublisherDefs>
+    {
+    }
+
+    public class PackageInfo
+    {
+        public readonly string Location;
+        public PackageInfo(string location) { Location = location; }
+    }
+
+    /// <summary>The session: its plug-in registry, client log and stacks.</summary>
+    public class SMSession : IxLoadRestObject
+    {
+        private static readonly List<Type> ms_plugins = new List<Type>();
+        private static readonly Dictionary<Type, Type> ms_sessionDataTypes = new Dictionary<Type, Type>();
+        internal static readonly Dictionary<Type, Type> ms_portGroupDataTypes = new Dictionary<Type, Type>();
+        private readonly Dictionary<Type, SessionSpecificData> m_sessionData = new Dictionary<Type, SessionSpecificData>();
+
+        public static bool IsStandAlone = true;
+        public static readonly List<string> ClientLog = new List<string>();
+        public readonly List<PortGroup> PortGroups = new List<PortGroup>();
+
+        /// <summary>Runs the registration of a plug-in assembly: the static constructors of its classes.</summary>
+        public static void LoadPlugin(System.Reflection.Assembly assembly)
+        {
+            foreach (Type type in assembly.GetTypes())
+                if (type.GetField("StaticInitOnce", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public) != null)
+                    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+        }
+
+        /// <summary>A port group of the session with the given number of ports and an Ethernet plug-in at its bottom.</summary>
+        public L2EthernetPlugin AddStack(int portCount)
+        {
+            PortGroup group = new PortGroup { name = "PG" + (PortGroups.Count + 1) };
+            group.Parent = this;
+            PortGroups.Add(group);
+            for (int i = 1; i <= portCount; i++)
+                group.portList.Add(new PortDescription(PortGroups.Count, i));
+            L2EthernetPlugin eth = new L2EthernetPlugin();
+            eth.PortGroup = group;
+            group.Stacks.Add(eth);
+            eth.InitOnce();
+            return eth;
+        }
+
+        public static void RegisterPlugin(Type type) { if (!ms_plugins.Contains(type)) ms_plugins.Add(type); }
+        public static void RegisterSessionSpecificDataType(Type plugin, Type data) { ms_sessionDataTypes[plugin] = data; }
+
+        /// <summary>A registered plug-in type by name; null when none is registered.</summary>
+        public static new Type GetType(string name)
+        {
+            return ms_plugins.Find(t => t.Name == name || t.FullName == name);
+        }
+
+        public static void ClientLogWarning(string format, params object[] args) { ClientLog.Add("Warning: " + String.Format(format, args)); }
+        public static void ClientLogInfo(string format, params object[] args) { ClientLog.Add("Info: " + String.Format(format, args)); }
+        public void ClientLogWarning(string message) { ClientLog.Add("Warning: " + message); }
+        public void ClientLogInfo(string message) { ClientLog.Add("Info: " + message); }
+
+        /// <summary>The one session-data object of the type registered for a plug-in type.</summary>
+        public SessionSpecificData GetSessionData(Type pluginType)
+        {
+            SessionSpecificData data;
+            Type dataType;
+            if (!m_sessionData.TryGetValue(pluginType, out data) && ms_sessionDataTypes.TryGetValue(pluginType, out dataType))
+            {
+                data = (SessionSpecificData)Activator.CreateInstance(dataType);
+                data.Parent = this;
+                data.InitOnce();
+                m_sessionData[pluginType] = data;
+            }
+            return data;
+        }
+
+        public IEnumerable<SessionSpecificData> AllSessionData { get { return m_sessionData.Values; } }
+
+        /// <summary>Every plug-in of every stack of the session.</summary>
+        public IEnumerable<StackPlugin> AllPlugins()
+        {
+            foreach (PortGroup group in PortGroups)
+                foreach (StackPlugin plugin in group.AllPlugins())
+                    yield return plugin;
+        }
+    }
+
+    public class StackElementCollector
+    {
+        public readonly ArrayList Elements = new ArrayList();
+
+        public StackElementCollector(SMSession session, Type type)
+        {
+            if (session != null)
+                foreach (StackPlugin plugin in session.AllPlugins())
+                    if (type.IsInstanceOfType(plugin))
+                        Elements.Add(plugin);
+        }
+    }
+
+    public static class StackPluginCollector
+    {
+        public static IEnumerable GetElements(PortGroup group, Type type)
+        {
+            ArrayList result = new ArrayList();
+            if (group != null)
+                foreach (StackPlugin plugin in group.AllPlugins())
+                    if (type.IsInstanceOfType(plugin))
+                        result.Add(plugin);
+            return result;
         }
     }
 
@@ -86,6 +287,38 @@ namespace Ixlevik.Valdelin.StackManager
     public abstract class SessionSpecificData : IxLoadRestObject
     {
         public virtual bool Dirty { get; set; }
+        public virtual Type TargetType { get { return null; } }
+        public virtual string GetVisualName() { return GetType().Name; }
+        public SMSession Session { get { return GetParent(typeof(SMSession)) as SMSession; } }
+        protected virtual void OnValidate(FsmJob i_job) { }
+        internal void Validate(FsmJob job) { OnValidate(job); }
+    }
+
+    public abstract class IpSessionDataSkeleton : SessionSpecificData
+    {
+        public static new readonly Hashtable ms_Methods = (Hashtable)IxLoadRestObjectSkeleton.ms_Methods.Clone();
+        public static new ClassInfo _classInfo { get { return new ClassInfo(IxLoadRestObjectSkeleton._classInfo, typeof(IpSessionData), 1, true, new ArrayList(), ""); } }
+    }
+
+    public abstract class IpSessionData : IpSessionDataSkeleton
+    {
+    }
+
+    /// <summary>Data that a port group keeps for one plug-in type.</summary>
+    public abstract class PortGroupSpecificDataSkeleton : IxLoadRestObject
+    {
+        public static new readonly Hashtable ms_Methods = (Hashtable)IxLoadRestObjectSkeleton.ms_Methods.Clone();
+        public static new ClassInfo _classInfo { get { return new ClassInfo(IxLoadRestObjectSkeleton._classInfo, typeof(PortGroupSpecificData), 1, true, new ArrayList(), ""); } }
+    }
+
+    public abstract class PortGroupSpecificData : PortGroupSpecificDataSkeleton
+    {
+        public virtual bool Dirty { get; set; }
+        public virtual Type TargetType { get { return null; } }
+        public virtual string GetVisualName() { return GetType().Name; }
+        public SMSession Session { get { PortGroup group = GetParent(typeof(PortGroup)) as PortGroup; return group != null ? group.Session : null; } }
+        protected virtual void OnValidate(eValidateMode i_mode) { }
+        internal void Validate() { OnValidate(eValidateMode.Full); }
     }
 
     public abstract class PortGroupSkeleton : IxLoadRestObject
@@ -118,16 +351,48 @@ namespace Ixlevik.Valdelin.StackManager
         }
     }
 
-    /// <summary>The ports that a stack runs on.</summary>
+    /// <summary>The ports that a stack runs on, the stack's bottom plug-in and the port-group data.</summary>
     public class PortGroup : PortGroupSkeleton
     {
+        private readonly Dictionary<Type, PortGroupSpecificData> m_data = new Dictionary<Type, PortGroupSpecificData>();
+
         public string name = "Port group";
         public readonly ArrayList portList = new ArrayList();
         public readonly IMExecutor IMExec = new IMExecutor();
+        public readonly List<StackPlugin> Stacks = new List<StackPlugin>();
+
+        public SMSession Session { get { return Parent as SMSession; } }
+
+        public static void RegisterPortGroupSpecificDataType(Type plugin, Type data) { SMSession.ms_portGroupDataTypes[plugin] = data; }
 
         public ArrayList GetPortDescriptions() { return new ArrayList(portList); }
 
         public ArrayList GetPortDescriptions(bool i_sorted) { return new ArrayList(portList); }
+
+        /// <summary>The one port-group data object of the type registered for a plug-in type.</summary>
+        public PortGroupSpecificData GetPortGroupData(Type pluginType)
+        {
+            PortGroupSpecificData data;
+            Type dataType;
+            if (!m_data.TryGetValue(pluginType, out data) && SMSession.ms_portGroupDataTypes.TryGetValue(pluginType, out dataType))
+            {
+                data = (PortGroupSpecificData)Activator.CreateInstance(dataType);
+                data.Parent = this;
+                data.InitOnce();
+                m_data[pluginType] = data;
+            }
+            return data;
+        }
+
+        public IEnumerable<PortGroupSpecificData> AllData { get { return m_data.Values; } }
+
+        public IEnumerable<StackPlugin> AllPlugins()
+        {
+            List<StackPlugin> all = new List<StackPlugin>();
+            foreach (StackPlugin stack in Stacks)
+                stack.CollectPlugins(all);
+            return all;
+        }
     }
 
     public class StackPluginInfo
@@ -140,12 +405,30 @@ namespace Ixlevik.Valdelin.StackManager
         }
     }
 
+    /// <summary>An object with a state machine that can be marked dirty.</summary>
+    public abstract class StateMachineEnabled : IxLoadRestObject
+    {
+        protected FsmObject m_stateMachine;
+
+        public virtual bool Dirty { get; set; }
+
+        public FsmObject StateMachine { get { return m_stateMachine; } }
+    }
+
     /// <summary>A plug-in of a stack: its place in the stack, its port group and its state.</summary>
-    public abstract class StackPlugin : IxLoadRestObject
+    public abstract class StackPlugin : StateMachineEnabled, IFsmLayer
     {
         private PortGroup m_portGroup;
 
         public string name = String.Empty;
+
+        /// <summary>The plug-ins stacked on this one; adding one makes this its parent.</summary>
+        public readonly List<LayerPlugin> childrenList = new List<LayerPlugin>();
+
+        /// <summary>Splits the ranges of the stack across the ports (set by an upper layer).</summary>
+        public IRangeDistributorAcrossPorts Distributor;
+
+        FsmObject IFsmLayer.FsmObject { get { return m_stateMachine; } }
 
         public virtual PortGroup PortGroup
         {
@@ -156,6 +439,31 @@ namespace Ixlevik.Valdelin.StackManager
                 return parent != null ? parent.PortGroup : GetParent(typeof(PortGroup)) as PortGroup;
             }
             set { m_portGroup = value; }
+        }
+
+        public virtual void GetPortGroup(out PortGroup o_pg) { o_pg = PortGroup; }
+
+        public SMSession Session { get { return PortGroup != null ? PortGroup.Session : null; } }
+
+        public SessionSpecificData SessionData { get { return Session != null ? Session.GetSessionData(GetType()) : null; } }
+
+        public PortGroupSpecificData PortGroupData { get { return PortGroup != null ? PortGroup.GetPortGroupData(GetType()) : null; } }
+
+        /// <summary>Stacks a plug-in on this one; the host then tells the child who refers to it.</summary>
+        public T AddChild<T>(T child) where T : LayerPlugin
+        {
+            child.Parent = this;
+            childrenList.Add(child);
+            child.InitOnce();
+            child.OnRefer(new ReferenceInfo(this), true);
+            return child;
+        }
+
+        internal void CollectPlugins(List<StackPlugin> all)
+        {
+            all.Add(this);
+            foreach (StackPlugin child in childrenList)
+                child.CollectPlugins(all);
         }
 
         /// <summary>The plug-in at the bottom of the stack.</summary>
@@ -186,31 +494,124 @@ namespace Ixlevik.Valdelin.StackManager
             return parent != null ? parent.im_ProvideIdForStacking(port) : 0;
         }
 
-        public virtual PortGroupSkeleton.LicenseInfoList GetRequiredLicenses()
+        public virtual PortGroupSkeleton.LicenseInfoList GetRequiredLicenses() { return new PortGroupSkeleton.LicenseInfoList(); }
+        public virtual PropertyObjectList[] GetAllRangeLists() { return new PropertyObjectList[0]; }
+        public virtual List<IFsmLayer> GetSubLayers() { return new List<IFsmLayer>(); }
+        public virtual List<IFsmLayer> GetLeftPeers(FsmBatch i_batch, bool i_conditional) { return new List<IFsmLayer>(); }
+        public virtual List<IFsmLayer> GetRightPeers(FsmBatch i_batch, bool i_conditional) { return new List<IFsmLayer>(); }
+        public virtual void OnClearStats() { }
+        public virtual void OnPostXmlSet() { }
+        public virtual void Reset() { }
+        public virtual void ResetToInitial() { }
+        protected virtual void OnRefer(ReferenceInfo referenceInfo, bool eventsEnabled) { }
+        protected virtual void GetDoDPackages(Dictionary<string, PackageInfo> packages) { }
+        protected virtual void OnValidate(FsmJob i_job) { }
+        protected virtual void OnInvalidate(FsmJob i_job) { }
+        protected virtual void OnConfigurePorts(FsmJob i_job) { }
+        protected virtual void OnDeconfigurePorts(FsmJob i_job) { }
+        protected virtual PluginStatPublisherDefsList GetStatPublisherDefs() { return new PluginStatPublisherDefsList(); }
+        protected virtual PluginStatPublisherDefs.ConfigInfo GetStatsConfigInfo(string ProtocolValue) { return new PluginStatPublisherDefs.ConfigInfo(); }
+
+        /// <summary>The package folder of the port software.</summary>
+        protected string GetTarLocation(string tar) { return "packages/" + tar; }
+
+        protected void AddDoDPackage(Dictionary<string, PackageInfo> packages, string location) { packages[location] = new PackageInfo(location); }
+
+        /// <summary>What the DoD step installs on the ports.</summary>
+        public Dictionary<string, PackageInfo> DoDPackages = new Dictionary<string, PackageInfo>();
+
+        /// <summary>Per statistics publisher, the interfaces that it publishes.</summary>
+        public readonly Dictionary<string, PluginStatPublisherDefs.ConfigInfo> Stats = new Dictionary<string, PluginStatPublisherDefs.ConfigInfo>();
+
+        public static void OnDoDPackages(object i_target, FsmJob i_job)
         {
-            return new PortGroupSkeleton.LicenseInfoList();
+            StackPlugin plugin = (StackPlugin)i_target;
+            plugin.DoDPackages = new Dictionary<string, PackageInfo>();
+            plugin.GetDoDPackages(plugin.DoDPackages);
         }
 
-        public static void OnDoDPackages(object i_target, FsmJob i_job) { }
-        public static void OnUnDoDPackages(object i_target, FsmJob i_job) { }
-        public static void OnValidate(object i_target, FsmJob i_job) { }
-        public static void OnStopShadowing(object i_target, FsmJob i_job) { }
-        public static void OnConfigurePorts(object i_target, FsmJob i_job) { }
-        public static void OnDeconfigurePorts(object i_target, FsmJob i_job) { }
-        public static void OnStartConfigureStats(object i_target, FsmJob i_job) { }
-        public static void OnCompleteDeconfigureStats(object i_target, FsmJob i_job) { }
+        public static void OnUnDoDPackages(object i_target, FsmJob i_job) { ((StackPlugin)i_target).DoDPackages.Clear(); }
+
+        /// <summary>
+        /// Validates the plug-in: the ranges that its IP plug-in distributes, the range lists,
+        /// its session data and port-group data, then the plug-in itself.
+        /// </summary>
+        public static void OnValidate(object i_target, FsmJob i_job)
+        {
+            StackPlugin plugin = (StackPlugin)i_target;
+            IpV4V6Plugin ipPlugin = plugin.Parent as IpV4V6Plugin;
+            if (ipPlugin != null)
+                ipPlugin.Distribute();
+            foreach (PropertyObjectList list in plugin.GetAllRangeLists())
+                foreach (object range in list)
+                    if (range is RangeBase && ((RangeBase)range).enabled)
+                        ((RangeBase)range).Validate();
+            if (plugin.SessionData != null)
+                plugin.SessionData.Validate(i_job);
+            if (plugin.PortGroupData != null)
+                plugin.PortGroupData.Validate();
+            plugin.OnValidate(i_job);
+        }
+
+        public static void OnStopShadowing(object i_target, FsmJob i_job) { ((StackPlugin)i_target).OnInvalidate(i_job); }
+        public static void OnConfigurePorts(object i_target, FsmJob i_job) { ((StackPlugin)i_target).OnConfigurePorts(i_job); }
+        public static void OnDeconfigurePorts(object i_target, FsmJob i_job) { ((StackPlugin)i_target).OnDeconfigurePorts(i_job); }
+
+        public static void OnStartConfigureStats(object i_target, FsmJob i_job)
+        {
+            StackPlugin plugin = (StackPlugin)i_target;
+            foreach (PluginStatPublisherDefs defs in plugin.GetStatPublisherDefs())
+                plugin.Stats[defs.ProtocolValue] = plugin.GetStatsConfigInfo(defs.ProtocolValue);
+        }
+
+        public static void OnCompleteDeconfigureStats(object i_target, FsmJob i_job) { ((StackPlugin)i_target).Stats.Clear(); }
         public static void OnCompleteConfigureStats(object i_target, FsmJob i_job) { }
         public static void OnStartDeconfigureStats(object i_target, FsmJob i_job) { }
+
+        /// <summary>Walks the plug-in, and its sub-layers with it, to the state with the given id.</summary>
+        public void WalkTo(int stateId)
+        {
+            FsmJob job = new FsmJob();
+            bool up = stateId > m_stateMachine.State.Id;
+            List<IFsmLayer> subLayers = GetSubLayers();
+            if (!up)
+                foreach (IFsmLayer layer in subLayers)
+                    layer.FsmObject.WalkTo(stateId, job);
+            m_stateMachine.WalkTo(stateId, job);
+            if (up)
+                foreach (IFsmLayer layer in subLayers)
+                    layer.FsmObject.WalkTo(stateId, job);
+        }
     }
 
     public abstract class LayerPluginSkeleton : StackPlugin
     {
         public static new readonly Hashtable ms_Methods = (Hashtable)IxLoadRestObjectSkeleton.ms_Methods.Clone();
         public static new ClassInfo _classInfo { get { return new ClassInfo(IxLoadRestObjectSkeleton._classInfo, typeof(LayerPlugin), 1, true, new ArrayList(), ""); } }
+
+        public class LayerPluginList : List<LayerPlugin>
+        {
+        }
     }
 
     public abstract class LayerPlugin : LayerPluginSkeleton
     {
+        protected virtual int GetStackCoverage(LayerPlugin plugin) { return 0; }
+        protected virtual LayerPluginSkeleton.LayerPluginList GetStandaloneChildren() { return new LayerPluginSkeleton.LayerPluginList(); }
+        protected virtual LayerPluginSkeleton.LayerPluginList GetSiblings(LayerPlugin plugin) { return new LayerPluginSkeleton.LayerPluginList(); }
+
+        public LayerPluginSkeleton.LayerPluginList StandaloneChildren { get { return GetStandaloneChildren(); } }
+    }
+
+    public interface IIpDistributor
+    {
+        ArrayList GetIpDistributionList();
+        int GetIpCount();
+    }
+
+    public interface IRangeDistributorAcrossPorts
+    {
+        Dictionary<RangeBase, PortSubrangeList> Distribute(StackPlugin plugin, List<RangeBase> ranges, int portCount);
     }
 
     public abstract class IpDynamicProviderSkeleton : LayerPlugin
@@ -221,33 +622,210 @@ namespace Ixlevik.Valdelin.StackManager
 
     public abstract class IpDynamicProvider : IpDynamicProviderSkeleton
     {
+        public virtual ArrayList GetIpDistributionList() { return new ArrayList(); }
+        public virtual int GetIpCount() { return 0; }
+        public virtual Dictionary<RangeBase, PortSubrangeList> Distribute(StackPlugin plugin, List<RangeBase> ranges, int portCount) { return new Dictionary<RangeBase, PortSubrangeList>(); }
     }
 
-    /// <summary>The IP plug-in of a stack.</summary>
-    public class IpV4V6Plugin : LayerPlugin
+    /// <summary>The Ethernet plug-in at the bottom of a stack, with its MAC ranges.</summary>
+    public class L2EthernetPlugin : LayerPlugin, IOneToOneRangeProvider
     {
+        public readonly PropertyObjectList macRangeList;
+        private readonly OneToOneRangeHelper m_helper;
+
+        public L2EthernetPlugin()
+        {
+            macRangeList = new PropertyObjectList(this, "macRangeList", typeof(MacRange));
+            m_helper = new OneToOneRangeHelper(this);
+        }
+
+        public OneToOneRangeHelper OneToOneRangeHelper { get { return m_helper; } }
+        public PropertyObjectList[] GetRangeLists() { return new[] { macRangeList }; }
+        public void LinkRange(ServerObjectBase myRange, IOneToOneRangeProvider owner, ServerObjectBase otherRange) { }
     }
 
-    /// <summary>The Ethernet plug-in at the bottom of a stack.</summary>
-    public class L2EthernetPlugin : LayerPlugin
+    /// <summary>The IP plug-in of a stack, with its IP ranges and their distribution across the ports.</summary>
+    public class IpV4V6Plugin : LayerPlugin, IOneToOneRangeProvider
     {
+        public readonly IpRangeList rangeList;
+        private readonly OneToOneRangeHelper m_helper;
+
+        /// <summary>The port subranges of each IP range, as its distributor split them.</summary>
+        public Dictionary<RangeBase, PortSubrangeList> CacheDistrib = new Dictionary<RangeBase, PortSubrangeList>();
+
+        public class IpRangeList : PropertyObjectList
+        {
+            public IpRangeList(ServerObjectBase owner) : base(owner, "rangeList", typeof(IpV4V6Range)) { }
+            public new IpV4V6Range this[int index] { get { return (IpV4V6Range)base[index]; } }
+        }
+
+        public IpV4V6Plugin()
+        {
+            rangeList = new IpRangeList(this);
+            m_helper = new OneToOneRangeHelper(this);
+        }
+
+        public OneToOneRangeHelper OneToOneRangeHelper { get { return m_helper; } }
+        public PropertyObjectList[] GetRangeLists() { return new PropertyObjectList[] { rangeList }; }
+        public void LinkRange(ServerObjectBase myRange, IOneToOneRangeProvider owner, ServerObjectBase otherRange) { }
+
+        /// <summary>Asks the distributor of the stack (or an even split) to place the IP ranges on the ports.</summary>
+        public void Distribute()
+        {
+            List<RangeBase> ranges = new List<RangeBase>();
+            foreach (IpV4V6Range range in rangeList)
+                if (range.enabled)
+                    ranges.Add(range);
+            int portCount = PortGroup.portList.Count;
+            IRangeDistributorAcrossPorts distributor = L2Plugin.Distributor;
+            if (distributor != null)
+            {
+                CacheDistrib = distributor.Distribute(this, ranges, portCount);
+                return;
+            }
+            CacheDistrib = new Dictionary<RangeBase, PortSubrangeList>();
+            foreach (RangeBase range in ranges)
+            {
+                PortSubrangeList list = new PortSubrangeList();
+                for (int i = 0, start = 0; i < portCount; i++)
+                {
+                    int count = range.Count / portCount + (i < range.Count % portCount ? 1 : 0);
+                    list.Add(new PortSubrange(i, start, count));
+                    start += count;
+                }
+                CacheDistrib[range] = list;
+            }
+        }
     }
 
-    /// <summary>A range of a plug-in: a count of items, enabled or not.</summary>
-    public abstract class RangeBase : IxLoadRestObject
+    /// <summary>A provider of ranges kept one-to-one with the ranges of the plug-ins below it.</summary>
+    public interface IOneToOneRangeProvider
     {
-        public string name = String.Empty;
+        OneToOneRangeHelper OneToOneRangeHelper { get; }
+        PropertyObjectList[] GetRangeLists();
+        void LinkRange(ServerObjectBase myRange, IOneToOneRangeProvider owner, ServerObjectBase otherRange);
+    }
+
+    /// <summary>
+    /// Keeps the range lists of one-to-one providers aligned: a range added or removed at index k
+    /// in one provider's first list is added or removed at k in the other providers' lists.
+    /// </summary>
+    public class OneToOneRangeHelper
+    {
+        private readonly IOneToOneRangeProvider m_provider;
+        private bool m_busy;
+
+        public OneToOneRangeHelper(IOneToOneRangeProvider provider) { m_provider = provider; }
+
+        public IOneToOneRangeProvider Provider { get { return m_provider; } }
+
+        public virtual void OnInitOnce()
+        {
+            m_provider.GetRangeLists()[0].ListChanged += OnListChanged;
+        }
+
+        /// <summary>The other providers of the stack: the plug-ins below this one.</summary>
+        public List<IOneToOneRangeProvider> GetProviders()
+        {
+            List<IOneToOneRangeProvider> providers = new List<IOneToOneRangeProvider>();
+            for (ServerObjectBase p = ((ServerObjectBase)m_provider).Parent; p != null; p = p.Parent)
+                if (p is IOneToOneRangeProvider)
+                    providers.Add((IOneToOneRangeProvider)p);
+            return providers;
+        }
+
+        private void OnListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
+        {
+            if (m_busy)
+                return;
+            m_busy = true;
+            try
+            {
+                foreach (IOneToOneRangeProvider other in GetProviders())
+                {
+                    PropertyObjectList list = other.GetRangeLists()[0];
+                    if (e.ListChangedType == System.ComponentModel.ListChangedType.ItemAdded && list.Count < ((PropertyObjectList)sender).Count)
+                        list.Insert(Math.Min(e.NewIndex, list.Count), Activator.CreateInstance(list.ElementType));
+                    else if (e.ListChangedType == System.ComponentModel.ListChangedType.ItemDeleted && e.NewIndex < list.Count)
+                        list.RemoveAt(e.NewIndex);
+                }
+            }
+            finally
+            {
+                m_busy = false;
+            }
+        }
+    }
+
+    /// <summary>A range of a plug-in: a count of items, enabled or not, walked by the state machine.</summary>
+    public abstract class RangeBase : IxLoadRestObject, IFsmLayer
+    {
+        private static readonly Dictionary<string, int> ms_nameCounters = new Dictionary<string, int>();
+        private string m_name;
+        protected FsmObject m_rangeStateMachine;
+
         public bool enabled = true;
 
+        public string name
+        {
+            get
+            {
+                if (m_name == null)
+                {
+                    string nameBase = GetNameBase();
+                    int n;
+                    ms_nameCounters.TryGetValue(nameBase, out n);
+                    ms_nameCounters[nameBase] = ++n;
+                    m_name = nameBase + n;
+                }
+                return m_name;
+            }
+            set { m_name = value; }
+        }
+
+        protected virtual string GetNameBase() { return "Range"; }
+
         public virtual int Count { get { return 1; } }
+        public virtual int CountForLowerLayer { get { return Count; } }
 
         public bool Dirty;
 
         public void SetDirty() { Dirty = true; }
 
-        public virtual RangeBase GetLeftPeer(Type i_type) { return null; }
+        /// <summary>The plug-in that owns the range.</summary>
+        public StackPlugin ParentPlugin { get { return GetParent(typeof(StackPlugin)) as StackPlugin; } }
 
-        public static void OnValidate(object i_target, FsmJob i_job) { }
+        public virtual void GetPortGroup(out PortGroup o_pg) { o_pg = ParentPlugin != null ? ParentPlugin.PortGroup : null; }
+
+        public virtual RangeBase GetLeftPeer(Type i_type) { return null; }
+        public virtual List<IFsmLayer> GetLeftPeers(FsmBatch i_batch, bool i_conditional) { return new List<IFsmLayer>(); }
+        public virtual List<IFsmLayer> GetSubLayers() { return new List<IFsmLayer>(); }
+        public virtual bool HasPropertyError(string i_property) { return false; }
+        public virtual bool IsPropertyAvailable(string i_property) { return true; }
+        public virtual bool ShowDisabledProperty(string i_property) { return false; }
+        public virtual List<RangeBase> GetOneToOneRanges(ICollection<IOneToOneRangeProvider> rangeProviders, int index) { return new List<RangeBase>(); }
+        public virtual void GetIpSubrangeList(eIpSubrangeFields i_fields, out IpSubrangeList o_subranges) { o_subranges = new IpSubrangeList(); }
+        protected virtual void OnValidate(eValidateMode i_mode) { }
+
+        internal void Validate() { OnValidate(eValidateMode.Full); }
+
+        /// <summary>The range's own state machine, built from the model its class declares.</summary>
+        public FsmObject FsmObject
+        {
+            get
+            {
+                if (m_rangeStateMachine == null)
+                {
+                    System.Reflection.FieldInfo field = null;
+                    for (Type t = GetType(); t != null && field == null; t = t.BaseType)
+                        field = t.GetField("ms_fsmModel", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
+                    m_rangeStateMachine = new FsmObject((FsmModel)field.GetValue(null), 300000, this, this);
+                }
+                return m_rangeStateMachine;
+            }
+        }
+
+        public static void OnValidate(object i_target, FsmJob i_job) { ((RangeBase)i_target).Validate(); }
         public static void OnStopShadowing(object i_target, FsmJob i_job) { }
 
         public override string ToString() { return name; }
@@ -262,10 +840,90 @@ namespace Ixlevik.Valdelin.StackManager
     public abstract class IpDynamicProviderRange : IpDynamicProviderRangeSkeleton
     {
         public virtual PortGroupSkeleton.eProtocol IpType { get { return PortGroupSkeleton.eProtocol.IPv4; } }
+        public virtual IpV4V6Range ipRange { get { return null; } set { } }
     }
 
-    /// <summary>A range of MAC addresses of the Ethernet plug-in.</summary>
+    /// <summary>A reserved interface: its MAC address.</summary>
+    public class ReservedResource
+    {
+        public string mac;
+    }
+
+    /// <summary>A range of MAC addresses of the Ethernet plug-in, with its VLANs.</summary>
     public class MacRange : RangeBase
     {
+        public string mac = "00:11:01:00:00:01";
+        public int count = 1;
+        public readonly VlanIdRange vlanRange = new VlanIdRange();
+
+        public override int Count { get { return count; } }
+
+        /// <summary>The MAC address of each interface of the range.</summary>
+        public ArrayList Expand()
+        {
+            ArrayList result = new ArrayList();
+            long start = Convert.ToInt64(mac.Replace(":", ""), 16);
+            for (int i = 0; i < count; i++)
+            {
+                string hex = (start + i).ToString("x12");
+                result.Add(new ReservedResource { mac = String.Join(":", System.Linq.Enumerable.Range(0, 6).Select(k => hex.Substring(2 * k, 2)).ToArray()) });
+            }
+            return result;
+        }
+    }
+
+    /// <summary>The VLAN ids of a MAC range.</summary>
+    public class VlanIdRange : RangeBase
+    {
+        public class VlanInfo
+        {
+            public long vlanId;
+            public VlanInfo innerVlanInfo;
+        }
+
+        public bool enabled2 = false;
+        public long firstId = 1;
+        public long increment = 1;
+
+        public VlanInfo GetVlanInfo(int index)
+        {
+            return enabled2 ? new VlanInfo { vlanId = firstId + index * increment } : null;
+        }
+    }
+
+    /// <summary>A range of IP interfaces of the IP plug-in, on the MAC range at the same index.</summary>
+    public class IpV4V6Range : RangeBase
+    {
+        public string ipType = "IPv4";
+        public string ipAddress = "10.10.0.1";
+        public string incrementBy = "0.0.0.1";
+        public string gatewayAddress = "0.0.0.0";
+        private int m_count = 1;
+
+        /// <summary>The interface count, which the MAC range of the interfaces follows.</summary>
+        public int count
+        {
+            get { return m_count; }
+            set { m_count = value; if (macRange != null) macRange.count = value; }
+        }
+
+        public override int Count { get { return count; } }
+        public bool IsIpV6 { get { return ipType == "IPv6"; } }
+        public PortGroupSkeleton.eProtocol IpType { get { return IsIpV6 ? PortGroupSkeleton.eProtocol.IPv6 : PortGroupSkeleton.eProtocol.IPv4; } }
+
+        private int Index { get { IpV4V6Plugin plugin = Parent as IpV4V6Plugin; return plugin != null ? plugin.rangeList.IndexOf(this) : -1; } }
+
+        public MacRange macRange
+        {
+            get
+            {
+                L2EthernetPlugin eth = Parent is StackPlugin ? ((StackPlugin)Parent).L2Plugin as L2EthernetPlugin : null;
+                return eth != null && Index >= 0 && Index < eth.macRangeList.Count ? (MacRange)eth.macRangeList[Index] : null;
+            }
+        }
+
+        public VlanIdRange vlanRange { get { return macRange != null ? macRange.vlanRange : null; } }
+
+        public MacRange reservedInterfaceRange { get { return macRange; } }
     }
 }
