@@ -105,7 +105,7 @@ namespace Ixlevik.Valdelin.StackManager
             return leftPeers;
         }
 
-        protected override void OnValidate(XProtocolObjectSkeleton.eValidateMode i_mode)
+        protected override void OnValidate(Ixlevik.RpFramework.XProtocolObjectSkeleton.eValidateMode i_mode)
         {
             // ParentRange is looked up again by name, so it points to the instance now held by the
             // plugin. If no RNC has that name it becomes null, and ValidateParentRange then

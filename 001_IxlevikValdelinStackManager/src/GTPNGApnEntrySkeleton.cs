@@ -358,7 +358,7 @@ namespace Ixlevik.Valdelin.StackManager
             return base.EventMatcher(i_context);
         }
 
-        public static PackageManager.ClassInfo _classInfo
+        public static Ixlevik.RpFramework.Server.Core.PackageManager.ClassInfo _classInfo
         {
 			get
 			{
@@ -366,7 +366,7 @@ namespace Ixlevik.Valdelin.StackManager
 				// chained to the base skeleton's class info.
 				ArrayList staticDependencies = new ArrayList();
 				
-				return new PackageManager.ClassInfo(
+				return new Ixlevik.RpFramework.Server.Core.PackageManager.ClassInfo(
 					IxLoadRestObjectSkeleton._classInfo,
 					typeof(GTPNGApnEntry),
 					1,false,

@@ -660,12 +660,12 @@ namespace Ixlevik.Valdelin.StackManager
 		/// A new ClassInfo is built on each read, chained to the base class's info, with an empty
 		/// ancestor list.
 		/// </summary>
-		public static PackageManager.ClassInfo _classInfo
+		public static Ixlevik.RpFramework.Server.Core.PackageManager.ClassInfo _classInfo
 		{
 			get
 			{
 				System.Collections.ArrayList ancestorValues = new System.Collections.ArrayList();
-				return new PackageManager.ClassInfo(GTPNGRangeSkeleton._classInfo, typeof(GTPNGRNCRange), 1, false, ancestorValues, "");
+				return new Ixlevik.RpFramework.Server.Core.PackageManager.ClassInfo(GTPNGRangeSkeleton._classInfo, typeof(GTPNGRNCRange), 1, false, ancestorValues, "");
 			}
 		}
 		#endregion

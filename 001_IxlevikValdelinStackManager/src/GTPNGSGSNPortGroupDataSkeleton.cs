@@ -9,7 +9,7 @@ using Ixlevik.RpFramework.Server.Core.PackageManager;
 using Ixlevik.RpFramework.Metaschema;
 
 using System.Collections.Generic;
-using GTPNG.Common;
+using global::GTPNG.Common;
 
 public abstract class GTPNGSGSNPortGroupDataSkeleton : PortGroupDatawAssociates{
   public static readonly SchemaNode ms_metaSchema;

@@ -3543,12 +3543,12 @@ namespace Ixlevik.Valdelin.StackManager
         /// Builds a new ClassInfo on each read, chained to the base type's ClassInfo, with an empty
         /// handler list. Callers that compare by reference get a different object each time.
         /// </summary>
-        public static PackageManager.ClassInfo _classInfo
+        public static Ixlevik.RpFramework.Server.Core.PackageManager.ClassInfo _classInfo
         {
             get
             {
                 ArrayList instanceHandlers = new ArrayList();
-                return new PackageManager.ClassInfo(GTPNGRangeSkeleton._classInfo, typeof(GTPNGSGSNRange), 1, false, instanceHandlers, "");
+                return new Ixlevik.RpFramework.Server.Core.PackageManager.ClassInfo(GTPNGRangeSkeleton._classInfo, typeof(GTPNGSGSNRange), 1, false, instanceHandlers, "");
             }
         }
     }

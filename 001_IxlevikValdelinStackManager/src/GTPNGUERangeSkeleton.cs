@@ -550,13 +550,13 @@ namespace Ixlevik.Valdelin.StackManager
 		{
 			return base.EventMatcher(i_context);
 		}
-		public static PackageManager.ClassInfo _classInfo
+		public static Ixlevik.RpFramework.Server.Core.PackageManager.ClassInfo _classInfo
 		{
 			get {
 				ArrayList _classDependencies = new ArrayList();
 				// The class info is chained to the base class info with this concrete type and has
 				// no extra dependencies. A new object is built on every read.
-				return new PackageManager.ClassInfo(GTPNGRangeSkeleton._classInfo, typeof(GTPNGUERange), 1, false, _classDependencies, "");
+				return new Ixlevik.RpFramework.Server.Core.PackageManager.ClassInfo(GTPNGRangeSkeleton._classInfo, typeof(GTPNGUERange), 1, false, _classDependencies, "");
 			}
 		}
 		/// <summary>

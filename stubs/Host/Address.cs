@@ -168,8 +168,12 @@ namespace Ixlevik.Valdelin.StackManager
 {
     using Ixlevik.RpFramework.Math;
 
-    public static class ValidateUtils
-    {
+}
+
+namespace Ixlevik.Valdelin.StackManager.ValidateUtils
+{
+    using Ixlevik.RpFramework.Math;
+
         public static class Range
         {
             /// <summary>
@@ -195,5 +199,4 @@ namespace Ixlevik.Valdelin.StackManager
                 return 0;
             }
         }
-    }
 }

@@ -13,6 +13,15 @@ namespace Ixlevik.RpFramework.Metaschema
     [AttributeUsage(AttributeTargets.Property)] public class SynchronizedAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Property)] public class RuntimeOnlyAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Property)] public class ShadowedAttribute : Attribute { }
+    [AttributeUsage(AttributeTargets.Property)] public class PolymorphicAttribute : Attribute { }
+
+    [AttributeUsage(AttributeTargets.Property)]
+    public class ValidationRegExAttribute : Attribute
+    {
+        public readonly string Pattern;
+        public ValidationRegExAttribute(string pattern) { Pattern = pattern; }
+        public ValidationRegExAttribute(string pattern, string message) { Pattern = pattern; }
+    }
 
     [AttributeUsage(AttributeTargets.Property)]
     public class HelpAttribute : Attribute
@@ -34,6 +43,7 @@ namespace Ixlevik.RpFramework.Metaschema
         public readonly object Min, Max;
         public ValidationMinMaxAttribute(long min, long max) { Min = min; Max = max; }
         public ValidationMinMaxAttribute(double min, double max) { Min = min; Max = max; }
+        public ValidationMinMaxAttribute(long min, long max, string message) { Min = min; Max = max; }
     }
 
     [AttributeUsage(AttributeTargets.Property)]
@@ -113,7 +123,7 @@ namespace Ixlevik.RpFramework.Metaschema
 
         public bool IsPolymorphic
         {
-            get { return Attribute.GetCustomAttributes(Info).Any(a => a.GetType().Name == "PolymorphicAttribute"); }
+            get { return Attribute.IsDefined(Info, typeof(PolymorphicAttribute)); }
         }
 
         /// <summary>A property that points at an object owned elsewhere (it is not its parent).</summary>

@@ -55,6 +55,43 @@ namespace Ixlevik.Valdelin.StackManager.Server { internal static class Namespace
 namespace Ixlevik.Valdelin.ChassisManager.Server { internal static class NamespaceMarker { } }
 namespace Ixlevik.Valdelin.StackManager.LacpInfoProvider { internal static class NamespaceMarker { } }
 namespace GTPNG.Common { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Interop { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.OpticsFramework { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Data.PropertyBag { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Data.NotificationServices { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Data.LightWeightWebService { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.State { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Framework { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Exceptions { internal static class NamespaceMarker { } }
+namespace Ixlevik.Valdelin.StackManager.SharedTools { internal static class NamespaceMarker { } }
+namespace Ixlevik.Valdelin.StackManager.Logger { internal static class NamespaceMarker { } }
+namespace Ixlevik.Valdelin.PluginInvoker { internal static class NamespaceMarker { } }
+namespace Ixlevik.ValdelinLib { internal static class NamespaceMarker { } }
+namespace Ixlevik.ValdelinServerLib { internal static class NamespaceMarker { } }
+namespace Ixlevik.Chassis { internal static class NamespaceMarker { } }
+namespace Ixlevik.Valdelin.StackManager.EmulationTypeResources { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.IO { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.OnionFsm { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.Perf { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.RequestParser { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.RequestParser.XmlIo { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.RestfulApiManager { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.ResultManager { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.ResultManager.RestfulApiResultManager { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.StateSerializer { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.StateSerializer.Json { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.StateSerializer.Binary { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.objectMgr { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.threads { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.tree { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.woTemplates { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Server.Core.xmlRpc { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Metaschema.bool_ { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Metaschema.int_ { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Metaschema.string_ { internal static class NamespaceMarker { } }
+namespace Ixlevik.Valdelin.StackManager.OnionFsm { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework.Client { internal static class NamespaceMarker { } }
+namespace Ixlevik.RpFramework { internal static class NamespaceMarker { } }
 
 namespace Ixlevik.RpFramework.Server.Core
 {
@@ -78,15 +115,16 @@ namespace Ixlevik.Valdelin.StackManager
 {
     using Ixlevik.RpFramework.XProtocolObjectSkeleton;
 
-    public enum eApplications { Rp, Internal }
+    public enum eApplications { Rp, Internal, Lives, Streams, L3VPN_READY }
 
     [AttributeUsage(AttributeTargets.Class)] public class UseBaseStylesAttribute : Attribute { public UseBaseStylesAttribute(string[] styles) { } }
     [AttributeUsage(AttributeTargets.Class)] public class PluginCategoryAttribute : Attribute { public PluginCategoryAttribute(string category) { } }
     [AttributeUsage(AttributeTargets.Class)] public class PluginNameAttribute : Attribute { public readonly string Name; public PluginNameAttribute(string name) { Name = name; } }
     [AttributeUsage(AttributeTargets.Class)] public class PluginApplicationsAttribute : Attribute { public PluginApplicationsAttribute(eApplications applications) { } }
-    [AttributeUsage(AttributeTargets.Class)] public class IncompatiblePluginTypesAttribute : Attribute { public IncompatiblePluginTypesAttribute(string[] types) { } }
+    [AttributeUsage(AttributeTargets.Class)] public class IncompatiblePluginTypesAttribute : Attribute { public IncompatiblePluginTypesAttribute(params string[] types) { } }
     [AttributeUsage(AttributeTargets.Class)] public class StackTitleOverrideAttribute : Attribute { public StackTitleOverrideAttribute(string title) { } }
     [AttributeUsage(AttributeTargets.Class)] public class IsInternalAttribute : Attribute { public IsInternalAttribute(string value) { } }
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class ExtendedByAttribute : Attribute { public ExtendedByAttribute(params object[] values) { } }
 
     /// <summary>A block of a range's items placed on one port.</summary>
     public class PortSubrange
