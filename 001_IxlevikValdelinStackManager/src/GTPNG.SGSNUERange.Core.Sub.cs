@@ -397,7 +397,7 @@ namespace Ixlevik.Valdelin.StackManager
         {
             o_subranges = new IpSubrangeList();
             GTPNGIpInfoMap ipInfoMap = new GTPNGIpInfoMap();
-            if ((fields & eIpSubrangeFields.kIpAddress) != 0)
+            if ((fields & eIpSubrangeFields.IpAddress) != 0)
             {
                 GetIpInfoFromPCPU(ipInfoMap);
             }
@@ -423,10 +423,10 @@ namespace Ixlevik.Valdelin.StackManager
 
         private IpSubrangeList GetIpSubrangeList(eIpSubrangeFields fields, string ipVersion, GTPNGIpInfoMap ipInfoMap)
         {
-            bool needsUniqueId = ((fields & eIpSubrangeFields.kUniqueId) != 0);
-            bool needsIpAddress = ((fields & eIpSubrangeFields.kIpAddress) != 0);
-            bool needsMacAddress = ((fields & eIpSubrangeFields.kMacAddress) != 0);
-            bool needsVlan = ((fields & eIpSubrangeFields.kVlanIds) != 0);
+            bool needsUniqueId = ((fields & eIpSubrangeFields.InterfaceId) != 0);
+            bool needsIpAddress = ((fields & eIpSubrangeFields.IpAddress) != 0);
+            bool needsMacAddress = ((fields & eIpSubrangeFields.MacAddress) != 0);
+            bool needsVlan = ((fields & eIpSubrangeFields.Vlans) != 0);
             bool useIpv6 = (ipVersion == "IPv6");
             // Every UE address is a single host, so the prefix covers the full address length and
             // the gateway is left unspecified.

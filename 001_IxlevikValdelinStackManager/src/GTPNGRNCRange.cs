@@ -260,7 +260,7 @@ namespace Ixlevik.Valdelin.StackManager
             ValidateRac();
 
             // Validate timezone
-            GTPNGUtils.ValidateAndReturnTimeZone(this.m_tZ, ref m_timeZoneInQuarters, ref m_timeZone);
+            GTPNGUtils.ValidateAndReturnTimeZone(this.m_tZ, out m_timeZoneInQuarters, out m_timeZone);
 
             // Validate timezone for ranges with same location info
             ValidateTimeZoneRanges(this.m_tZ, false);
@@ -300,7 +300,7 @@ namespace Ixlevik.Valdelin.StackManager
                     ValidateRac();
                     break;
                 case "tZ":
-                    GTPNGUtils.ValidateAndReturnTimeZone(this.m_tZ, ref m_timeZoneInQuarters, ref m_timeZone);
+                    GTPNGUtils.ValidateAndReturnTimeZone(this.m_tZ, out m_timeZoneInQuarters, out m_timeZone);
                     // Uses the default exceptional mode, so a conflicting range throws here.
                     // OnValidate passes false and only warns.
                     ValidateTimeZoneRanges(this.m_tZ);

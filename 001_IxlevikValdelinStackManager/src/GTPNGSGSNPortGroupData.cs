@@ -149,7 +149,7 @@ namespace Ixlevik.Valdelin.StackManager
             Dirty = true;
         }
 
-        protected override void OnValidate(eValidateMode i_mode)
+        protected override void OnValidate(Ixlevik.RpFramework.XProtocolObjectSkeleton.eValidateMode i_mode)
         {
             // Each rate must be at least the port count, so the split above gives every port at
             // least 1.

@@ -150,6 +150,8 @@ namespace Ixlevik.Valdelin.StackManager.Address
             return new IPAddress(bytes).ToString();
         }
 
+        public static string ToCanonical(string address) { return NumberToAddress(AddressToNumber(address)); }
+
         public static bool IsLinkLocalAddress(UInt128 address) { return (address.High >> 54) == 0x3FA; }   // fe80::/10
         public static bool IsSiteLocalAddress(UInt128 address) { return (address.High >> 54) == 0x3FB; }   // fec0::/10
     }
@@ -199,4 +201,15 @@ namespace Ixlevik.Valdelin.StackManager.ValidateUtils
                 return 0;
             }
         }
+
+    /// <summary>Checks shared by the plug-ins' validation.</summary>
+    public static class Check
+    {
+        public static void ValueAtLeastPortCount(Ixlevik.RpFramework.Server.Core.PropertyInt property, PortGroup portGroup)
+        {
+            int portCount = portGroup != null ? portGroup.portList.Count : 0;
+            if (property.Value < portCount)
+                throw new Ixlevik.RpFramework.Server.Core.ValidationException("'{0}' must be at least the port count ({1}).", property.schema.Description, portCount);
+        }
+    }
 }

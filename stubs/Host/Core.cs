@@ -102,7 +102,7 @@ namespace Ixlevik.RpFramework.Server.Core
 
     public class XRemoteMethod
     {
-        public enum eMethodType { API, Event }
+        public enum eMethodType { API, Event, GenericAsync, okHttpMethodGet }
 
         public delegate void XRemoteMethodHandler(ServerObjectBase i_object, IRequest i_context);
 
@@ -123,6 +123,11 @@ namespace Ixlevik.RpFramework.Server.Core
         }
     }
 
+    /// <summary>A plug-in of a stack: its parent is the layer below it, not the object that holds it.</summary>
+    public interface IStackLayer
+    {
+    }
+
     public interface IProperty
     {
         string Name { get; }
@@ -134,7 +139,7 @@ namespace Ixlevik.RpFramework.Server.Core
     /// </summary>
     public abstract class ServerObjectBase : IDisposable, WriteLockable
     {
-        internal readonly List<Property> m_properties = new List<Property>();
+        internal readonly List<PropertyBase> m_properties = new List<PropertyBase>();
         private bool m_initDone;
         private bool m_initRunning;
         private readonly object m_syncRoot = new object();
@@ -168,7 +173,7 @@ namespace Ixlevik.RpFramework.Server.Core
             m_initRunning = true;
             try
             {
-                foreach (Property property in m_properties.ToArray())
+                foreach (PropertyBase property in m_properties.ToArray())
                     property.EnsureInitialized();
                 OnInitOnce();
                 m_initDone = true;
@@ -221,14 +226,14 @@ namespace Ixlevik.RpFramework.Server.Core
     }
 
     /// <summary>A typed value kept by a server object under a property name.</summary>
-    public abstract class Property : IProperty, IDisposable
+    public abstract class PropertyBase : IProperty, IDisposable
     {
         protected readonly ServerObjectBase m_owner;
         private readonly string m_name;
         private bool m_initialized;
         protected object m_value;
 
-        protected Property(ServerObjectBase owner, string name)
+        protected PropertyBase(ServerObjectBase owner, string name)
         {
             m_owner = owner;
             m_name = name;
@@ -277,7 +282,7 @@ namespace Ixlevik.RpFramework.Server.Core
         public virtual void Dispose() { }
     }
 
-    public class PropertyInt : Property
+    public class PropertyInt : PropertyBase
     {
         public PropertyInt(ServerObjectBase owner, string name) : base(owner, name) { }
 
@@ -294,7 +299,7 @@ namespace Ixlevik.RpFramework.Server.Core
         }
     }
 
-    public class PropertyDouble : Property
+    public class PropertyDouble : PropertyBase
     {
         public PropertyDouble(ServerObjectBase owner, string name) : base(owner, name) { }
 
@@ -311,7 +316,7 @@ namespace Ixlevik.RpFramework.Server.Core
         }
     }
 
-    public class PropertyString : Property
+    public class PropertyString : PropertyBase
     {
         public PropertyString(ServerObjectBase owner, string name) : base(owner, name) { }
 
@@ -328,7 +333,7 @@ namespace Ixlevik.RpFramework.Server.Core
         }
     }
 
-    public class PropertyBool : Property
+    public class PropertyBool : PropertyBase
     {
         public PropertyBool(ServerObjectBase owner, string name) : base(owner, name) { }
 
@@ -349,7 +354,7 @@ namespace Ixlevik.RpFramework.Server.Core
     /// A property that holds a server object. Unless the property is [Polymorphic] it starts with
     /// a new object of its type; the held object gets the owner as its parent.
     /// </summary>
-    public class PropertyObject : Property
+    public class PropertyObject : PropertyBase
     {
         public PropertyObject(ServerObjectBase owner, string name) : base(owner, name) { }
 
@@ -368,7 +373,7 @@ namespace Ixlevik.RpFramework.Server.Core
             set
             {
                 ServerObjectBase child = value as ServerObjectBase;
-                if (child != null && child.Parent == null && m_owner.GetMetadata(Name) != null && !m_owner.GetMetadata(Name).IsReference)
+                if (child != null && child.Parent == null && !(child is IStackLayer) && m_owner.GetMetadata(Name) != null && !m_owner.GetMetadata(Name).IsReference)
                     child.Parent = m_owner;
                 RawValue = value;
             }
@@ -379,7 +384,7 @@ namespace Ixlevik.RpFramework.Server.Core
     /// A list of server objects owned by a server object. It gives its items their parent and
     /// raises ListChanging before and ListChanged after each change.
     /// </summary>
-    public class PropertyObjectList : Property, IList
+    public class PropertyObjectList : PropertyBase, IList
     {
         private readonly ArrayList m_items = new ArrayList();
         public readonly Type ElementType;

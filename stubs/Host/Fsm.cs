@@ -95,6 +95,7 @@ namespace Ixlevik.Valdelin.StackManager.Fsm
     public class FsmJob
     {
         public bool Cancelled;
+        public bool Canceled { get { return Cancelled; } }
         public readonly FsmState Target;
 
         public FsmJob() { }
@@ -107,6 +108,7 @@ namespace Ixlevik.Valdelin.StackManager.Fsm
     public class FsmBatch
     {
         public readonly List<IFsmLayer> Layers = new List<IFsmLayer>();
+        public bool IsDemotion;
     }
 
     /// <summary>A layer that the state machine walks: a plug-in or a range.</summary>

@@ -80,6 +80,7 @@ namespace Ixlevik.RpFramework.Metaschema
         {
             public string Label, Description;
             public object Value;
+            public string Name { get { return Label; } }
         }
     }
 

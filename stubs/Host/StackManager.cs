@@ -117,12 +117,13 @@ namespace Ixlevik.Valdelin.StackManager
 
     public enum eApplications { Rp, Internal, Lives, Streams, L3VPN_READY }
 
-    [AttributeUsage(AttributeTargets.Class)] public class UseBaseStylesAttribute : Attribute { public UseBaseStylesAttribute(string[] styles) { } }
+    [AttributeUsage(AttributeTargets.Class)] public class UseBaseStylesAttribute : Attribute { public UseBaseStylesAttribute(params string[] styles) { } }
     [AttributeUsage(AttributeTargets.Class)] public class PluginCategoryAttribute : Attribute { public PluginCategoryAttribute(string category) { } }
     [AttributeUsage(AttributeTargets.Class)] public class PluginNameAttribute : Attribute { public readonly string Name; public PluginNameAttribute(string name) { Name = name; } }
     [AttributeUsage(AttributeTargets.Class)] public class PluginApplicationsAttribute : Attribute { public PluginApplicationsAttribute(eApplications applications) { } }
     [AttributeUsage(AttributeTargets.Class)] public class IncompatiblePluginTypesAttribute : Attribute { public IncompatiblePluginTypesAttribute(params string[] types) { } }
     [AttributeUsage(AttributeTargets.Class)] public class StackTitleOverrideAttribute : Attribute { public StackTitleOverrideAttribute(string title) { } }
+    public class ServerException : Exception { public ServerException(string message) : base(message) { } }
     [AttributeUsage(AttributeTargets.Class)] public class IsInternalAttribute : Attribute { public IsInternalAttribute(string value) { } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class ExtendedByAttribute : Attribute { public ExtendedByAttribute(params object[] values) { } }
 
@@ -197,6 +198,34 @@ namespace Ixlevik.Valdelin.StackManager
         public abstract string ProtocolValue { get; }
         public abstract string XmlDefinitions { get; }
 
+        /// <summary>The views that the overview shows.</summary>
+        public readonly string[] OverviewStatsPublishers = new string[3];
+
+        public class View
+        {
+            public string ViewName;
+            public List<string> Stats = new List<string>();
+        }
+
+        /// <summary>The views of the definitions, read from their XML.</summary>
+        public List<View> US_GLOBAL_STATS
+        {
+            get
+            {
+                List<View> views = new List<View>();
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.LoadXml(XmlDefinitions);
+                foreach (System.Xml.XmlElement element in doc.GetElementsByTagName("view"))
+                {
+                    View view = new View { ViewName = element.GetAttribute("name") };
+                    foreach (System.Xml.XmlElement stat in element.GetElementsByTagName("stat"))
+                        view.Stats.Add(stat.GetAttribute("name"));
+                    views.Add(view);
+                }
+                return views;
+            }
+        }
+
         public class PluginInterfaceInfo
         {
             public PortDescription port;
@@ -220,8 +249,28 @@ namespace Ixlevik.Valdelin.StackManager
         public PackageInfo(string location) { Location = location; }
     }
 
+    /// <summary>The session as its objects see it: its client log and its stacks.</summary>
+    public abstract class SessionBase : IxLoadRestObject
+    {
+        public static readonly List<string> ClientLog = new List<string>();
+        public readonly List<PortGroup> PortGroups = new List<PortGroup>();
+
+        public void ClientLogWarning(string format, params object[] args) { ClientLog.Add("Warning: " + (args.Length > 0 ? String.Format(format, args) : format)); }
+        public void ClientLogInfo(string format, params object[] args) { ClientLog.Add("Info: " + (args.Length > 0 ? String.Format(format, args) : format)); }
+
+        public abstract SessionSpecificData GetSessionData(Type pluginType);
+
+        /// <summary>Every plug-in of every stack of the session.</summary>
+        public IEnumerable<StackPlugin> AllPlugins()
+        {
+            foreach (PortGroup group in PortGroups)
+                foreach (StackPlugin plugin in group.AllPlugins())
+                    yield return plugin;
+        }
+    }
+
     /// <summary>The session: its plug-in registry, client log and stacks.</summary>
-    public class SMSession : IxLoadRestObject
+    public class SMSession : SessionBase
     {
         private static readonly List<Type> ms_plugins = new List<Type>();
         private static readonly Dictionary<Type, Type> ms_sessionDataTypes = new Dictionary<Type, Type>();
@@ -229,8 +278,6 @@ namespace Ixlevik.Valdelin.StackManager
         private readonly Dictionary<Type, SessionSpecificData> m_sessionData = new Dictionary<Type, SessionSpecificData>();
 
         public static bool IsStandAlone = true;
-        public static readonly List<string> ClientLog = new List<string>();
-        public readonly List<PortGroup> PortGroups = new List<PortGroup>();
 
         /// <summary>Runs the registration of a plug-in assembly: the static constructors of its classes.</summary>
         public static void LoadPlugin(System.Reflection.Assembly assembly)
@@ -264,13 +311,10 @@ namespace Ixlevik.Valdelin.StackManager
             return ms_plugins.Find(t => t.Name == name || t.FullName == name);
         }
 
-        public static void ClientLogWarning(string format, params object[] args) { ClientLog.Add("Warning: " + String.Format(format, args)); }
-        public static void ClientLogInfo(string format, params object[] args) { ClientLog.Add("Info: " + String.Format(format, args)); }
-        public void ClientLogWarning(string message) { ClientLog.Add("Warning: " + message); }
-        public void ClientLogInfo(string message) { ClientLog.Add("Info: " + message); }
+        public static new void ClientLogWarning(string format, params object[] args) { ClientLog.Add("Warning: " + String.Format(format, args)); }
 
         /// <summary>The one session-data object of the type registered for a plug-in type.</summary>
-        public SessionSpecificData GetSessionData(Type pluginType)
+        public override SessionSpecificData GetSessionData(Type pluginType)
         {
             SessionSpecificData data;
             Type dataType;
@@ -285,21 +329,24 @@ namespace Ixlevik.Valdelin.StackManager
         }
 
         public IEnumerable<SessionSpecificData> AllSessionData { get { return m_sessionData.Values; } }
+    }
 
-        /// <summary>Every plug-in of every stack of the session.</summary>
-        public IEnumerable<StackPlugin> AllPlugins()
-        {
-            foreach (PortGroup group in PortGroups)
-                foreach (StackPlugin plugin in group.AllPlugins())
-                    yield return plugin;
-        }
+    public class LayerPluginCollector : StackElementCollector
+    {
+        public LayerPluginCollector(SessionBase session, Type type) : base(session, type) { }
+    }
+
+    /// <summary>The plug-ins of a type in the session, internal ones included.</summary>
+    public class LayerAndHiddenPluginCollector : LayerPluginCollector
+    {
+        public LayerAndHiddenPluginCollector(SessionBase session, Type type) : base(session, type) { }
     }
 
     public class StackElementCollector
     {
         public readonly ArrayList Elements = new ArrayList();
 
-        public StackElementCollector(SMSession session, Type type)
+        public StackElementCollector(SessionBase session, Type type)
         {
             if (session != null)
                 foreach (StackPlugin plugin in session.AllPlugins())
@@ -327,7 +374,7 @@ namespace Ixlevik.Valdelin.StackManager
         public virtual bool Dirty { get; set; }
         public virtual Type TargetType { get { return null; } }
         public virtual string GetVisualName() { return GetType().Name; }
-        public SMSession Session { get { return GetParent(typeof(SMSession)) as SMSession; } }
+        public SessionBase Session { get { return GetParent(typeof(SessionBase)) as SessionBase; } }
         protected virtual void OnValidate(FsmJob i_job) { }
         internal void Validate(FsmJob job) { OnValidate(job); }
     }
@@ -354,7 +401,7 @@ namespace Ixlevik.Valdelin.StackManager
         public virtual bool Dirty { get; set; }
         public virtual Type TargetType { get { return null; } }
         public virtual string GetVisualName() { return GetType().Name; }
-        public SMSession Session { get { PortGroup group = GetParent(typeof(PortGroup)) as PortGroup; return group != null ? group.Session : null; } }
+        public SessionBase Session { get { PortGroup group = GetParent(typeof(PortGroup)) as PortGroup; return group != null ? group.Session : null; } }
         protected virtual void OnValidate(eValidateMode i_mode) { }
         internal void Validate() { OnValidate(eValidateMode.Full); }
     }
@@ -399,7 +446,7 @@ namespace Ixlevik.Valdelin.StackManager
         public readonly IMExecutor IMExec = new IMExecutor();
         public readonly List<StackPlugin> Stacks = new List<StackPlugin>();
 
-        public SMSession Session { get { return Parent as SMSession; } }
+        public SessionBase Session { get { return Parent as SessionBase; } }
 
         public static void RegisterPortGroupSpecificDataType(Type plugin, Type data) { SMSession.ms_portGroupDataTypes[plugin] = data; }
 
@@ -454,7 +501,7 @@ namespace Ixlevik.Valdelin.StackManager
     }
 
     /// <summary>A plug-in of a stack: its place in the stack, its port group and its state.</summary>
-    public abstract class StackPlugin : StateMachineEnabled, IFsmLayer
+    public abstract class StackPlugin : StateMachineEnabled, IFsmLayer, IStackLayer
     {
         private PortGroup m_portGroup;
 
@@ -481,7 +528,7 @@ namespace Ixlevik.Valdelin.StackManager
 
         public virtual void GetPortGroup(out PortGroup o_pg) { o_pg = PortGroup; }
 
-        public SMSession Session { get { return PortGroup != null ? PortGroup.Session : null; } }
+        public SessionBase Session { get { return PortGroup != null ? PortGroup.Session : null; } }
 
         public SessionSpecificData SessionData { get { return Session != null ? Session.GetSessionData(GetType()) : null; } }
 
@@ -634,6 +681,10 @@ namespace Ixlevik.Valdelin.StackManager
 
     public abstract class LayerPlugin : LayerPluginSkeleton
     {
+        /// <summary>Whether interfaces are created with the user (DSC) rather than statically.</summary>
+        public bool dscMode;
+        public virtual bool DscMode { get { return dscMode; } }
+
         protected virtual int GetStackCoverage(LayerPlugin plugin) { return 0; }
         protected virtual LayerPluginSkeleton.LayerPluginList GetStandaloneChildren() { return new LayerPluginSkeleton.LayerPluginList(); }
         protected virtual LayerPluginSkeleton.LayerPluginList GetSiblings(LayerPlugin plugin) { return new LayerPluginSkeleton.LayerPluginList(); }
@@ -660,25 +711,47 @@ namespace Ixlevik.Valdelin.StackManager
 
     public abstract class IpDynamicProvider : IpDynamicProviderSkeleton
     {
+        public virtual bool HasDCPCSupport() { return false; }
+        public virtual void HasInternalFlappingEnabled(out bool o_enabled) { o_enabled = false; }
+        public virtual void IsFeatureSupported(string i_featureName, out bool o_result) { o_result = false; }
         public virtual ArrayList GetIpDistributionList() { return new ArrayList(); }
         public virtual int GetIpCount() { return 0; }
         public virtual Dictionary<RangeBase, PortSubrangeList> Distribute(StackPlugin plugin, List<RangeBase> ranges, int portCount) { return new Dictionary<RangeBase, PortSubrangeList>(); }
     }
 
-    /// <summary>The Ethernet plug-in at the bottom of a stack, with its MAC ranges.</summary>
-    public class L2EthernetPlugin : LayerPlugin, IOneToOneRangeProvider
+    public abstract class L2EthernetPluginSkeleton : LayerPlugin
     {
-        public readonly PropertyObjectList macRangeList;
+        public class MAIMacRangeList : PropertyObjectList
+        {
+            public MAIMacRangeList(ServerObjectBase owner) : base(owner, "macRangeList", typeof(MacRange)) { }
+            public new MacRange this[int index] { get { return (MacRange)base[index]; } }
+        }
+
+        public class MAIVlanIdRangeList : PropertyObjectList
+        {
+            public MAIVlanIdRangeList(ServerObjectBase owner) : base(owner, "vlanRangeList", typeof(VlanIdRange)) { }
+            public new VlanIdRange this[int index] { get { return (VlanIdRange)base[index]; } }
+        }
+    }
+
+    /// <summary>The Ethernet plug-in at the bottom of a stack, with its MAC ranges and their VLANs.</summary>
+    public class L2EthernetPlugin : L2EthernetPluginSkeleton, IOneToOneRangeProvider
+    {
+        public readonly MAIMacRangeList macRangeList;
+        public readonly MAIVlanIdRangeList vlanRangeList;
         private readonly OneToOneRangeHelper m_helper;
 
         public L2EthernetPlugin()
         {
-            macRangeList = new PropertyObjectList(this, "macRangeList", typeof(MacRange));
+            macRangeList = new MAIMacRangeList(this);
+            vlanRangeList = new MAIVlanIdRangeList(this);
             m_helper = new OneToOneRangeHelper(this);
         }
 
+        protected override void OnInitOnce() { m_helper.OnInitOnce(); }
+
         public OneToOneRangeHelper OneToOneRangeHelper { get { return m_helper; } }
-        public PropertyObjectList[] GetRangeLists() { return new[] { macRangeList }; }
+        public PropertyObjectList[] GetRangeLists() { return new PropertyObjectList[] { macRangeList, vlanRangeList }; }
         public void LinkRange(ServerObjectBase myRange, IOneToOneRangeProvider owner, ServerObjectBase otherRange) { }
     }
 
@@ -702,6 +775,8 @@ namespace Ixlevik.Valdelin.StackManager
             rangeList = new IpRangeList(this);
             m_helper = new OneToOneRangeHelper(this);
         }
+
+        protected override void OnInitOnce() { m_helper.OnInitOnce(); }
 
         public OneToOneRangeHelper OneToOneRangeHelper { get { return m_helper; } }
         public PropertyObjectList[] GetRangeLists() { return new PropertyObjectList[] { rangeList }; }
@@ -744,54 +819,138 @@ namespace Ixlevik.Valdelin.StackManager
         void LinkRange(ServerObjectBase myRange, IOneToOneRangeProvider owner, ServerObjectBase otherRange);
     }
 
+    public class RangeStatusChangedEventArgs : EventArgs
+    {
+        public int Index;
+        public bool Enabled;
+    }
+
     /// <summary>
     /// Keeps the range lists of one-to-one providers aligned: a range added or removed at index k
-    /// in one provider's first list is added or removed at k in the other providers' lists.
+    /// in one provider's list is added or removed at k in the lists of the other providers of the
+    /// stack. Changes that this machinery makes itself are "silent": they raise
+    /// SilentRangeListChanged instead of being aligned again.
     /// </summary>
-    public class OneToOneRangeHelper
+    public class OneToOneRangeHelper : IDisposable
     {
-        private readonly IOneToOneRangeProvider m_provider;
-        private bool m_busy;
+        protected readonly IOneToOneRangeProvider m_provider;
+        public static bool DisabledEvents;
+        private static bool ms_silentEventsDisabled;
+
+        public bool SilentRangeListChangedDisabled;
+        public event System.ComponentModel.ListChangedEventHandler SilentRangeListChanged;
+        public event EventHandler<RangeStatusChangedEventArgs> RangeStatusChanged;
 
         public OneToOneRangeHelper(IOneToOneRangeProvider provider) { m_provider = provider; }
 
-        public IOneToOneRangeProvider Provider { get { return m_provider; } }
-
         public virtual void OnInitOnce()
         {
-            m_provider.GetRangeLists()[0].ListChanged += OnListChanged;
+            foreach (PropertyObjectList list in m_provider.GetRangeLists())
+                list.ListChanged += OnListChanged;
         }
 
-        /// <summary>The other providers of the stack: the plug-ins below this one.</summary>
+        public virtual void Dispose()
+        {
+            foreach (PropertyObjectList list in m_provider.GetRangeLists())
+                list.ListChanged -= OnListChanged;
+        }
+
+        public static void DisableOneToOneEvents(out bool silentEventsDisabled, out bool eventsDisabled)
+        {
+            silentEventsDisabled = ms_silentEventsDisabled;
+            eventsDisabled = DisabledEvents;
+            ms_silentEventsDisabled = DisabledEvents = true;
+        }
+
+        public static void EnableOneToOneEvents(bool silentEventsDisabled, bool eventsDisabled)
+        {
+            ms_silentEventsDisabled = silentEventsDisabled;
+            DisabledEvents = eventsDisabled;
+        }
+
+        /// <summary>Reports that a range of the provider was enabled or disabled.</summary>
+        public void OnRangeStatusChanged(object range, int index, bool enabled)
+        {
+            if (RangeStatusChanged != null)
+                RangeStatusChanged(range, new RangeStatusChangedEventArgs { Index = index, Enabled = enabled });
+        }
+
+        /// <summary>The other providers of the stack: every plug-in of it that provides one-to-one ranges.</summary>
         public List<IOneToOneRangeProvider> GetProviders()
         {
             List<IOneToOneRangeProvider> providers = new List<IOneToOneRangeProvider>();
-            for (ServerObjectBase p = ((ServerObjectBase)m_provider).Parent; p != null; p = p.Parent)
-                if (p is IOneToOneRangeProvider)
-                    providers.Add((IOneToOneRangeProvider)p);
+            Collect(((StackPlugin)m_provider).L2Plugin, providers);
             return providers;
+        }
+
+        private void Collect(StackPlugin plugin, List<IOneToOneRangeProvider> providers)
+        {
+            if (plugin is IOneToOneRangeProvider && plugin != m_provider)
+                providers.Add((IOneToOneRangeProvider)plugin);
+            foreach (StackPlugin child in plugin.childrenList)
+                Collect(child, providers);
         }
 
         private void OnListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
         {
-            if (m_busy)
+            if (e.ListChangedType != System.ComponentModel.ListChangedType.ItemAdded && e.ListChangedType != System.ComponentModel.ListChangedType.ItemDeleted)
                 return;
-            m_busy = true;
+            if (DisabledEvents)
+            {
+                if (!SilentRangeListChangedDisabled && SilentRangeListChanged != null)
+                    SilentRangeListChanged(sender, e);
+                return;
+            }
+            bool silentEventsDisabled, eventsDisabled;
+            DisableOneToOneEvents(out silentEventsDisabled, out eventsDisabled);
             try
             {
-                foreach (IOneToOneRangeProvider other in GetProviders())
+                List<IOneToOneRangeProvider> providers = GetProviders();
+                providers.Insert(0, m_provider);
+                if (e.ListChangedType == System.ComponentModel.ListChangedType.ItemAdded)
                 {
-                    PropertyObjectList list = other.GetRangeLists()[0];
-                    if (e.ListChangedType == System.ComponentModel.ListChangedType.ItemAdded && list.Count < ((PropertyObjectList)sender).Count)
-                        list.Insert(Math.Min(e.NewIndex, list.Count), Activator.CreateInstance(list.ElementType));
-                    else if (e.ListChangedType == System.ComponentModel.ListChangedType.ItemDeleted && e.NewIndex < list.Count)
-                        list.RemoveAt(e.NewIndex);
+                    AddRanges(providers, e.NewIndex, sender);
+                    LinkRanges(e.NewIndex, providers);
                 }
+                else
+                    RemoveRanges(providers, e.NewIndex, sender);
             }
             finally
             {
-                m_busy = false;
+                EnableOneToOneEvents(silentEventsDisabled, eventsDisabled);
             }
+        }
+
+        /// <summary>Adds a new range at the index to each list of the providers shorter than the changed list.</summary>
+        protected void AddRanges(List<IOneToOneRangeProvider> providers, int index, object sender)
+        {
+            int count = ((PropertyObjectList)sender).Count;
+            foreach (IOneToOneRangeProvider provider in providers)
+                foreach (PropertyObjectList list in provider.GetRangeLists())
+                    if (list != sender && list.Count < count)
+                        list.Insert(Math.Min(index, list.Count), Activator.CreateInstance(list.ElementType));
+        }
+
+        /// <summary>Removes the range at the index from each list of the providers longer than the changed list.</summary>
+        protected void RemoveRanges(List<IOneToOneRangeProvider> providers, int index, object sender)
+        {
+            int count = ((PropertyObjectList)sender).Count;
+            foreach (IOneToOneRangeProvider provider in providers)
+                foreach (PropertyObjectList list in provider.GetRangeLists())
+                    if (list != sender && list.Count > count && index < list.Count)
+                        list.RemoveAt(index);
+        }
+
+        /// <summary>Tells each provider the ranges of the others at the index.</summary>
+        protected void LinkRanges(int index, List<IOneToOneRangeProvider> providers)
+        {
+            foreach (IOneToOneRangeProvider provider in providers)
+                foreach (IOneToOneRangeProvider other in providers)
+                {
+                    PropertyObjectList mine = provider.GetRangeLists()[0], theirs = other.GetRangeLists()[0];
+                    if (provider != other && index < mine.Count && index < theirs.Count)
+                        provider.LinkRange((ServerObjectBase)mine[index], other, (ServerObjectBase)theirs[index]);
+                }
         }
     }
 
@@ -823,12 +982,16 @@ namespace Ixlevik.Valdelin.StackManager
 
         protected virtual string GetNameBase() { return "Range"; }
 
-        public virtual int Count { get { return 1; } }
+        public virtual int Count { get { return 1; } set { } }
         public virtual int CountForLowerLayer { get { return Count; } }
+
+        protected virtual void EnableChangedHandler(object i_sender, ValueChangeEvent i_event) { }
 
         public bool Dirty;
 
         public void SetDirty() { Dirty = true; }
+
+        public SessionBase Session { get { return ParentPlugin != null ? ParentPlugin.Session : null; } }
 
         /// <summary>The plug-in that owns the range.</summary>
         public StackPlugin ParentPlugin { get { return GetParent(typeof(StackPlugin)) as StackPlugin; } }
@@ -892,7 +1055,6 @@ namespace Ixlevik.Valdelin.StackManager
     {
         public string mac = "00:11:01:00:00:01";
         public int count = 1;
-        public readonly VlanIdRange vlanRange = new VlanIdRange();
 
         public override int Count { get { return count; } }
 
@@ -911,13 +1073,14 @@ namespace Ixlevik.Valdelin.StackManager
     }
 
     /// <summary>The VLAN ids of a MAC range.</summary>
+    public class VlanInfo
+    {
+        public long vlanId;
+        public VlanInfo innerVlanInfo;
+    }
+
     public class VlanIdRange : RangeBase
     {
-        public class VlanInfo
-        {
-            public long vlanId;
-            public VlanInfo innerVlanInfo;
-        }
 
         public bool enabled2 = false;
         public long firstId = 1;
@@ -951,17 +1114,185 @@ namespace Ixlevik.Valdelin.StackManager
 
         private int Index { get { IpV4V6Plugin plugin = Parent as IpV4V6Plugin; return plugin != null ? plugin.rangeList.IndexOf(this) : -1; } }
 
+        private MacRange m_macRange;
+        private VlanIdRange m_vlanRange;
+
+        private L2EthernetPlugin Eth { get { return Parent is StackPlugin ? ((StackPlugin)Parent).L2Plugin as L2EthernetPlugin : null; } }
+
+        /// <summary>The MAC range of the interfaces: the one linked, else the one at the same index.</summary>
         public MacRange macRange
+        {
+            get { return m_macRange ?? (Eth != null && Index >= 0 && Index < Eth.macRangeList.Count ? Eth.macRangeList[Index] : null); }
+            set { m_macRange = value; }
+        }
+
+        public VlanIdRange vlanRange
+        {
+            get { return m_vlanRange ?? (Eth != null && Index >= 0 && Index < Eth.vlanRangeList.Count ? Eth.vlanRangeList[Index] : null); }
+            set { m_vlanRange = value; }
+        }
+
+        public MacRange reservedInterfaceRange { get { return macRange; } }
+
+        /// <summary>Rejects addresses that another enabled range of the same IP plug-in also uses.</summary>
+        public void CheckDuplicateIps(bool enabledOnly)
+        {
+            IpV4V6Plugin plugin = Parent as IpV4V6Plugin;
+            if (plugin == null)
+                return;
+            foreach (IpV4V6Range other in plugin.rangeList)
+            {
+                if (other == this || (enabledOnly && !other.enabled) || other.IsIpV6 != IsIpV6)
+                    continue;
+                Ixlevik.RpFramework.Math.UInt128 position = Ixlevik.Valdelin.StackManager.ValidateUtils.Range.FindDuplicateValue(
+                    Address.IpFactory.CreateAddress(ipAddress), Address.IpFactory.CreateAddress(incrementBy), count,
+                    Address.IpFactory.CreateAddress(other.ipAddress), Address.IpFactory.CreateAddress(other.incrementBy), other.count);
+                if (position != 0)
+                    throw new ValidationException("IP ranges {0} and {1} have duplicate addresses.", name, other.name);
+            }
+        }
+    }
+}
+
+namespace Ixlevik.RpFramework.Server.Core
+{
+    public static class EnumerableExtensions
+    {
+        public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)
+        {
+            foreach (T item in items)
+                action(item);
+        }
+    }
+
+    /// <summary>Finds a server object by its id.</summary>
+    public static class ServerObjectBroker
+    {
+        private static readonly Dictionary<Guid, WeakReference> ms_objects = new Dictionary<Guid, WeakReference>();
+
+        public static Guid Register(ServerObjectBase obj)
+        {
+            Guid id = Guid.NewGuid();
+            lock (ms_objects)
+                ms_objects[id] = new WeakReference(obj);
+            return id;
+        }
+
+        public static ServerObjectBase GetObject(Guid id)
+        {
+            WeakReference reference;
+            lock (ms_objects)
+                return ms_objects.TryGetValue(id, out reference) ? reference.Target as ServerObjectBase : null;
+        }
+    }
+}
+
+namespace Ixlevik.Valdelin.StackManager
+{
+    using Ixlevik.RpFramework.XProtocolObjectSkeleton;
+
+    public abstract class PluginSettingsSkeleton : IxLoadRestObject
+    {
+        public static new readonly Hashtable ms_Methods = (Hashtable)IxLoadRestObjectSkeleton.ms_Methods.Clone();
+        public static new ClassInfo _classInfo { get { return new ClassInfo(IxLoadRestObjectSkeleton._classInfo, typeof(PluginSettings), 1, true, new ArrayList(), ""); } }
+    }
+
+    /// <summary>The network settings of a plug-in: one activity, with its id.</summary>
+    public abstract class PluginSettings : PluginSettingsSkeleton
+    {
+        private static long ms_nextActivityId;
+        private PortGroup m_portGroup;
+
+        public readonly Guid objectId;
+        public long activityId;
+
+        protected PluginSettings()
+        {
+            objectId = ServerObjectBroker.Register(this);
+            activityId = System.Threading.Interlocked.Increment(ref ms_nextActivityId) - 1;
+        }
+
+        public abstract void GetFormName(out string o_formName);
+
+        public void SetPortGroup(PortGroup portGroup) { m_portGroup = portGroup; }
+        public PortGroup PortGroup { get { return m_portGroup; } }
+    }
+
+    public static class PluginSettingsHelper
+    {
+        private static readonly Dictionary<Type, Type> ms_types = new Dictionary<Type, Type>();
+        public static void RegisterPluginSettings(Type plugin, Type settings) { ms_types[plugin] = settings; }
+        public static Type GetPluginSettingsType(Type plugin) { Type t; return ms_types.TryGetValue(plugin, out t) ? t : null; }
+    }
+
+    public abstract class PluginSettingsHelperSkeleton : IxLoadRestObject
+    {
+        /// <summary>Settings applied to ranges of a plug-in.</summary>
+        public class PluginSettingsAssociation
+        {
+            public Guid pluginSettingsId;
+            public List<Guid> rangeIdList = new List<Guid>();
+        }
+
+        public class PluginSettingsAssociationList : List<PluginSettingsAssociation>
+        {
+        }
+    }
+
+    public interface IPluginSettingsProvider
+    {
+        void SetNetworkSettings(PluginSettingsHelperSkeleton.PluginSettingsAssociationList i_pluginSettingsAssociationList);
+    }
+
+    public abstract class PortGroupDatawAssociatesSkeleton : PortGroupSpecificData
+    {
+        public static new readonly Hashtable ms_Methods = (Hashtable)PortGroupSpecificDataSkeleton.ms_Methods.Clone();
+        public static new ClassInfo _classInfo { get { return new ClassInfo(PortGroupSpecificDataSkeleton._classInfo, typeof(PortGroupDatawAssociates), 1, true, new ArrayList(), ""); } }
+    }
+
+    /// <summary>Port-group data whose values may stand in for values of the session data.</summary>
+    public abstract class PortGroupDatawAssociates : PortGroupDatawAssociatesSkeleton
+    {
+    }
+
+    /// <summary>
+    /// A port-group value that the port group overrides only while its override flag is set; else
+    /// the session data of the plug-in type gives the value of the same name.
+    /// </summary>
+    public class MlDisPropertyInt : PropertyInt
+    {
+        private readonly PropertyInt m_own;
+        private readonly PropertyBool m_override;
+        private readonly Type m_pluginType;
+
+        public MlDisPropertyInt(PropertyInt own, PropertyBool overrideFlag, Type pluginType, Type sessionType, object unused)
+            : base(own.Owner, own.Name)
+        {
+            m_own = own;
+            m_override = overrideFlag;
+            m_pluginType = pluginType;
+        }
+
+        /// <summary>The session-level value, which port groups may override.</summary>
+        public MlDisPropertyInt(PropertyInt own, Type pluginType, PropertyBool overrideFlag, Type portGroupType)
+            : base(own.Owner, own.Name)
+        {
+            m_own = own;
+            m_pluginType = pluginType;
+        }
+
+        public new long Value
         {
             get
             {
-                L2EthernetPlugin eth = Parent is StackPlugin ? ((StackPlugin)Parent).L2Plugin as L2EthernetPlugin : null;
-                return eth != null && Index >= 0 && Index < eth.macRangeList.Count ? (MacRange)eth.macRangeList[Index] : null;
+                if (m_override == null || m_override.Value)
+                    return m_own.Value;
+                PortGroup group = Owner.GetParent(typeof(PortGroup)) as PortGroup;
+                SessionSpecificData data = group != null && group.Session != null ? group.Session.GetSessionData(m_pluginType) : null;
+                System.Reflection.PropertyInfo property = data != null ? data.GetType().GetProperty(Name) : null;
+                return property != null ? Convert.ToInt64(property.GetValue(data, null)) : m_own.Value;
             }
+            set { m_own.Value = value; }
         }
-
-        public VlanIdRange vlanRange { get { return macRange != null ? macRange.vlanRange : null; } }
-
-        public MacRange reservedInterfaceRange { get { return macRange; } }
     }
 }
