@@ -406,7 +406,7 @@ namespace Ixlevik.Valdelin.StackManager
             {
                 AppendIpSubrangeList(fields, "IPv4", ipInfoMap, o_subranges);
             }
-            else if (ipType == "IPv6" || ipType == "IPv4v6")
+            if (ipType == "IPv6" || ipType == "IPv4v6")
             {
                 AppendIpSubrangeList(fields, "IPv6", ipInfoMap, o_subranges);
             }

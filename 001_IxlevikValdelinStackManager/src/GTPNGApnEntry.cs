@@ -104,7 +104,7 @@ namespace Ixlevik.Valdelin.StackManager
             directive.addLn("</qosv1>");
             directive.addLn("</add-apn-entry>");
             directive.addLn("</batch>");
-            return directive;
+            return directive.wrapRequestTag();
         }
 
 

@@ -202,7 +202,7 @@ namespace Ixlevik.Valdelin.StackManager
             {
                 // Adds a new RNC range for the added MAC range and links it at the MAC range's
                 // index.
-                this.TargetPlugin.rncRangeList.Add(new GTPNGRNCRange());
+                this.TargetPlugin.rncRangeList.Insert(e.NewIndex, new GTPNGRNCRange());
                 LinkRNCRange(e.NewIndex);
             }
             else

@@ -808,8 +808,12 @@ namespace Ixlevik.Valdelin.StackManager
             }
         }
 
+        private GTPNGRNCRange m_removedRncRange;
+
         private void OnRncRangeListChanging(object sender, ListChangedEventArgs e)
         {
+            if (e.ListChangedType == ListChangedType.ItemDeleted)
+                m_removedRncRange = (GTPNGRNCRange)rncRangeList[e.NewIndex];
             switch (e.ListChangedType)
             {
                 case ListChangedType.ItemChanged:
@@ -837,9 +841,8 @@ namespace Ixlevik.Valdelin.StackManager
             }
             else if (e.ListChangedType == ListChangedType.ItemDeleted && !InterRat)
             {
-                // For deletions, this indexes the list at the removed item's position and reads
-                // whatever is there after removal.
-                GTPNGRNCRange rncRange = (GTPNGRNCRange)rncRangeList[e.NewIndex];
+                // The removed range was kept when the list was about to change.
+                GTPNGRNCRange rncRange = m_removedRncRange;
                 foreach (GTPNGUERange ueRange in ueRangeList)
                 {
                     ueRange.OnRNCRangeRemoved(rncRange);

@@ -508,7 +508,16 @@ namespace Ixlevik.Valdelin.StackManager
         public string name = String.Empty;
 
         /// <summary>The plug-ins stacked on this one; adding one makes this its parent.</summary>
-        public readonly List<LayerPlugin> childrenList = new List<LayerPlugin>();
+        public readonly ChildList childrenList;
+
+        public class ChildList : System.Collections.ObjectModel.Collection<LayerPlugin>
+        {
+            private readonly StackPlugin m_owner;
+            public ChildList(StackPlugin owner) { m_owner = owner; }
+            protected override void InsertItem(int index, LayerPlugin item) { item.Parent = m_owner; base.InsertItem(index, item); }
+        }
+
+        protected StackPlugin() { childrenList = new ChildList(this); }
 
         /// <summary>Splits the ranges of the stack across the ports (set by an upper layer).</summary>
         public IRangeDistributorAcrossPorts Distributor;
@@ -537,7 +546,6 @@ namespace Ixlevik.Valdelin.StackManager
         /// <summary>Stacks a plug-in on this one; the host then tells the child who refers to it.</summary>
         public T AddChild<T>(T child) where T : LayerPlugin
         {
-            child.Parent = this;
             childrenList.Add(child);
             child.InitOnce();
             child.OnRefer(new ReferenceInfo(this), true);
