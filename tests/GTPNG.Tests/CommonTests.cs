@@ -7,6 +7,8 @@ using Ixlevik.Valdelin.StackManager;
 using Ixlevik.Valdelin.StackManager.GTPNG;
 using Xunit;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GTPNG.Tests
 {
     /// <summary>A bare layer on a port group of two ports, to send directives through.</summary>

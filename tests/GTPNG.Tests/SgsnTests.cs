@@ -1,0 +1,235 @@
+using System;
+using System.Linq;
+using Ixlevik.RpFramework.Server.Core;
+using Ixlevik.Valdelin.ChassisManager;
+using Ixlevik.Valdelin.StackManager;
+using Xunit;
+
+namespace GTPNG.Tests
+{
+    public class SgsnTests
+    {
+        internal class Stack
+        {
+            public SMSession Session;
+            public L2EthernetPlugin Eth;
+            public IpV4V6Plugin Ip;
+            public GTPNGSGSNPlugin Sgsn;
+            public PortDescription Port(int i) { return (PortDescription)Eth.PortGroup.portList[i]; }
+        }
+
+        /// <summary>
+        /// A session with two ports and the SGSN stack: adding an RNC range creates its SGSN range,
+        /// which creates a UE range and an APN, as the plug-in's list-change defaults do.
+        /// </summary>
+        internal static Stack Build()
+        {
+            SMSession.LoadPlugin(typeof(GTPNGSGSNPlugin).Assembly);
+            var stack = new Stack { Session = new SMSession() };
+            stack.Eth = stack.Session.AddStack(2);
+            stack.Ip = stack.Eth.AddChild(new IpV4V6Plugin());
+            stack.Sgsn = stack.Ip.AddChild(new GTPNGSGSNPlugin());
+            stack.Sgsn.rncRangeList.Add(new GTPNGRNCRange());
+            stack.Ip.rangeList[0].count = 2;
+            stack.Sgsn.IpPluginForRNC.rangeList[0].count = 2;
+            stack.Sgsn.ueRangeList[0].count = 10;
+            return stack;
+        }
+
+        private static string Step(string request)
+        {
+            string[] lines = request.Split('\n');
+            if (lines[0] != "<ixim-pass>")
+                return lines[0];
+            if (lines[2].StartsWith("<batch><") && lines[2] != "<batch></batch>")
+                return lines[2].Substring(8, lines[2].IndexOf('/') - 8);
+            return lines[2] == "<batch>" ? lines[3] : lines[2];
+        }
+
+        [Fact]
+        public void LifecycleNegotiatesAndSendsEachStepToEveryPort()
+        {
+            var stack = Build();
+            Assert.Single(stack.Sgsn.sgsnRangeList);
+            Assert.Single(stack.Sgsn.SGSNPortGroupData.apnList);
+            Assert.Same(stack.Sgsn.rncRangeList[0], stack.Sgsn.ueRangeList[0].ParentRange);
+
+            stack.Sgsn.WalkTo(110000);
+            Assert.Equal("Activated", stack.Sgsn.StateMachine.State.Name);
+            Assert.Contains("packages/gtp_sgsn.tar", stack.Sgsn.DoDPackages.Keys);
+            stack.Sgsn.WalkTo(0);
+            Assert.Equal("Unconfigured", stack.Sgsn.StateMachine.State.Name);
+
+            for (int i = 0; i < 2; i++)
+                Assert.Equal(new[]
+                {
+                    "<ixim-load-protocol>", "layer-initialize", "<dcp-mode>false</dcp-mode>", "<add-parent-layer>2</add-parent-layer>", "<batch></batch>",
+                    "<add-apn-entry>", "<add-activity>", "<add-ue-range>", "<add-sgsn-range>", "<add-rnc-range>", "<logger-config>", "apply-config",
+                    "<ixim-start-protocol>", "activate", "<start-interface-range>", "get-default-stats",
+                    "<stop-interface-range>", "get-default-stats", "deactivate", "<ixim-stop-protocol>", "layer-deinitialize", "<ixim-unload-protocol>",
+                }, stack.Port(i).Received.Select(Step));
+            Assert.Contains("Info: Negotiation completed successfully.", SMSession.ClientLog);
+            string start = stack.Port(1).Received.Single(r => r.Contains("<start-interface-range>"));
+            Assert.Contains("<count>5</count>", start);
+        }
+
+        [Fact]
+        public void ConfigurationCarriesGlobalOptionsRatesAndRanges()
+        {
+            var stack = Build();
+            stack.Sgsn.SGSNPortGroupData.overrideGlobalRateControls = true;
+            stack.Sgsn.SGSNPortGroupData.setupRateInitial = 3000;
+            stack.Sgsn.WalkTo(45000);
+            string global = stack.Port(0).Received.Single(r => r.Contains("<global-config>"));
+            Assert.Contains("<qci-to-tos-mapping>", global);
+            Assert.Contains("<tsRelease>", global);
+            Assert.Contains(SMSession.ClientLog, l => l.Contains("value is reduced from 1500/port to 1000/port"));
+            string ue = stack.Port(1).Received.Single(r => r.Contains("<add-ue-range>"));
+            Assert.Contains("<count>5</count>", ue);
+            string imsi = stack.Sgsn.ueRangeList[0].imsi;
+            Assert.Contains("<imsiStart>" + (decimal.Parse(imsi) + 5).ToString().PadLeft(14, '0') + "</imsiStart>", ue);
+            Assert.Contains("<add-rnc-range>", stack.Port(0).Received.Single(r => r.Contains("<add-rnc-range>")));
+            Assert.StartsWith("<ixim-pass>", stack.Port(0).Received.Single(r => r.Contains("<add-apn-entry>")));
+        }
+
+        [Fact]
+        public void ListChangesKeepRangesLinked()
+        {
+            var stack = Build();
+            var sgsn = stack.Sgsn;
+            sgsn.ueRangeList.Add(new GTPNGUERange());
+            var first = sgsn.ueRangeList[0];
+            var second = sgsn.ueRangeList[1];
+            Assert.Equal((decimal.Parse(first.imsi) + first.count).ToString(), second.imsi);
+            Assert.Equal((decimal.Parse(first.msisdn) + first.count).ToString(), second.msisdn);
+
+            sgsn.rncRangeList.Add(new GTPNGRNCRange());
+            var rnc1 = sgsn.rncRangeList[0];
+            var rnc2 = sgsn.rncRangeList[1];
+            Assert.Same(sgsn.sgsnRangeList[0], rnc2.parentSgsnRange);
+            Assert.Equal(2, sgsn.macPluginForRNC.macRangeList.Count);
+            Assert.Equal(2, sgsn.IpPluginForRNC.rangeList.Count);
+
+            sgsn.rncRangeList.Remove(rnc1);
+            Assert.Same(rnc2, first.ParentRange);
+            Assert.Single(sgsn.macPluginForRNC.macRangeList);
+
+            sgsn.macPluginForRNC.macRangeList.Insert(0, new MacRange());
+            Assert.Equal(2, sgsn.rncRangeList.Count);
+            Assert.Same(rnc2, sgsn.rncRangeList[1]);
+        }
+
+        [Fact]
+        public void ValidationRejectsBadPluginSetups()
+        {
+            var stack = Build();
+            SMSession.IsStandAlone = false;
+            try
+            {
+                Assert.Contains("does not support static mode", Assert.Throws<ValidationException>(() => stack.Sgsn.WalkTo(40000)).Message);
+            }
+            finally
+            {
+                SMSession.IsStandAlone = true;
+            }
+
+            stack = Build();
+            stack.Sgsn.ueRangeList[0].enabled = false;
+            Assert.Equal("No UE ranges are enabled. Please enable at least one UE range.", Assert.Throws<ValidationException>(() => stack.Sgsn.WalkTo(40000)).Message);
+
+            stack = Build();
+            stack.Ip.rangeList[0].ipType = "IPv6";
+            Assert.Contains("IPv6 Control Plane", Assert.Throws<ValidationException>(() => stack.Sgsn.WalkTo(40000)).Message);
+
+            stack = Build();
+            var apns = stack.Sgsn.SGSNPortGroupData.apnList;
+            apns.Add(new GTPNGApnEntry());
+            apns[1].name = apns[0].name;
+            Assert.Equal("Multiple definitions for APN: " + apns[0].name, Assert.Throws<ValidationException>(() => stack.Sgsn.WalkTo(40000)).Message);
+            apns[1].name = "other";
+            Assert.Contains("has exceeded the maximum of 1", Assert.Throws<ValidationException>(() => stack.Sgsn.WalkTo(40000)).Message);
+            apns.Clear();
+            Assert.Equal("Please define at least one APN entry.", Assert.Throws<ValidationException>(() => stack.Sgsn.WalkTo(40000)).Message);
+
+            stack = Build();
+            stack.Sgsn.SGSNPortGroupData.overrideGlobalRateControls = true;
+            stack.Sgsn.SGSNPortGroupData.setupRateInitial = 1;
+            Assert.Contains("must be at least the port count (2)", Assert.Throws<ValidationException>(() => stack.Sgsn.WalkTo(40000)).Message);
+        }
+
+        [Fact]
+        public void RncAndUeRangeChecks()
+        {
+            var stack = Build();
+            var sgsn = stack.Sgsn;
+            var rnc = sgsn.rncRangeList[0];
+            rnc.mcc = "1234";
+            Assert.Throws<ValidationException>(() => rnc.HasPropertyError("mcc"));
+            rnc.mcc = "262";
+            rnc.tZ = "+15";
+            Assert.Throws<ValidationException>(() => rnc.HasPropertyError("tZ"));
+            rnc.tZ = "+1";
+            rnc.HasPropertyError("tZ");
+
+            sgsn.rncRangeList.Add(new GTPNGRNCRange());
+            var other = sgsn.rncRangeList[1];
+            other.mcc = rnc.mcc; other.mnc = rnc.mnc; other.lac = rnc.lac; other.rac = rnc.rac; other.sac = rnc.sac;
+            other.tZ = "+2";
+            Assert.Equal("Range " + rnc.name + " has different time zone and same location info (MNC, MCC, and TAC)",
+                Assert.Throws<ValidationException>(() => other.HasPropertyError("tZ")).Message);
+
+            stack = Build();
+            sgsn = stack.Sgsn;
+            sgsn.ueRangeList.Add(new GTPNGUERange());
+            sgsn.ueRangeList[1].imsi = sgsn.ueRangeList[0].imsi;
+            Assert.StartsWith("Overlapping IMSI:\n", Assert.Throws<ValidationException>(() => sgsn.WalkTo(40000)).Message);
+            sgsn.ueRangeList[1].imsi = "123";
+            Assert.Throws<ValidationException>(() => sgsn.ueRangeList[1].HasPropertyError("imsi"));
+        }
+
+        [Fact]
+        public void UeInterfaceListAsksThePortsForAddresses()
+        {
+            var stack = Build();
+            var ue = stack.Sgsn.ueRangeList[0];
+            stack.Sgsn.SGSNPortGroupData.apnList[0].ipType = "IPv4v6";
+            stack.Sgsn.WalkTo(40000);
+            IpSubrangeList subranges;
+            ue.GetIpSubrangeList(eIpSubrangeFields.IpAddress | eIpSubrangeFields.InterfaceId, out subranges);
+            Assert.Equal(20, subranges.Count);    // 10 subscribers, IPv4 and IPv6
+            Assert.Equal(10, subranges.Count(s => s.ipType == "IPv6"));
+            Assert.Contains(stack.Port(1).Received, r => r.Contains("<get-ip-info>"));
+            Assert.StartsWith("10.1.", subranges.First(s => s.ipType == "IPv4").ipAddress);
+        }
+
+        [Fact]
+        public void SettingsStatsAndSessionData()
+        {
+            var stack = Build();
+            var settings = new GTPNGSGSNPluginSettings();
+            var list = new PluginSettingsHelperSkeleton.PluginSettingsAssociationList
+            {
+                new PluginSettingsHelperSkeleton.PluginSettingsAssociation { pluginSettingsId = settings.objectId },
+            };
+            var request = new LocalRequest(list);
+            stack.Sgsn.GetRemoteMethod("SetNetworkSettings/in_PluginSettingsAssociationList").Invoke(stack.Sgsn, request);
+            Assert.True(request.Sent);
+            Assert.Same(settings, stack.Sgsn.PluginSettingsList.Single());
+
+            stack.Sgsn.WalkTo(60000);
+            Assert.Contains("<activityId>" + settings.activityId + "</activityId>", stack.Port(0).Received.Single(r => r.Contains("<add-activity>")));
+            Assert.Equal(2, stack.Sgsn.Stats["GTPv1"].interfaces.Count);
+
+            var data = (GTPNGSGSNSessionData)stack.Sgsn.SessionData;
+            bool result;
+            data.HasStandalonePlugins(out result);
+            Assert.True(result);
+            data.HasIratPlugins(out result);
+            Assert.False(result);
+            data.IsSpecAvailable("MARCH2014_SPEC", out result);
+            Assert.True(result);
+            data.IsSpecAvailable("elsanor_december2010_spec", out result);
+            Assert.False(result);     // no registry flag on this machine
+        }
+    }
+}
