@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Collections.Generic;
 using Ixlevik.RpFramework.Server.Core;
 using Ixlevik.Valdelin.ChassisManager;
 using Ixlevik.Valdelin.StackManager;
@@ -230,6 +231,66 @@ namespace GTPNG.Tests
             Assert.True(result);
             data.IsSpecAvailable("elsanor_december2010_spec", out result);
             Assert.False(result);     // no registry flag on this machine
+        }
+    }
+}
+
+namespace GTPNG.Tests
+{
+    public class InterRatTests
+    {
+        [Fact]
+        public void SgsnUnderEgtpTakesItsModeAndStats()
+        {
+            SMSession.LoadPlugin(typeof(EGTPPlugin).Assembly);
+            SMSession.LoadPlugin(typeof(GTPNGSGSNPlugin).Assembly);
+            var session = new SMSession();
+            var ip = session.AddStack(2).AddChild(new IpV4V6Plugin());
+            var egtp = ip.AddChild(new EGTPPlugin());
+            var sgsn = egtp.AddChild(new GTPNGSGSNPlugin());
+            sgsn.sgsnRangeList.Add(new GTPNGSGSNRange());
+            egtp.rangeList[0].count = 2;
+            Assert.True(sgsn.InterRat);
+            Assert.Empty(sgsn.ueRangeList);                 // no UE range or APN under EGTP
+            Assert.Empty(sgsn.SGSNPortGroupData.apnList);
+
+            egtp.dscMode = true;
+            Assert.True(sgsn.DscMode);
+            sgsn.WalkTo(110000);
+            var port = (Ixlevik.Valdelin.ChassisManager.PortDescription)ip.PortGroup.portList[0];
+            Assert.DoesNotContain(port.Received, r => r.Contains("interface-range"));
+            Assert.Contains("<batch><activate/></batch>", port.Received.Last());   // DSC mode: on the Activating step
+            Assert.Equal(2, sgsn.Stats["GTPv1"].interfaces.Count);
+
+            bool result;
+            ((GTPNGSGSNSessionData)sgsn.SessionData).HasIratPlugins(out result);
+            Assert.True(result);
+            egtp.Dirty = false;
+            sgsn.SessionData.Dirty = true;
+            Assert.True(egtp.Dirty);
+        }
+
+        [Fact]
+        public void GgsnUnderPgwTakesItsIpRangesAndSkipsApRanges()
+        {
+            SMSession.LoadPlugin(typeof(EGTPPlugin).Assembly);
+            SMSession.LoadPlugin(typeof(GTPNGGGSNPlugin).Assembly);
+            var session = new SMSession();
+            var ip = session.AddStack(2).AddChild(new IpV4V6Plugin());
+            var pgw = ip.AddChild(new EGTPPlugin_S5S8_PGW());
+            var ggsn = pgw.AddChild(new GTPNGGGSNPlugin());
+            ggsn.ggsnRangeList.Add(new GTPNGGGSNRange());
+            pgw.rangeList[0].count = 2;
+            Assert.True(ggsn.InterRatPGW);
+            Assert.Empty(ggsn.apRangeList);
+
+            ggsn.WalkTo(110000);
+            var port = (Ixlevik.Valdelin.ChassisManager.PortDescription)ip.PortGroup.portList[1];
+            Assert.Contains("<add-parent-layer>2</add-parent-layer>", port.Received.Single(r => r.Contains("<global-config>")));
+            Assert.Contains("<externalMode>true</externalMode>", port.Received.Single(r => r.Contains("<global-config>")));
+            Assert.Contains("<startIp>10.10.0.2</startIp>", port.Received.Single(r => r.Contains("<add-ggsn-range>")));
+            Assert.DoesNotContain(port.Received, r => r.Contains("<add-ap-range>"));
+            Assert.Equal(2, ggsn.Stats["GTPv1_GGSN"].interfaces.Count);
         }
     }
 }
