@@ -1,14 +1,13 @@
 using System;
 using Ixlevik.Valdelin.ChassisManager;
 using Ixlevik.Valdelin.StackManager;
-using Ixlevik.Valdelin.StackManager.Fsm;
 
 namespace GTPNG.Start
 {
     /// <summary>
-    /// Does the host's part: registers the plug-in, builds a session with two ports and the GGSN
-    /// stack, walks the plug-in up to Activated and back down, and prints the client log, each
-    /// state change and every request that each port received.
+    /// Does the host's part: registers the plug-in, builds a session with two ports, the SGSN stack
+    /// and the GGSN stack, walks each plug-in up to Activated and back down, and prints each state
+    /// change, the client log and every request that each port received.
     /// </summary>
     public static class Program
     {
@@ -16,28 +15,43 @@ namespace GTPNG.Start
         {
             try
             {
-                SMSession.LoadPlugin(typeof(GTPNGGGSNPlugin).Assembly);
+                SMSession.LoadPlugin(typeof(GTPNGSGSNPlugin).Assembly);
                 SMSession session = new SMSession();
 
-                L2EthernetPlugin eth = session.AddStack(2);
-                IpV4V6Plugin ip = eth.AddChild(new IpV4V6Plugin());
-                GTPNGGGSNPlugin ggsn = ip.AddChild(new GTPNGGGSNPlugin());
-                ggsn.ggsnRangeList.Add(new GTPNGGGSNRange());   // adds its AP range too
-                ip.rangeList[0].count = 4;
+                // SGSN stack: adding the RNC range adds its SGSN range, which adds a UE range and an APN.
+                L2EthernetPlugin sgsnEth = session.AddStack(2);
+                IpV4V6Plugin sgsnIp = sgsnEth.AddChild(new IpV4V6Plugin());
+                GTPNGSGSNPlugin sgsn = sgsnIp.AddChild(new GTPNGSGSNPlugin());
+                sgsn.rncRangeList.Add(new GTPNGRNCRange());
+                sgsnIp.rangeList[0].count = 2;
+                sgsn.IpPluginForRNC.rangeList[0].count = 2;
+                sgsn.ueRangeList[0].count = 10;
+
+                // GGSN stack: adding the GGSN range adds its AP range.
+                L2EthernetPlugin ggsnEth = session.AddStack(2);
+                IpV4V6Plugin ggsnIp = ggsnEth.AddChild(new IpV4V6Plugin());
+                GTPNGGGSNPlugin ggsn = ggsnIp.AddChild(new GTPNGGGSNPlugin());
+                ggsn.ggsnRangeList.Add(new GTPNGGGSNRange());
+                ggsnIp.rangeList[0].count = 4;
+
+                sgsn.StateMachine.StateChanged += (fsm, t) => Console.WriteLine("SGSN: " + t.Name + " -> " + fsm.State.Name);
                 ggsn.StateMachine.StateChanged += (fsm, t) => Console.WriteLine("GGSN: " + t.Name + " -> " + fsm.State.Name);
 
                 ggsn.WalkTo(110000);
+                sgsn.WalkTo(110000);
+                sgsn.WalkTo(0);
                 ggsn.WalkTo(0);
 
                 Console.WriteLine("Client log:");
                 foreach (string line in SMSession.ClientLog)
                     Console.WriteLine("  " + line);
-                foreach (PortDescription port in eth.PortGroup.portList)
-                {
-                    Console.WriteLine("Port " + port + " received " + port.Received.Count + " requests:");
-                    foreach (string request in port.Received)
-                        Console.WriteLine(request);
-                }
+                foreach (PortGroup group in session.PortGroups)
+                    foreach (PortDescription port in group.portList)
+                    {
+                        Console.WriteLine("Port " + port + " received " + port.Received.Count + " requests:");
+                        foreach (string request in port.Received)
+                            Console.WriteLine(request);
+                    }
                 return 0;
             }
             catch (Exception e)

@@ -547,6 +547,11 @@ namespace Ixlevik.Valdelin.StackManager
         public T AddChild<T>(T child) where T : LayerPlugin
         {
             childrenList.Add(child);
+            if (child.name.Length == 0)
+            {
+                PluginNameAttribute pluginName = (PluginNameAttribute)Attribute.GetCustomAttribute(child.GetType(), typeof(PluginNameAttribute));
+                child.name = pluginName != null ? pluginName.Name : child.GetType().Name;
+            }
             child.InitOnce();
             child.OnRefer(new ReferenceInfo(this), true);
             return child;
