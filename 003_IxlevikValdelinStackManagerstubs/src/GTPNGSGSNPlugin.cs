@@ -227,7 +227,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
             request.Callback = i_callBack;
             // The association list is sent as an input-only argument, so the call passes nothing
             // back through it.
-            request.AddArg( i_pluginSettingsAssociationList, typeof(PluginSettingsHelper.PluginSettingsAssociationList), eArgumentDirection.In );
+            request.AddArg( i_pluginSettingsAssociationList, typeof(PluginSettingsHelper.PluginSettingsAssociationList), eArgumentDirection.kDirInput );
             // Only queues the request; completion is reported through the callback.
             ctx.QueueRequest( request, false );
         }

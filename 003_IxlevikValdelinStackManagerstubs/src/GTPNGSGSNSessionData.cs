@@ -404,7 +404,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs {
       ITransactionContext context = this._Context;
       Request request = new Request(this, "HasStandalonePlugins", i_sync);
       request.Callback = i_callBack;
-      request.AddArg(o_result, typeof(bool), eArgumentDirection.Out);
+      request.AddArg(o_result, typeof(bool), eArgumentDirection.kDirOutput);
       // The call is only queued on the context here. The result arrives through the callback.
       context.QueueRequest(request, false);
     }
@@ -438,7 +438,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs {
       ITransactionContext context = this._Context;
       Request request = new Request(this, "HasIratPlugins", i_sync);
       request.Callback = i_callBack;
-      request.AddArg(o_result, typeof(bool), eArgumentDirection.Out);
+      request.AddArg(o_result, typeof(bool), eArgumentDirection.kDirOutput);
       context.QueueRequest(request, false);
     }
     
@@ -466,8 +466,8 @@ namespace Ixlevik.Valdelin.StackManager.stubs {
       ITransactionContext context = this._Context;
       Request request = new Request(this, "IsSpecAvailable", i_sync);
       request.Callback = i_callBack;
-      request.AddArg(i_spec, typeof(string), eArgumentDirection.In);
-      request.AddArg(o_result, typeof(bool), eArgumentDirection.Out);
+      request.AddArg(i_spec, typeof(string), eArgumentDirection.kDirInput);
+      request.AddArg(o_result, typeof(bool), eArgumentDirection.kDirOutput);
       context.QueueRequest(request, false);
     }
     

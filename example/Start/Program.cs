@@ -1,4 +1,7 @@
+extern alias client;
+
 using System;
+using client::Ixlevik.RpFramework.Client;
 using Ixlevik.Valdelin.ChassisManager;
 using Ixlevik.Valdelin.StackManager;
 
@@ -52,6 +55,8 @@ namespace GTPNG.Start
                         foreach (string request in port.Received)
                             Console.WriteLine(request);
                     }
+
+                ClientScript();
                 return 0;
             }
             catch (Exception e)
@@ -59,6 +64,29 @@ namespace GTPNG.Start
                 Console.Error.WriteLine("Start failed: " + e);
                 return 1;
             }
+        }
+
+        /// <summary>Uses the client library as a script would, through a transaction context.</summary>
+        private static void ClientScript()
+        {
+            Console.WriteLine("Client script:");
+            TransactionContext context = new TransactionContext();
+            Ixlevik.Valdelin.StackManager.stubs.GTPNGQoSv1 qos = Ixlevik.Valdelin.StackManager.stubs.GTPNGQoSv1._Create(context);
+            qos.trafficClass = (long)Ixlevik.Valdelin.StackManager.stubs.GTPNGQoSv1.eTrafficClass.kInteractive;
+            qos.maxBitRateDLEx = 16000;
+            foreach (string field in new[] { "maxBitRateDL", "signalingIndication", "transferDelay", "trafficHandlingPriority" })
+                Console.WriteLine("  " + field + " applies: " + Ixlevik.Valdelin.StackManager.stubs.GTPNGQoSv1Gui.IsQoSv1PropertyAvailable(qos, field));
+            try
+            {
+                qos.HasPropertyError("maxBitRateUL", "65");
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("  maxBitRateUL = 65: " + e.Message);
+            }
+            bool available = false;
+            Ixlevik.Valdelin.StackManager.stubs.GTPNGSGSNSessionData._Create(context).IsSpecAvailable("MARCH2014_SPEC", ref available);
+            Console.WriteLine("  MARCH2014_SPEC available: " + available);
         }
     }
 }

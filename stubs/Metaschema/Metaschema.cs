@@ -1,5 +1,5 @@
-// Stand-in for the host framework's metaschema (Ixlevik.RpFramework.Metaschema): the property
-// attributes and the metadata that the plug-in's skeletons read from them. Written from the
+// Stand-in for the framework's metaschema (Ixlevik.RpFramework.Metaschema): the property
+// attributes and the metadata that the server skeletons and the client classes read from them. Written from the
 // callers; only the members that the plug-in uses.
 using System;
 using System.Collections;
@@ -23,7 +23,14 @@ namespace Ixlevik.RpFramework.Metaschema
         public ValidationRegExAttribute(string pattern, string message) { Pattern = pattern; }
     }
 
-    [AttributeUsage(AttributeTargets.Property)]
+    [AttributeUsage(AttributeTargets.All)]
+    public class DisplayOrderAttribute : Attribute
+    {
+        public readonly int Order;
+        public DisplayOrderAttribute(int order) { Order = order; }
+    }
+
+    [AttributeUsage(AttributeTargets.All)]
     public class HelpAttribute : Attribute
     {
         public readonly string Text;
