@@ -46,19 +46,21 @@ namespace Ixlevik.Valdelin.ChassisManager
         }
 
         /// <summary>
-        /// The port's answer: for get-default-stats, per activity the count of subscribers that the
-        /// start-interface-range and stop-interface-range requests it received asked for; for
-        /// get-ip-info, one set-up interface with its address per requested id.
+        /// The port's answer: for get-default-stats, the count of subscribers that the
+        /// start-interface-range and stop-interface-range requests it received since the last
+        /// activate asked for, all set up or torn down; for get-ip-info, one set-up interface with
+        /// its addresses per requested id.
         /// </summary>
         private string Answer(string text)
         {
             if (text.Contains("<get-default-stats"))
             {
                 StringBuilder answer = new StringBuilder("<get-default-stats>");
+                int activated = Received.FindLastIndex(r => r.Contains("<batch><activate/></batch>"));
                 foreach (string action in new[] { "start", "stop" })
                 {
                     long count = 0;
-                    foreach (string sent in Received)
+                    foreach (string sent in Received.GetRange(activated + 1, Received.Count - activated - 1))
                         foreach (Match m in Regex.Matches(sent, "<" + action + "-interface-range>.*?<count>(\\d+)</count>", RegexOptions.Singleline))
                             count += Int64.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture);
                     answer.AppendFormat("<{0}>{1}|{1}|0</{0}>", action, count);

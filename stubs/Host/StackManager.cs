@@ -296,7 +296,7 @@ namespace Ixlevik.Valdelin.StackManager
             for (int i = 1; i <= portCount; i++)
                 group.portList.Add(new PortDescription(PortGroups.Count, i));
             L2EthernetPlugin eth = new L2EthernetPlugin();
-            eth.PortGroup = group;
+            eth.Parent = group;
             group.Stacks.Add(eth);
             eth.InitOnce();
             return eth;

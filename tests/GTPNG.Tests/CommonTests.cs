@@ -24,6 +24,20 @@ namespace GTPNG.Tests
         public PortDescription Port(int i) { return (PortDescription)PortGroup.portList[i]; }
     }
 
+    public static class Requests
+    {
+        /// <summary>What a request does: its element, the empty element of its batch, or the first element in its batch.</summary>
+        public static string Step(string request)
+        {
+            string[] lines = request.Split('\n');
+            if (lines[0] != "<ixim-pass>")
+                return lines[0];
+            if (lines[2].StartsWith("<batch><") && lines[2] != "<batch></batch>")
+                return lines[2].Substring(8, lines[2].IndexOf('/') - 8);
+            return lines[2] == "<batch>" ? lines[3] : lines[2];
+        }
+    }
+
     public class CommonTests
     {
         [Fact]

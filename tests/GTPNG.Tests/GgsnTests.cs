@@ -52,23 +52,14 @@ namespace GTPNG.Tests
             {
                 Assert.Equal(new[]
                 {
-                    "<ixim-load-protocol>", "<ixim-pass>|layer-initialize", "<dcp-mode>false</dcp-mode>", "<global-config>", "<batch></batch>",
-                    "<add-ggsn-range>", "<add-ap-range>", "<logger-config>", "<ixim-pass>|apply-config", "<ixim-start-protocol>", "<ixim-pass>|activate",
-                    "<ixim-pass>|deactivate", "<ixim-stop-protocol>", "<ixim-pass>|layer-deinitialize", "<ixim-unload-protocol>",
-                }, stack.Port(i).Received.Select(Step));
+                    "<ixim-load-protocol>", "layer-initialize", "<dcp-mode>false</dcp-mode>", "<global-config>", "<batch></batch>",
+                    "<add-ggsn-range>", "<add-ap-range>", "<logger-config>", "apply-config", "<ixim-start-protocol>", "activate",
+                    "deactivate", "<ixim-stop-protocol>", "layer-deinitialize", "<ixim-unload-protocol>",
+                }, stack.Port(i).Received.Select(Requests.Step));
             }
             Assert.Contains("<protocol>gtp_ggsn</protocol>\n<protocol-id>3</protocol-id>\n<lower-layer-id>2</lower-layer-id>", stack.Port(0).Received[0]);
-        }
-
-        /// <summary>What a request does: its element, the empty element of its batch, or the first element in its batch.</summary>
-        private static string Step(string request)
-        {
-            string[] lines = request.Split('\n');
-            if (lines[0] != "<ixim-pass>")
-                return lines[0];
-            if (lines[2].StartsWith("<batch><") && lines[2] != "<batch></batch>")
-                return lines[0] + "|" + lines[2].Substring(8, lines[2].IndexOf('/') - 8);
-            return lines[2] == "<batch>" ? lines[3] : lines[2];
+            stack.Ggsn.OnClearStats();
+            Assert.Equal("clear-stats", Requests.Step(stack.Port(1).Received.Last()));
         }
 
         [Fact]
@@ -109,8 +100,14 @@ namespace GTPNG.Tests
             second.poolStartIPv4 = "172.16.0.50";
             Assert.Throws<ValidationException>(() => second.HasPropertyError("poolStartIPv4"));
             second.poolStartIPv4 = "172.16.1.1";
+            second.userPlaneIPv4Address = first.userPlaneIPv4Address;
+            Assert.Contains("overlapping L4-7 Server IPv4 addresses", Assert.Throws<ValidationException>(() => second.HasPropertyError("userPlaneIPv4Address")).Message);
+            second.userPlaneIPv4Address = "22.22.22.100";
             second.imsi = "12345";
             Assert.Throws<ValidationException>(() => second.HasPropertyError("imsi"));
+            second.imsi = "226041000000201";
+            second.qosv1.maxSDUSize = 200;
+            Assert.StartsWith(second.name + "@PG1: Validation error for AP range '" + second.name + "'.", Assert.Throws<ValidationException>(() => stack.Ggsn.WalkTo(40000)).Message);
 
             stack = Build();
             stack.Ggsn.apRangeList[0].enabled = false;
@@ -119,6 +116,28 @@ namespace GTPNG.Tests
             stack = Build();
             stack.Ip.rangeList[0].ipType = "IPv6";
             Assert.Contains("IPv6 Control Plane", Assert.Throws<ValidationException>(() => stack.Ggsn.WalkTo(40000)).Message);
+        }
+
+        [Fact]
+        public void NewRangesTakeDefaultsAndHideFieldsByRule()
+        {
+            var stack = Build();
+            var ap = stack.Ggsn.apRangeList[0];
+            Assert.Matches(@"^apn-\d+\.operator\.example$", ap.apn);
+            Assert.True(ap.IsPropertyAvailable("userPlaneIPv4Address"));
+            Assert.False(ap.IsPropertyAvailable("poolStartIPv6"));
+            Assert.False(ap.ShowDisabledProperty("mss"));
+            ap.ipType = "IPv4v6";
+            Assert.True(ap.IsPropertyAvailable("poolStartIPv6"));
+            Assert.True(ap.ShowDisabledProperty("mss"));
+
+            var range = stack.Ggsn.ggsnRangeList[0];
+            Assert.Equal(range.echoRequest, range.IsPropertyAvailable("echoInterval"));
+            range.echoRequest = !range.echoRequest;
+            Assert.Equal(range.echoRequest, range.IsPropertyAvailable("echoRequestRetries"));
+            range.restartCounter = 1;
+            Assert.True(range.IsPropertyAvailable("restartSeed"));
+            Assert.False(range.IsPropertyAvailable("restartValue"));
         }
 
         [Fact]

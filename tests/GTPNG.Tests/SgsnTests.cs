@@ -37,16 +37,6 @@ namespace GTPNG.Tests
             return stack;
         }
 
-        private static string Step(string request)
-        {
-            string[] lines = request.Split('\n');
-            if (lines[0] != "<ixim-pass>")
-                return lines[0];
-            if (lines[2].StartsWith("<batch><") && lines[2] != "<batch></batch>")
-                return lines[2].Substring(8, lines[2].IndexOf('/') - 8);
-            return lines[2] == "<batch>" ? lines[3] : lines[2];
-        }
-
         [Fact]
         public void LifecycleNegotiatesAndSendsEachStepToEveryPort()
         {
@@ -68,10 +58,39 @@ namespace GTPNG.Tests
                     "<add-apn-entry>", "<add-activity>", "<add-ue-range>", "<add-sgsn-range>", "<add-rnc-range>", "<logger-config>", "apply-config",
                     "<ixim-start-protocol>", "activate", "<start-interface-range>", "get-default-stats",
                     "<stop-interface-range>", "get-default-stats", "deactivate", "<ixim-stop-protocol>", "layer-deinitialize", "<ixim-unload-protocol>",
-                }, stack.Port(i).Received.Select(Step));
+                }, stack.Port(i).Received.Select(Requests.Step));
             Assert.Contains("Info: Negotiation completed successfully.", SMSession.ClientLog);
-            string start = stack.Port(1).Received.Single(r => r.Contains("<start-interface-range>"));
-            Assert.Contains("<count>5</count>", start);
+            Assert.Contains("<count>5</count>", stack.Port(1).Received.Single(r => r.Contains("<start-interface-range>")));
+            stack.Sgsn.OnClearStats();
+            Assert.Equal("clear-stats", Requests.Step(stack.Port(0).Received.Last()));
+            stack.Sgsn.WalkTo(110000);                   // negotiates again on the same ports
+            Assert.Equal("Activated", stack.Sgsn.StateMachine.State.Name);
+        }
+
+        [Fact]
+        public void CancelledNegotiationRollsBack()
+        {
+            var stack = Build();
+            stack.Sgsn.WalkTo(61000);
+            var job = new Ixlevik.Valdelin.StackManager.Fsm.FsmJob();
+            job.Cancel();
+            var ex = Assert.Throws<ServerException>(() => stack.Sgsn.StateMachine.WalkTo(62000, job));
+            Assert.StartsWith("Negotiation was canceled.", ex.Message);
+            Assert.Equal("Started", stack.Sgsn.StateMachine.State.Name);
+            var steps = stack.Port(0).Received.Select(Requests.Step).ToList();
+            Assert.True(steps.IndexOf("<stop-interface-range>") > steps.IndexOf("<start-interface-range>"));
+        }
+
+        [Fact]
+        public void DscModeActivatesOnTheActivatingStepOnly()
+        {
+            var stack = Build();
+            stack.Sgsn.dscMode = true;
+            stack.Sgsn.WalkTo(62000);
+            Assert.DoesNotContain(stack.Port(0).Received, r => r.Contains("interface-range") || r.Contains("<activate/>"));
+            stack.Sgsn.WalkTo(110000);
+            Assert.Equal("activate", Requests.Step(stack.Port(0).Received.Last()));
+            Assert.Contains("<dcp-mode>true</dcp-mode>", stack.Port(0).Received.Single(r => r.Contains("<dcp-mode>")));
         }
 
         [Fact]
@@ -153,6 +172,22 @@ namespace GTPNG.Tests
             Assert.Equal("Please define at least one APN entry.", Assert.Throws<ValidationException>(() => stack.Sgsn.WalkTo(40000)).Message);
 
             stack = Build();
+            apns = stack.Sgsn.SGSNPortGroupData.apnList;
+            apns.Add(new GTPNGApnEntry());
+            apns[0].enabled = false;
+            apns[1].ipType = "IPv6";
+            Assert.StartsWith("Different APN types are not supported", Assert.Throws<ValidationException>(() => stack.Sgsn.WalkTo(40000)).Message);
+
+            stack = Build();
+            stack.Sgsn.sgsnRangeList[0].enabled = false;
+            Assert.Equal("No SGSN ranges are enabled. Please enable at least one SGSN range.", Assert.Throws<ValidationException>(() => stack.Sgsn.WalkTo(40000)).Message);
+
+            stack = Build();
+            stack.Sgsn.sgsnRangeList[0].ratType = "2";
+            stack.Sgsn.WalkTo(40000);
+            Assert.Contains(SMSession.ClientLog, l => l.StartsWith("Warning: " + stack.Sgsn.sgsnRangeList[0].name + " has a different RAT Type than UTRAN"));
+
+            stack = Build();
             stack.Sgsn.SGSNPortGroupData.overrideGlobalRateControls = true;
             stack.Sgsn.SGSNPortGroupData.setupRateInitial = 1;
             Assert.Contains("must be at least the port count (2)", Assert.Throws<ValidationException>(() => stack.Sgsn.WalkTo(40000)).Message);
@@ -189,6 +224,21 @@ namespace GTPNG.Tests
         }
 
         [Fact]
+        public void RangesHideFieldsByRule()
+        {
+            var stack = Build();
+            var ue = stack.Sgsn.ueRangeList[0];
+            ue.enableSV = false;
+            Assert.False(ue.IsPropertyAvailable("sv"));
+            ue.enableMobility = true;
+            Assert.True(ue.IsPropertyAvailable("mobilityInterval"));
+            var sgsnRange = stack.Sgsn.sgsnRangeList[0];
+            sgsnRange.echoRequest = false;
+            Assert.False(sgsnRange.IsPropertyAvailable("echoInterval"));
+            Assert.False(sgsnRange.IsPropertyAvailable("userPlaneEchoRequest"));   // only under an S5/S8 SGW
+        }
+
+        [Fact]
         public void UeInterfaceListAsksThePortsForAddresses()
         {
             var stack = Build();
@@ -220,6 +270,10 @@ namespace GTPNG.Tests
             stack.Sgsn.WalkTo(60000);
             Assert.Contains("<activityId>" + settings.activityId + "</activityId>", stack.Port(0).Received.Single(r => r.Contains("<add-activity>")));
             Assert.Equal(2, stack.Sgsn.Stats["GTPv1"].interfaces.Count);
+            Assert.Contains("GTPv1_I", stack.Sgsn.Stats.Keys);
+
+            stack.Sgsn.SGSNPortGroupData.pcpuLogLevel = "debug";
+            Assert.Contains("<level>debug</level>", stack.Port(1).Received.Last());
 
             var data = (GTPNGSGSNSessionData)stack.Sgsn.SessionData;
             bool result;
