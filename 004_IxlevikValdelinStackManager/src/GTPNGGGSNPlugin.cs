@@ -321,9 +321,9 @@ namespace Ixlevik.Valdelin.StackManager
             // throws.
             foreach (KeyValuePair<RangeBase, PortSubrangeList> kvp in m_apDistribution)
             {
-                // Only ranges found in IpProviderRangeList or SecondaryRangeLists are reported.
-                // Others get -1 and are skipped, and m_apDistribution holds AP ranges, not entries
-                // from ggsnRangeList.
+                // Only ranges found in IpProviderRangeList or SecondaryRangeLists are reported; the
+                // AP ranges of m_apDistribution are found in the secondary list, others get -1 and
+                // are skipped.
                 int rangeId = GetRangeIndex(kvp.Key);
                 if (rangeId >= 0)
                 {

@@ -480,6 +480,16 @@ namespace Ixlevik.Valdelin.StackManager
         }
     }
 
+    /// <summary>The licence server: it refuses every licence asked for.</summary>
+    public static class LicenseServer
+    {
+        public static void CheckOut(PortGroupSkeleton.LicenseInfoList licenses)
+        {
+            foreach (PortGroupSkeleton.LicenseInfo license in licenses)
+                throw new ValidationException("License '{0}' for {1} is not available.", license.license, license.description);
+        }
+    }
+
     public class StackPluginInfo
     {
         public string AppLicense;
@@ -666,10 +676,15 @@ namespace Ixlevik.Valdelin.StackManager
         public static void OnCompleteConfigureStats(object i_target, FsmJob i_job) { }
         public static void OnStartDeconfigureStats(object i_target, FsmJob i_job) { }
 
-        /// <summary>Walks the plug-in, and its sub-layers with it, to the state with the given id.</summary>
+        /// <summary>
+        /// Walks the plug-in, and its sub-layers with it, to the state with the given id. Leaving
+        /// Unconfigured, the licences that the plug-in requires are asked of the licence server.
+        /// </summary>
         public void WalkTo(int stateId)
         {
             FsmJob job = new FsmJob();
+            if (m_stateMachine.State.Id == 0 && stateId > 0)
+                LicenseServer.CheckOut(GetRequiredLicenses());
             bool up = stateId > m_stateMachine.State.Id;
             List<IFsmLayer> subLayers = GetSubLayers();
             if (!up)
