@@ -224,6 +224,24 @@ namespace GTPNG.Tests
         }
 
         [Fact]
+        public void UeRangesShareTheRemainderAcrossPorts()
+        {
+            var stack = Build();
+            var sgsn = stack.Sgsn;
+            sgsn.ueRangeList.Add(new GTPNGUERange());
+            sgsn.ueRangeList[0].count = 3;
+            sgsn.ueRangeList[1].count = 3;
+            sgsn.WalkTo(60000);
+            Assert.Equal(new[] { 2, 1 }, sgsn.ueRangeList[0].Distribution.Select(s => s.count));
+            Assert.Equal(new[] { 1, 2 }, sgsn.ueRangeList[1].Distribution.Select(s => s.count));
+            Assert.Equal(new[] { 0, 1 }, sgsn.ueRangeList[1].Distribution.Select(s => s.startIndex));
+            Assert.Equal(6, sgsn.GetIpCount());
+            Assert.Equal(4, sgsn.GetIpDistributionList().Count);
+            var second = sgsn.Stats["GTPv1"].interfaces.Cast<PluginStatPublisherDefs.PluginInterfaceInfo>().Where(i => i.range == sgsn.ueRangeList[1]);
+            Assert.Equal(new[] { 2, 1 }, second.Select(i => i.interfaceId));   // after the first range's UEs on each port
+        }
+
+        [Fact]
         public void RangesHideFieldsByRule()
         {
             var stack = Build();
