@@ -1110,13 +1110,15 @@ namespace Ixlevik.Valdelin.StackManager
     public class VlanIdRange : RangeBase
     {
 
-        public bool enabled2 = false;
         public long firstId = 1;
         public long increment = 1;
 
+        public VlanIdRange() { enabled = false; }
+
+        /// <summary>The VLAN of an interface of the range; null while the range is disabled.</summary>
         public VlanInfo GetVlanInfo(int index)
         {
-            return enabled2 ? new VlanInfo { vlanId = firstId + index * increment } : null;
+            return enabled ? new VlanInfo { vlanId = firstId + index * increment } : null;
         }
     }
 

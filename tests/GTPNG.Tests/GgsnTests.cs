@@ -152,12 +152,15 @@ namespace GTPNG.Tests
             Assert.Equal(2, stack.Ip.CacheDistrib.Values.Single().Count);
 
             IpSubrangeList subranges;
-            ap.GetIpSubrangeList(eIpSubrangeFields.IpAddress | eIpSubrangeFields.InterfaceId | eIpSubrangeFields.MacAddress, out subranges);
+            stack.Eth.vlanRangeList[0].enabled = true;
+            stack.Eth.vlanRangeList[0].firstId = 100;
+            ap.GetIpSubrangeList(eIpSubrangeFields.IpAddress | eIpSubrangeFields.InterfaceId | eIpSubrangeFields.MacAddress | eIpSubrangeFields.Vlans, out subranges);
             Assert.Equal(4, subranges.Count);    // one server address per port, IPv4 and IPv6
             Assert.Equal(new[] { "IPv4", "IPv4", "IPv6", "IPv6" }, subranges.Select(s => s.ipType));
             Assert.Equal("22.22.22.22", subranges[0].ipAddress);
             Assert.Equal(1, subranges[2].intId);
             Assert.Equal("00:11:01:00:00:01", subranges[0].macAddress);
+            Assert.Equal(new[] { 100, 102 }, subranges.Take(2).Select(s => s.outerVlanId));   // the GGSN interface of each port
         }
 
         [Fact]

@@ -130,8 +130,10 @@ namespace GTPNG.Tests
             Assert.Equal(2, sgsn.macPluginForRNC.macRangeList.Count);
             Assert.Equal(2, sgsn.IpPluginForRNC.rangeList.Count);
 
+            first.mobilityPathList.Add(new GTPNGUEMobilityPathEntry { next = rnc1 });
             sgsn.rncRangeList.Remove(rnc1);
             Assert.Same(rnc2, first.ParentRange);
+            Assert.Empty(first.mobilityPathList);
             Assert.Single(sgsn.macPluginForRNC.macRangeList);
 
             sgsn.macPluginForRNC.macRangeList.Insert(0, new MacRange());
