@@ -52,16 +52,6 @@ namespace Ixlevik.RpFramework.Math
             return new UInt128((a.High << shift) | (a.Low >> (64 - shift)), a.Low << shift);
         }
 
-        public static UInt128 operator >>(UInt128 a, int shift)
-        {
-            if (shift == 0) return a;
-            if (shift >= 64) return new UInt128(0, a.High >> (shift - 64));
-            return new UInt128(a.High >> shift, (a.Low >> shift) | (a.High << (64 - shift)));
-        }
-
-        public static UInt128 operator &(UInt128 a, UInt128 b) { return new UInt128(a.High & b.High, a.Low & b.Low); }
-        public static UInt128 operator ++(UInt128 a) { return a + 1; }
-
         public int CompareTo(UInt128 other)
         {
             return High != other.High ? High.CompareTo(other.High) : Low.CompareTo(other.Low);

@@ -131,8 +131,6 @@ namespace Ixlevik.Valdelin.ChassisManager
             return this;
         }
 
-        public bool IsWrapped { get { return m_wrapped; } }
-
         /// <summary>The text that reaches the port: the request element, or the bare lines when never wrapped.</summary>
         public string Text { get { return m_wrapped ? m_text : m_body.ToString(); } }
 

@@ -299,23 +299,6 @@ namespace Ixlevik.RpFramework.Server.Core
         }
     }
 
-    public class PropertyDouble : PropertyBase
-    {
-        public PropertyDouble(ServerObjectBase owner, string name) : base(owner, name) { }
-
-        protected override object InitialValue(PropertyMetadata metadata)
-        {
-            object def = base.InitialValue(metadata);
-            return def == null ? 0.0 : Convert.ToDouble(def);
-        }
-
-        public double Value
-        {
-            get { return (double)RawValue; }
-            set { RawValue = value; }
-        }
-    }
-
     public class PropertyString : PropertyBase
     {
         public PropertyString(ServerObjectBase owner, string name) : base(owner, name) { }
@@ -474,18 +457,14 @@ namespace Ixlevik.RpFramework.Server.Core
 
 namespace Ixlevik.RpFramework.Server.Core.PackageManager
 {
-    /// <summary>What the package manager knows of a class: its base class info and type.</summary>
+    /// <summary>What the package manager knows of a class: its type.</summary>
     public class ClassInfo
     {
-        public readonly ClassInfo BaseInfo;
         public readonly Type Type;
-        public readonly int Version;
 
         public ClassInfo(ClassInfo baseInfo, Type type, int version, bool isAbstract, ArrayList items, string extra)
         {
-            BaseInfo = baseInfo;
             Type = type;
-            Version = version;
         }
     }
 

@@ -83,12 +83,6 @@ namespace Ixlevik.Valdelin.StackManager.Fsm
             throw new InvalidOperationException("State " + toId + " cannot be reached in " + Name);
         }
 
-        public FsmState FindState(int id)
-        {
-            foreach (FsmTransition t in GetPath(Initial, id))
-                if (t.To.Id == id) return t.To;
-            return Initial;
-        }
     }
 
     /// <summary>One walk of the state machine; a handler may cancel it.</summary>
@@ -107,7 +101,6 @@ namespace Ixlevik.Valdelin.StackManager.Fsm
     /// <summary>A batch of layers walked together.</summary>
     public class FsmBatch
     {
-        public readonly List<IFsmLayer> Layers = new List<IFsmLayer>();
         public bool IsDemotion;
     }
 

@@ -328,7 +328,6 @@ namespace Ixlevik.Valdelin.StackManager
             return data;
         }
 
-        public IEnumerable<SessionSpecificData> AllSessionData { get { return m_sessionData.Values; } }
     }
 
     public class LayerPluginCollector : StackElementCollector
@@ -424,13 +423,10 @@ namespace Ixlevik.Valdelin.StackManager
     /// <summary>Hands requests to the ports that they name.</summary>
     public class IMExecutor
     {
-        public readonly List<IMDirective> Sent = new List<IMDirective>();
-
         public void ApplyIMDirectives(ArrayList directives)
         {
             foreach (IMDirective directive in directives)
             {
-                Sent.Add(directive);
                 directive.Port.Receive(directive);
             }
         }
@@ -469,7 +465,6 @@ namespace Ixlevik.Valdelin.StackManager
             return data;
         }
 
-        public IEnumerable<PortGroupSpecificData> AllData { get { return m_data.Values; } }
 
         public IEnumerable<StackPlugin> AllPlugins()
         {
@@ -896,13 +891,6 @@ namespace Ixlevik.Valdelin.StackManager
             DisabledEvents = eventsDisabled;
         }
 
-        /// <summary>Reports that a range of the provider was enabled or disabled.</summary>
-        public void OnRangeStatusChanged(object range, int index, bool enabled)
-        {
-            if (RangeStatusChanged != null)
-                RangeStatusChanged(range, new RangeStatusChangedEventArgs { Index = index, Enabled = enabled });
-        }
-
         /// <summary>The other providers of the stack: every plug-in of it that provides one-to-one ranges.</summary>
         public List<IOneToOneRangeProvider> GetProviders()
         {
@@ -1252,7 +1240,6 @@ namespace Ixlevik.Valdelin.StackManager
     {
         private static readonly Dictionary<Type, Type> ms_types = new Dictionary<Type, Type>();
         public static void RegisterPluginSettings(Type plugin, Type settings) { ms_types[plugin] = settings; }
-        public static Type GetPluginSettingsType(Type plugin) { Type t; return ms_types.TryGetValue(plugin, out t) ? t : null; }
     }
 
     public abstract class PluginSettingsHelperSkeleton : IxLoadRestObject
