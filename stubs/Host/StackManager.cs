@@ -636,8 +636,9 @@ namespace Ixlevik.Valdelin.StackManager
         public static void OnUnDoDPackages(object i_target, FsmJob i_job) { ((StackPlugin)i_target).DoDPackages.Clear(); }
 
         /// <summary>
-        /// Validates the plug-in: the ranges that its IP plug-in distributes, the range lists,
-        /// its session data and port-group data, then the plug-in itself.
+        /// Validates the plug-in: the ranges that its IP plug-in distributes, the ranges of its
+        /// range lists (those that are sub-layers validate on their own walk), its session data
+        /// and port-group data, then the plug-in itself.
         /// </summary>
         public static void OnValidate(object i_target, FsmJob i_job)
         {
@@ -645,9 +646,10 @@ namespace Ixlevik.Valdelin.StackManager
             IpV4V6Plugin ipPlugin = plugin.Parent as IpV4V6Plugin;
             if (ipPlugin != null)
                 ipPlugin.Distribute();
+            List<IFsmLayer> subLayers = plugin.GetSubLayers();
             foreach (PropertyObjectList list in plugin.GetAllRangeLists())
                 foreach (object range in list)
-                    if (range is RangeBase && ((RangeBase)range).enabled)
+                    if (range is RangeBase && ((RangeBase)range).enabled && !subLayers.Contains((RangeBase)range))
                         ((RangeBase)range).Validate();
             if (plugin.SessionData != null)
                 plugin.SessionData.Validate(i_job);
@@ -672,8 +674,11 @@ namespace Ixlevik.Valdelin.StackManager
         public static void OnStartDeconfigureStats(object i_target, FsmJob i_job) { }
 
         /// <summary>
-        /// Walks the plug-in, and its sub-layers with it, to the state with the given id. Leaving
-        /// Unconfigured, the licences that the plug-in requires are asked of the licence server.
+        /// Walks the plug-in, and its sub-layers with it, to the state with the given id, one
+        /// state at a time: going up the plug-in steps before its sub-layers, going down after
+        /// them; a sub-layer that fails a step up takes the plug-in and the others back a step.
+        /// Leaving Unconfigured, the licences that the plug-in requires are asked of the licence
+        /// server.
         /// </summary>
         public void WalkTo(int stateId)
         {
@@ -682,13 +687,26 @@ namespace Ixlevik.Valdelin.StackManager
                 LicenseServer.CheckOut(GetRequiredLicenses());
             bool up = stateId > m_stateMachine.State.Id;
             List<IFsmLayer> subLayers = GetSubLayers();
-            if (!up)
-                foreach (IFsmLayer layer in subLayers)
-                    layer.FsmObject.WalkTo(stateId, job);
-            m_stateMachine.WalkTo(stateId, job);
-            if (up)
-                foreach (IFsmLayer layer in subLayers)
-                    layer.FsmObject.WalkTo(stateId, job);
+            foreach (FsmTransition step in m_stateMachine.Model.GetPath(m_stateMachine.State, stateId))
+            {
+                if (!up)
+                    foreach (IFsmLayer layer in subLayers)
+                        layer.FsmObject.WalkTo(step.To.Id, job);
+                m_stateMachine.WalkTo(step.To.Id, job);
+                try
+                {
+                    if (up)
+                        foreach (IFsmLayer layer in subLayers)
+                            layer.FsmObject.WalkTo(step.To.Id, job);
+                }
+                catch
+                {
+                    foreach (IFsmLayer layer in subLayers)
+                        layer.FsmObject.WalkTo(step.From.Id, job);
+                    m_stateMachine.WalkTo(step.From.Id, job);
+                    throw;
+                }
+            }
         }
     }
 
