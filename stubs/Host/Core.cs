@@ -355,8 +355,11 @@ namespace Ixlevik.RpFramework.Server.Core
             get { return RawValue; }
             set
             {
+                // A [Polymorphic] property points at an object owned elsewhere, and a plug-in's
+                // parent is the layer below it, so neither takes the owner as parent.
                 ServerObjectBase child = value as ServerObjectBase;
-                if (child != null && child.Parent == null && !(child is IStackLayer) && m_owner.GetMetadata(Name) != null && !m_owner.GetMetadata(Name).IsReference)
+                PropertyMetadata metadata = m_owner.GetMetadata(Name);
+                if (child != null && child.Parent == null && !(child is IStackLayer) && metadata != null && !metadata.IsPolymorphic)
                     child.Parent = m_owner;
                 RawValue = value;
             }

@@ -134,12 +134,6 @@ namespace Ixlevik.RpFramework.Metaschema
             get { return Attribute.IsDefined(Info, typeof(PolymorphicAttribute)); }
         }
 
-        /// <summary>A property that points at an object owned elsewhere (it is not its parent).</summary>
-        public bool IsReference
-        {
-            get { return IsPolymorphic; }
-        }
-
         /// <summary>Reads the attributes of every public instance property of the type.</summary>
         public static ReadOnlyDictionary<string, PropertyMetadata> GetPropertiesMetadata(Type type)
         {
@@ -150,16 +144,6 @@ namespace Ixlevik.RpFramework.Metaschema
                     map[info.Name] = new PropertyMetadata(info);
             }
             return new ReadOnlyDictionary<string, PropertyMetadata>(map);
-        }
-    }
-
-    internal static class AttributeArrayExtensions
-    {
-        public static bool Any(this Attribute[] attributes, Func<Attribute, bool> test)
-        {
-            foreach (Attribute a in attributes)
-                if (test(a)) return true;
-            return false;
         }
     }
 
