@@ -373,7 +373,7 @@ namespace Ixlevik.Valdelin.StackManager
                 decimal tempValue;
                 if (decimal.TryParse(prevRange.imsi, out tempValue))
                 {
-                    imsi = (tempValue + prevRange.count).ToString();
+                    imsi = (tempValue + prevRange.count).ToString().PadLeft(prevRange.imsi.Length, '0');
                 }
 
                 if (decimal.TryParse(prevRange.imei, out tempValue))
@@ -661,10 +661,10 @@ namespace Ixlevik.Valdelin.StackManager
             batch.addTagLn("identityCount", (long)portSubrange.count);
             batch.addTagLn("mss", mss);
             // Each port gets the identities from its own slice. The range start is offset by the
-            // subrange startIndex and then zero-padded, because the decimal conversion drops
+            // subrange startIndex and then zero-padded (the IMSI to its own length), because the decimal conversion drops
             // leading zeros. For example, a start of 262010000000000 with startIndex 50 gives
             // 262010000000050.
-            batch.addTagLn("imsiStart", (Convert.ToDecimal(imsi) + portSubrange.startIndex).ToString().PadLeft(14, '0'));
+            batch.addTagLn("imsiStart", (Convert.ToDecimal(imsi) + portSubrange.startIndex).ToString().PadLeft(imsi.Length, '0'));
             batch.addTagLn("imeiStart", (Convert.ToDecimal(imei) + portSubrange.startIndex).ToString().PadLeft(14, '0'));
             // "0f" is sent in place of a software version when SV is disabled.
             batch.addTagLn("sv", enableSV ? sv : "0f");

@@ -140,7 +140,7 @@ namespace Ixlevik.Valdelin.StackManager
               // when no choice matches.
               foreach (Ixlevik.RpFramework.Metaschema.Schema.Choice choice in m_ratType.schema.Choices)
               {
-                  if (choice.Value == this.ratType)
+                  if (object.Equals(choice.Value, this.ratType))
                   {
                       return choice.Name;
                   }

@@ -531,13 +531,13 @@ namespace Ixlevik.Valdelin.StackManager
         // Splits a range's pool across ports in contiguous blocks, with the first ports taking one
         // extra each when the pool does not divide evenly. Example: poolSize 10 on 3 ports gives
         // counts 4, 3, 3, with starting ids 0, 4, 7 and IMSIs imsi, imsi+4, imsi+7. Throws when
-        // there are more ports than the range's Count, so each port gets at least one interface.
+        // there are more ports than the range's poolSize, so each port gets at least one interface.
         private static PortSubrangeList GetApRangeDistribution(GTPNGAPRange range, int portCount)
         {
-            if (portCount > range.Count)
+            if (portCount > range.poolSize)
             {
                 string msg = string.Format("Cannot distribute {0} interface(s) on {1} ports for {2}.",
-                                           range.Count,
+                                           range.poolSize,
                                            portCount,
                                            range.name);
                 throw new ValidationException(msg);
@@ -546,8 +546,6 @@ namespace Ixlevik.Valdelin.StackManager
             PortSubrangeList distribution = new PortSubrangeList();
             long startingId = 0;
 
-            // The port check above compares against range.Count, but the split uses poolSize, so a
-            // port can still receive a count of zero when poolSize is smaller than portCount.
             long interfaceCount = range.poolSize / portCount;
             long remainder = range.poolSize % portCount;
 

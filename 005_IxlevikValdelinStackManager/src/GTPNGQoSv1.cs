@@ -201,9 +201,9 @@ namespace Ixlevik.Valdelin.StackManager
                         i_value));
                     break;
                 case "maxSDUSize":
-                    // This checks the stored maxSDUSize rather than i_value. A value passes only
-                    // if it is strictly between 153 and 255, so 154 through 254 are accepted.
-                    GTPNGUtils.ValidateQoS(maxSDUSize > 153 && maxSDUSize < 255, maxSDUSize, "Max SDU Size", "");
+                    // A value strictly between 153 and 255 (154 through 254) is rejected, as in OnValidate.
+                    long sduSize = Convert.ToInt64(i_value);
+                    GTPNGUtils.ValidateQoS(sduSize > 153 && sduSize < 255, sduSize, "Max SDU Size", "");
                     break;
             }
         }

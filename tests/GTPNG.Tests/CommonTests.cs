@@ -109,8 +109,10 @@ namespace GTPNG.Tests
             qos.maxBitRateULEx = 8700;   // the basic uplink rate is replaced, so zeros pass
             qos.HasPropertyError("maxBitRateDL", "0");
 
+            qos.maxSDUSize = 151;            // the value asked about is judged, not the stored one
+            Assert.Throws<ValidationException>(() => qos.HasPropertyError("maxSDUSize", "200"));
             qos.maxSDUSize = 200;
-            Assert.Throws<ValidationException>(() => qos.HasPropertyError("maxSDUSize", "1"));
+            qos.HasPropertyError("maxSDUSize", "100");
         }
 
         [Fact]

@@ -116,6 +116,11 @@ namespace GTPNG.Tests
             stack = Build();
             stack.Ip.rangeList[0].ipType = "IPv6";
             Assert.Contains("IPv6 Control Plane", Assert.Throws<ValidationException>(() => stack.Ggsn.WalkTo(40000)).Message);
+
+            stack = Build();
+            stack.Ggsn.apRangeList[0].poolSize = 1;
+            Assert.Equal("Cannot distribute 1 interface(s) on 2 ports for " + stack.Ggsn.apRangeList[0].name + ".",
+                Assert.Throws<ValidationException>(() => stack.Ggsn.WalkTo(45000)).Message);
         }
 
         [Fact]

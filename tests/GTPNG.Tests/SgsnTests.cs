@@ -99,6 +99,7 @@ namespace GTPNG.Tests
             var stack = Build();
             stack.Sgsn.SGSNPortGroupData.overrideGlobalRateControls = true;
             stack.Sgsn.SGSNPortGroupData.setupRateInitial = 3000;
+            stack.Sgsn.ueRangeList[0].imsi = "001010123456789";
             stack.Sgsn.WalkTo(45000);
             string global = stack.Port(0).Received.Single(r => r.Contains("<global-config>"));
             Assert.Contains("<qci-to-tos-mapping>", global);
@@ -106,8 +107,7 @@ namespace GTPNG.Tests
             Assert.Contains(SMSession.ClientLog, l => l.Contains("value is reduced from 1500/port to 1000/port"));
             string ue = stack.Port(1).Received.Single(r => r.Contains("<add-ue-range>"));
             Assert.Contains("<count>5</count>", ue);
-            string imsi = stack.Sgsn.ueRangeList[0].imsi;
-            Assert.Contains("<imsiStart>" + (decimal.Parse(imsi) + 5).ToString().PadLeft(14, '0') + "</imsiStart>", ue);
+            Assert.Contains("<imsiStart>001010123456794</imsiStart>", ue);   // padded to the IMSI's own length
             Assert.Contains("<add-rnc-range>", stack.Port(0).Received.Single(r => r.Contains("<add-rnc-range>")));
             Assert.StartsWith("<ixim-pass>", stack.Port(0).Received.Single(r => r.Contains("<add-apn-entry>")));
         }
@@ -117,10 +117,11 @@ namespace GTPNG.Tests
         {
             var stack = Build();
             var sgsn = stack.Sgsn;
+            sgsn.ueRangeList[0].imsi = "001010123456789";
             sgsn.ueRangeList.Add(new GTPNGUERange());
             var first = sgsn.ueRangeList[0];
             var second = sgsn.ueRangeList[1];
-            Assert.Equal((decimal.Parse(first.imsi) + first.count).ToString(), second.imsi);
+            Assert.Equal("001010123456799", second.imsi);    // keeps its leading zeros
             Assert.Equal((decimal.Parse(first.msisdn) + first.count).ToString(), second.msisdn);
 
             sgsn.rncRangeList.Add(new GTPNGRNCRange());
@@ -187,7 +188,7 @@ namespace GTPNG.Tests
             stack = Build();
             stack.Sgsn.sgsnRangeList[0].ratType = "2";
             stack.Sgsn.WalkTo(40000);
-            Assert.Contains(SMSession.ClientLog, l => l.StartsWith("Warning: " + stack.Sgsn.sgsnRangeList[0].name + " has a different RAT Type than UTRAN"));
+            Assert.Contains(SMSession.ClientLog, l => l.StartsWith("Warning: " + stack.Sgsn.sgsnRangeList[0].name + " has a different RAT Type than UTRAN (GERAN) "));
 
             stack = Build();
             stack.Sgsn.SGSNPortGroupData.overrideGlobalRateControls = true;
