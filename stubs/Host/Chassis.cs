@@ -49,7 +49,7 @@ namespace Ixlevik.Valdelin.ChassisManager
         /// The port's answer: for get-default-stats, the count of subscribers that the
         /// start-interface-range and stop-interface-range requests it received since the last
         /// activate asked for, all set up or torn down; for get-ip-info, one set-up interface with
-        /// its addresses per requested id.
+        /// its addresses per requested id, derived from the port and the id.
         /// </summary>
         private string Answer(string text)
         {
@@ -72,8 +72,11 @@ namespace Ixlevik.Valdelin.ChassisManager
                 long first = Int64.Parse(Tag(text, "interface-id"), CultureInfo.InvariantCulture);
                 long count = Int64.Parse(Tag(text, "count"), CultureInfo.InvariantCulture);
                 StringBuilder answer = new StringBuilder("<get-ip-info>");
-                for (long i = 0; i < count; i++)
-                    answer.AppendFormat("{0}|10.{1}.{2}.{3}|2001:db8::{4:x};", first + i, card, port, i + 1, i + 1);
+                for (long id = first; id < first + count; id++)
+                {
+                    long host = (10L << 24 | (long)card << 16 | (long)port << 8) + id + 1;
+                    answer.AppendFormat("{0}|{1}.{2}.{3}.{4}|2001:db8:{5:x}:{6:x}::{7:x};", id, host >> 24, host >> 16 & 255, host >> 8 & 255, host & 255, card, port, id + 1);
+                }
                 return answer.Append("</get-ip-info>").ToString();
             }
             return "<ok/>";

@@ -292,7 +292,7 @@ namespace Ixlevik.RpFramework.Server.Core
             return def == null ? 0L : Convert.ToInt64(def);
         }
 
-        public long Value
+        public virtual long Value
         {
             get { return (long)RawValue; }
             set { RawValue = value; }
@@ -362,6 +362,8 @@ namespace Ixlevik.RpFramework.Server.Core
                 if (child != null && child.Parent == null && !(child is IStackLayer) && metadata != null && !metadata.IsPolymorphic)
                     child.Parent = m_owner;
                 RawValue = value;
+                if (child != null)
+                    child.InitOnce();
             }
         }
     }

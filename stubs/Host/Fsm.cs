@@ -129,15 +129,26 @@ namespace Ixlevik.Valdelin.StackManager.Fsm
 
         /// <summary>
         /// Walks one transition at a time to the state with the given id. When a handler throws,
-        /// the object stays in the state it had reached and the error goes to the caller; when the
-        /// job is cancelled, the transition's cancel handler runs and the walk stops.
+        /// the step is rolled back by the handler of its reverse transition, the object stays in
+        /// the state it had reached and the error goes to the caller; when the job is cancelled,
+        /// the transition's cancel handler runs and the walk stops.
         /// </summary>
         public void WalkTo(int stateId, FsmJob job)
         {
             foreach (FsmTransition t in Model.GetPath(State, stateId))
             {
-                if (t.Handler != null)
-                    t.Handler(Target, job);
+                try
+                {
+                    if (t.Handler != null)
+                        t.Handler(Target, job);
+                }
+                catch
+                {
+                    FsmTransition reverse = t.To.Transitions.Find(r => r.To == t.From);
+                    if (reverse != null && reverse.Handler != null)
+                        reverse.Handler(Target, job);
+                    throw;
+                }
                 if (job.Cancelled)
                 {
                     if (t.CancelHandler != null)

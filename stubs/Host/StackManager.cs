@@ -519,7 +519,7 @@ namespace Ixlevik.Valdelin.StackManager
         {
             private readonly StackPlugin m_owner;
             public ChildList(StackPlugin owner) { m_owner = owner; }
-            protected override void InsertItem(int index, LayerPlugin item) { item.Parent = m_owner; base.InsertItem(index, item); }
+            protected override void InsertItem(int index, LayerPlugin item) { item.Parent = m_owner; base.InsertItem(index, item); item.InitOnce(); }
         }
 
         protected StackPlugin() { childrenList = new ChildList(this); }
@@ -551,13 +551,12 @@ namespace Ixlevik.Valdelin.StackManager
         /// <summary>Stacks a plug-in on this one; the host then tells the child who refers to it.</summary>
         public T AddChild<T>(T child) where T : LayerPlugin
         {
-            childrenList.Add(child);
             if (child.name.Length == 0)
             {
                 PluginNameAttribute pluginName = (PluginNameAttribute)Attribute.GetCustomAttribute(child.GetType(), typeof(PluginNameAttribute));
                 child.name = pluginName != null ? pluginName.Name : child.GetType().Name;
             }
-            child.InitOnce();
+            childrenList.Add(child);
             child.OnRefer(new ReferenceInfo(this), true);
             return child;
         }
@@ -884,6 +883,14 @@ namespace Ixlevik.Valdelin.StackManager
 
         public OneToOneRangeHelper(IOneToOneRangeProvider provider) { m_provider = provider; }
 
+        /// <summary>Raises RangeStatusChanged for a range of the provider's lists, with its index there.</summary>
+        internal void OnRangeStatusChanged(RangeBase range)
+        {
+            foreach (PropertyObjectList list in m_provider.GetRangeLists())
+                if (list.IndexOf(range) >= 0 && RangeStatusChanged != null)
+                    RangeStatusChanged(range, new RangeStatusChangedEventArgs { Index = list.IndexOf(range), Enabled = range.enabled });
+        }
+
         public virtual void OnInitOnce()
         {
             foreach (PropertyObjectList list in m_provider.GetRangeLists())
@@ -995,7 +1002,28 @@ namespace Ixlevik.Valdelin.StackManager
         private string m_name;
         protected FsmObject m_rangeStateMachine;
 
-        public bool enabled = true;
+        private bool m_enabled = true;
+
+        /// <summary>
+        /// Whether the range is used. Unless events are disabled, a change runs EnableChangedHandler
+        /// and the one-to-one helper of the range's plug-in reports the range's new status.
+        /// </summary>
+        public bool enabled
+        {
+            get { return m_enabled; }
+            set
+            {
+                if (m_enabled == value)
+                    return;
+                m_enabled = value;
+                if (ExecContext.CurrentContext.DisableEvents)
+                    return;
+                EnableChangedHandler(this, new ValueChangeEvent("enabled", !value, value));
+                IOneToOneRangeProvider provider = ParentPlugin as IOneToOneRangeProvider;
+                if (provider != null)
+                    provider.OneToOneRangeHelper.OnRangeStatusChanged(this);
+            }
+        }
 
         public string name
         {
@@ -1060,7 +1088,12 @@ namespace Ixlevik.Valdelin.StackManager
             }
         }
 
-        public static void OnValidate(object i_target, FsmJob i_job) { ((RangeBase)i_target).Validate(); }
+        /// <summary>Validates the range; a disabled range is not validated.</summary>
+        public static void OnValidate(object i_target, FsmJob i_job)
+        {
+            if (((RangeBase)i_target).enabled)
+                ((RangeBase)i_target).Validate();
+        }
         public static void OnStopShadowing(object i_target, FsmJob i_job) { }
 
         public override string ToString() { return name; }
@@ -1316,7 +1349,7 @@ namespace Ixlevik.Valdelin.StackManager
             m_pluginType = pluginType;
         }
 
-        public new long Value
+        public override long Value
         {
             get
             {

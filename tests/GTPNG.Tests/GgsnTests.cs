@@ -118,6 +118,12 @@ namespace GTPNG.Tests
             Assert.Contains("IPv6 Control Plane", Assert.Throws<ValidationException>(() => stack.Ggsn.WalkTo(40000)).Message);
 
             stack = Build();
+            stack.Ggsn.apRangeList.Add(new GTPNGAPRange());
+            stack.Ggsn.apRangeList[1].apn = stack.Ggsn.apRangeList[0].apn;
+            stack.Ggsn.apRangeList[1].enabled = false;    // a disabled range may share an APN
+            stack.Ggsn.WalkTo(40000);
+
+            stack = Build();
             stack.Ggsn.apRangeList[0].poolSize = 1;
             Assert.Equal("Cannot distribute 1 interface(s) on 2 ports for " + stack.Ggsn.apRangeList[0].name + ".",
                 Assert.Throws<ValidationException>(() => stack.Ggsn.WalkTo(45000)).Message);

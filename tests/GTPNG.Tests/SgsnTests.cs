@@ -110,6 +110,11 @@ namespace GTPNG.Tests
             Assert.Contains("<imsiStart>001010123456794</imsiStart>", ue);   // padded to the IMSI's own length
             Assert.Contains("<add-rnc-range>", stack.Port(0).Received.Single(r => r.Contains("<add-rnc-range>")));
             Assert.StartsWith("<ixim-pass>", stack.Port(0).Received.Single(r => r.Contains("<add-apn-entry>")));
+
+            stack = Build();
+            stack.Sgsn.SGSNSessionData.setupRateInitial = 30;    // the port group does not override it
+            stack.Sgsn.WalkTo(45000);
+            Assert.Contains("<setup>\n<initial>15</initial>", stack.Port(0).Received.Single(r => r.Contains("<global-config>")));
         }
 
         [Fact]
@@ -139,7 +144,14 @@ namespace GTPNG.Tests
 
             sgsn.macPluginForRNC.macRangeList.Insert(0, new MacRange());
             Assert.Equal(2, sgsn.rncRangeList.Count);
+            Assert.Equal(2, sgsn.IpPluginForRNC.rangeList.Count);
             Assert.Same(rnc2, sgsn.rncRangeList[1]);
+
+            sgsn.macPluginForRNC.macRangeList[1].enabled = false;    // its RNC range follows, and takes its IP range along
+            Assert.False(rnc2.enabled);
+            Assert.False(rnc2.IpRange.enabled);
+            rnc2.enabled = true;
+            Assert.True(rnc2.MacRange.enabled && rnc2.IpRange.enabled);
         }
 
         [Fact]
@@ -245,6 +257,20 @@ namespace GTPNG.Tests
         }
 
         [Fact]
+        public void RetryAfterFailedValidationSplitsTheUesAgain()
+        {
+            var stack = Build();
+            var ue = stack.Sgsn.ueRangeList[0];
+            ue.count = 4;
+            stack.Sgsn.rncRangeList[0].tZ = "+15";
+            Assert.Throws<ValidationException>(() => stack.Sgsn.WalkTo(40000));
+            stack.Sgsn.rncRangeList[0].tZ = "+1";
+            ue.count = 9;
+            stack.Sgsn.WalkTo(45000);
+            Assert.Equal(new[] { 5, 4 }, ue.Distribution.Select(s => s.count));
+        }
+
+        [Fact]
         public void RangesHideFieldsByRule()
         {
             var stack = Build();
@@ -264,10 +290,13 @@ namespace GTPNG.Tests
         {
             var stack = Build();
             var ue = stack.Sgsn.ueRangeList[0];
+            stack.Sgsn.ueRangeList.Add(new GTPNGUERange());
             stack.Sgsn.SGSNPortGroupData.apnList[0].ipType = "IPv4v6";
             stack.Sgsn.WalkTo(40000);
-            IpSubrangeList subranges;
+            IpSubrangeList subranges, others;
             ue.GetIpSubrangeList(eIpSubrangeFields.IpAddress | eIpSubrangeFields.InterfaceId, out subranges);
+            stack.Sgsn.ueRangeList[1].GetIpSubrangeList(eIpSubrangeFields.IpAddress, out others);
+            Assert.Empty(subranges.Select(s => s.ipAddress).Intersect(others.Select(s => s.ipAddress)));
             Assert.Equal(20, subranges.Count);    // 10 subscribers, IPv4 and IPv6
             Assert.Equal(10, subranges.Count(s => s.ipType == "IPv6"));
             Assert.Contains(stack.Port(1).Received, r => r.Contains("<get-ip-info>"));
