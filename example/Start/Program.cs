@@ -56,7 +56,7 @@ namespace GTPNG.Start
                             Console.WriteLine(request);
                     }
 
-                ClientScript();
+                ClientScript(session);
                 return 0;
             }
             catch (Exception e)
@@ -66,11 +66,11 @@ namespace GTPNG.Start
             }
         }
 
-        /// <summary>Uses the client library as a script would, through a transaction context.</summary>
-        private static void ClientScript()
+        /// <summary>Uses the client library as a script would, through a transaction context on the session.</summary>
+        private static void ClientScript(SMSession session)
         {
             Console.WriteLine("Client script:");
-            TransactionContext context = new TransactionContext();
+            TransactionContext context = new TransactionContext(session);
             Ixlevik.Valdelin.StackManager.stubs.GTPNGQoSv1 qos = Ixlevik.Valdelin.StackManager.stubs.GTPNGQoSv1._Create(context);
             qos.trafficClass = (long)Ixlevik.Valdelin.StackManager.stubs.GTPNGQoSv1.eTrafficClass.kInteractive;
             qos.maxBitRateDLEx = 16000;
@@ -84,9 +84,12 @@ namespace GTPNG.Start
             {
                 Console.WriteLine("  maxBitRateUL = 65: " + e.Message);
             }
-            bool available = false;
-            Ixlevik.Valdelin.StackManager.stubs.GTPNGSGSNSessionData._Create(context).IsSpecAvailable("MARCH2014_SPEC", ref available);
-            Console.WriteLine("  MARCH2014_SPEC available: " + available);
+            bool available = false, standalone = false, irat = true;
+            Ixlevik.Valdelin.StackManager.stubs.GTPNGSGSNSessionData data = Ixlevik.Valdelin.StackManager.stubs.GTPNGSGSNSessionData._Create(context);
+            data.IsSpecAvailable("MARCH2014_SPEC", ref available);
+            data.HasStandalonePlugins(ref standalone);
+            data.HasIratPlugins(ref irat);
+            Console.WriteLine("  MARCH2014_SPEC available: " + available + ", standalone SGSN plug-ins: " + standalone + ", inter-RAT SGSN plug-ins: " + irat);
         }
     }
 }

@@ -1,9 +1,10 @@
 // Stand-in for the client framework (Ixlevik.RpFramework.Client and the client base classes that
 // the client library derives from). Its transaction context creates the client objects and keeps
-// their values. It also stands for the connection to the server: it keeps one server-side object
-// of the same class name per client object, sets that object's properties as the client sets
-// them, and answers a request by calling the object's own remote-method table. Written from the
-// callers; only the members that they use.
+// their values. It also stands for the connection to the server (optionally to one session of the
+// host): it keeps one server-side object of the same class name per client object, sets that
+// object's properties and lists as the client sets them, reads them back before each access, and
+// answers a request by calling the object's own remote-method table. Written from the callers;
+// only the members that they use.
 extern alias server;
 
 using System;
@@ -95,12 +96,20 @@ namespace Ixlevik.RpFramework.Client
 
     /// <summary>
     /// The transaction context: it keeps the client objects by id and, standing for the server
-    /// connection, one server-side object of the same class name per client object.
+    /// connection, one server-side object of the same class name per client object. On a session,
+    /// the session-data objects are that session's own.
     /// </summary>
     public class TransactionContext : ITransactionContext
     {
         private readonly Dictionary<Guid, ClientObjectBase> m_objects = new Dictionary<Guid, ClientObjectBase>();
         private readonly Dictionary<ClientObjectBase, Server.ServerObjectBase> m_serverObjects = new Dictionary<ClientObjectBase, Server.ServerObjectBase>();
+        private readonly Dictionary<Server.ServerObjectBase, ClientObjectBase> m_clientObjects = new Dictionary<Server.ServerObjectBase, ClientObjectBase>();
+        private readonly server::Ixlevik.Valdelin.StackManager.SessionBase m_session;
+
+        public TransactionContext() { }
+
+        /// <summary>A context on one session of the host.</summary>
+        public TransactionContext(server::Ixlevik.Valdelin.StackManager.SessionBase session) { m_session = session; }
 
         public object CreateNewObject(Type type)
         {
@@ -126,16 +135,45 @@ namespace Ixlevik.RpFramework.Client
                 return null;
             if (!m_serverObjects.TryGetValue(client, out serverObject))
             {
-                Type type = server::Ixlevik.RpFramework.Server.Core.PackageManager.PackageManager.GetType("Ixlevik.Valdelin.StackManager." + client.GetType().Name);
-                if (type == null || type.IsAbstract)
+                Type type = FindType(typeof(Server.ServerObjectBase), "Ixlevik.Valdelin.StackManager." + client.GetType().Name);
+                if (type == null)
                     return null;
                 serverObject = (Server.ServerObjectBase)Activator.CreateInstance(type, true);
+                var data = serverObject as server::Ixlevik.Valdelin.StackManager.SessionSpecificData;
+                if (data != null && m_session != null)
+                    serverObject = m_session.GetSessionData(data.TargetType);
                 m_serverObjects[client] = serverObject;
+                m_clientObjects[serverObject] = client;
                 foreach (PropertyBase property in client.Properties)
                     if (property.IsSet)
                         SetOnServer(client, property.Name, property.RawValue);
             }
             return serverObject;
+        }
+
+        /// <summary>A concrete type of the first of the names that derives from the base type.</summary>
+        private static Type FindType(Type baseType, params string[] names)
+        {
+            foreach (string name in names)
+                foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    Type type = assembly.GetType(name);
+                    if (type != null && !type.IsAbstract && baseType.IsAssignableFrom(type))
+                        return type;
+                }
+            return null;
+        }
+
+        /// <summary>The public property or field of the name of a server object; null when it has none.</summary>
+        private static MemberInfo Member(object target, string name)
+        {
+            return (MemberInfo)target.GetType().GetProperties().FirstOrDefault(p => p.Name == name) ?? target.GetType().GetField(name);
+        }
+
+        private static object Read(object target, MemberInfo member)
+        {
+            PropertyInfo property = member as PropertyInfo;
+            return property != null ? property.GetValue(target, null) : ((FieldInfo)member).GetValue(target);
         }
 
         /// <summary>Sets a property of the server-side object as the client set it.</summary>
@@ -144,12 +182,66 @@ namespace Ixlevik.RpFramework.Client
             Server.ServerObjectBase serverObject;
             if (!m_serverObjects.TryGetValue(client, out serverObject))
                 return;
-            PropertyInfo property = serverObject.GetType().GetProperty(name);
-            if (property != null && property.CanWrite)
-                property.SetValue(serverObject, ToServer(value), null);
+            MemberInfo member = Member(serverObject, name);
+            if (member is PropertyInfo && ((PropertyInfo)member).CanWrite)
+                ((PropertyInfo)member).SetValue(serverObject, ToServer(value), null);
+            else if (member is FieldInfo && !((FieldInfo)member).IsInitOnly)
+                ((FieldInfo)member).SetValue(serverObject, ToServer(value));
         }
 
-        private object ToServer(object value)
+        /// <summary>Reads the values and lists of the client object from its server-side object.</summary>
+        internal void Fetch(ClientObjectBase client)
+        {
+            Server.ServerObjectBase serverObject = GetServerObject(client);
+            if (serverObject == null)
+                return;
+            foreach (PropertyBase property in client.Properties)
+            {
+                MemberInfo member = Member(serverObject, property.Name);
+                if (member != null)
+                    property.Fetched(ToClient(Read(serverObject, member)));
+            }
+            foreach (PropertySubNodeList list in client.Lists)
+            {
+                MemberInfo member = Member(serverObject, list.Name);
+                IEnumerable items = member != null ? Read(serverObject, member) as IEnumerable : null;
+                if (items != null)
+                    list.Fetched(items.Cast<object>().Select(i => (ClientObjectBase)ToClient(i)));
+            }
+        }
+
+        /// <summary>Changes the server-side object's list of the name as the client changed its own, then shows the server's items.</summary>
+        internal void ChangeList(ClientObjectBase container, string name, Action<IList> change)
+        {
+            Server.ServerObjectBase serverObject = GetServerObject(container);
+            MemberInfo member = serverObject != null ? Member(serverObject, name) : null;
+            IList list = member != null ? Read(serverObject, member) as IList : null;
+            if (list == null)
+                return;
+            change(list);
+            Fetch(container);
+        }
+
+        /// <summary>The client object of a server object, made of the class of the same name on first use.</summary>
+        private object ToClient(object value)
+        {
+            Server.ServerObjectBase serverObject = value as Server.ServerObjectBase;
+            ClientObjectBase client;
+            if (serverObject == null)
+                return value;
+            if (m_clientObjects.TryGetValue(serverObject, out client))
+                return client;
+            string name = serverObject.GetType().Name;
+            Type type = FindType(typeof(ClientObjectBase), "Ixlevik.Valdelin.StackManager.stubs." + name, "Ixlevik.Valdelin.StackManager." + name);
+            if (type == null)
+                return null;
+            client = (ClientObjectBase)CreateNewObject(type);
+            m_serverObjects[client] = serverObject;
+            m_clientObjects[serverObject] = client;
+            return client;
+        }
+
+        internal object ToServer(object value)
         {
             ClientObjectBase client = value as ClientObjectBase;
             if (client != null)
@@ -209,6 +301,7 @@ namespace Ixlevik.RpFramework.Client
         private readonly ITransactionContext m_context;
         private readonly Guid m_objectId;
         internal readonly List<PropertyBase> Properties = new List<PropertyBase>();
+        internal readonly List<PropertySubNodeList> Lists = new List<PropertySubNodeList>();
 
         protected ClientObjectBase(ITransactionContext i_context, Guid i_objectId)
         {
@@ -222,8 +315,13 @@ namespace Ixlevik.RpFramework.Client
         public virtual SchemaNode _Schema { get { return null; } }
         public virtual ReadOnlyDictionary<string, PropertyMetadata> _MetadataMap { get { return null; } }
 
-        /// <summary>Fetches the object's values from the server; this context keeps them locally.</summary>
-        protected void _Prefetch() { }
+        /// <summary>Fetches the object's values and lists from the server.</summary>
+        protected void _Prefetch()
+        {
+            TransactionContext context = m_context as TransactionContext;
+            if (context != null)
+                context.Fetch(this);
+        }
 
         internal PropertyMetadata GetMetadata(string name)
         {
@@ -276,13 +374,20 @@ namespace Ixlevik.RpFramework.Client
                     context.SetOnServer(m_owner, Name, value);
             }
         }
+
+        /// <summary>Takes the server's value.</summary>
+        internal void Fetched(object value)
+        {
+            m_initialized = true;
+            m_value = value;
+        }
     }
 
     public class PropertyInt : PropertyBase
     {
         public PropertyInt(ClientObjectBase owner, string name) : base(owner, name) { }
         protected override object InitialValue(PropertyMetadata metadata) { object d = base.InitialValue(metadata); return d == null ? 0L : Convert.ToInt64(d); }
-        public long Value { get { return (long)RawValue; } set { RawValue = value; } }
+        public long Value { get { return Convert.ToInt64(RawValue); } set { RawValue = value; } }
     }
 
     public class PropertyString : PropertyBase
@@ -314,7 +419,7 @@ namespace Ixlevik.RpFramework.Client
         public object Value { get { return RawValue; } set { RawValue = value; } }
     }
 
-    /// <summary>A list of client objects held by a client object.</summary>
+    /// <summary>A list of client objects held by a client object; its changes reach the server-side object's list.</summary>
     public class PropertySubNodeList : IEnumerable
     {
         private readonly ClientObjectBase m_container;
@@ -327,6 +432,20 @@ namespace Ixlevik.RpFramework.Client
             m_container = i_container;
             Name = i_name;
             ElementType = i_type;
+            i_container.Lists.Add(this);
+        }
+
+        private void OnServer(Action<IList, TransactionContext> change)
+        {
+            TransactionContext context = m_container._Context as TransactionContext;
+            if (context != null)
+                context.ChangeList(m_container, Name, list => change(list, context));
+        }
+
+        internal void Fetched(IEnumerable<ClientObjectBase> items)
+        {
+            m_items.Clear();
+            m_items.AddRange(items);
         }
 
         public int Count { get { return m_items.Count; } }
@@ -334,7 +453,7 @@ namespace Ixlevik.RpFramework.Client
         public ClientObjectBase this[int i_index]
         {
             get { return m_items[i_index]; }
-            set { m_items[i_index] = value; }
+            set { m_items[i_index] = value; OnServer((list, context) => list[i_index] = context.ToServer(value)); }
         }
 
         public Array ToArray(Type type)
@@ -346,14 +465,14 @@ namespace Ixlevik.RpFramework.Client
         }
 
         public ClientObjectBase[] ToArray() { return m_items.ToArray(); }
-        public void Insert(int i_index, ClientObjectBase i_value) { m_items.Insert(i_index, i_value); }
-        public void AddRange(IEnumerable<ClientObjectBase> i_values) { m_items.AddRange(i_values); }
-        public int Add(ClientObjectBase i_value) { m_items.Add(i_value); return m_items.Count - 1; }
+        public void Insert(int i_index, ClientObjectBase i_value) { m_items.Insert(i_index, i_value); OnServer((list, context) => list.Insert(i_index, context.ToServer(i_value))); }
+        public void AddRange(IEnumerable<ClientObjectBase> i_values) { foreach (ClientObjectBase value in i_values) Add(value); }
+        public int Add(ClientObjectBase i_value) { Insert(m_items.Count, i_value); return m_items.IndexOf(i_value); }
         public bool Contains(ClientObjectBase i_value) { return m_items.Contains(i_value); }
         public int IndexOf(ClientObjectBase i_value) { return m_items.IndexOf(i_value); }
-        public void Remove(ClientObjectBase i_value) { m_items.Remove(i_value); }
-        public void RemoveAt(int i_index) { m_items.RemoveAt(i_index); }
-        public void Clear() { m_items.Clear(); }
+        public void Remove(ClientObjectBase i_value) { int index = m_items.IndexOf(i_value); if (index >= 0) RemoveAt(index); }
+        public void RemoveAt(int i_index) { m_items.RemoveAt(i_index); OnServer((list, context) => list.RemoveAt(i_index)); }
+        public void Clear() { while (m_items.Count > 0) RemoveAt(m_items.Count - 1); }
         public IEnumerator GetEnumerator() { return m_items.GetEnumerator(); }
     }
 

@@ -7,6 +7,7 @@ using client::Ixlevik.RpFramework.Client;
 using Ixlevik.Valdelin.StackManager.stubs;
 using Xunit;
 using ServerValidationException = Ixlevik.RpFramework.Server.Core.ValidationException;
+using Server = Ixlevik.Valdelin.StackManager;
 
 namespace GTPNG.Tests
 {
@@ -36,8 +37,75 @@ namespace GTPNG.Tests
             }
         }
 
+        /// <summary>A context on a session whose stack holds the server twin of a client SGSN plug-in, as the host stacks it.</summary>
+        private static GTPNGSGSNPlugin StackedPlugin(out TransactionContext context, out Server.GTPNGSGSNPlugin server)
+        {
+            var session = new Server.SMSession();
+            var ip = session.AddStack(2).AddChild(new Server.IpV4V6Plugin());
+            context = new TransactionContext(session);
+            var plugin = GTPNGSGSNPlugin._Create(context);
+            server = ip.AddChild((Server.GTPNGSGSNPlugin)context.GetServerObject(plugin));
+            return plugin;
+        }
+
         [Fact]
-        public void PropertiesStartAtDefaultsAndListsKeepTheirItems()
+        public void ListChangesReachTheServerAndShowItsItems()
+        {
+            TransactionContext context;
+            Server.GTPNGSGSNPlugin server;
+            var plugin = StackedPlugin(out context, out server);
+            var first = GTPNGSGSNRange._Create(context);
+            var second = GTPNGSGSNRange._Create(context);
+            plugin.sgsnRangeList.Add(second);
+            plugin.sgsnRangeList.Insert(0, first);
+            Assert.Equal(new[] { context.GetServerObject(first), context.GetServerObject(second) }, server.sgsnRangeList.Cast<object>());
+            Assert.Same(server.ueRangeList[0], context.GetServerObject(plugin.ueRangeList.ToArray().Single()));   // made by the server
+            plugin.sgsnRangeList.Remove(first);
+            Assert.Same(context.GetServerObject(second), server.sgsnRangeList.Cast<object>().Single());
+            Assert.Equal(6, GTPNGSGSNSessionData._Create(context).tc2TosMap.Count);
+        }
+
+        [Fact]
+        public void ObjectValuesAndDefaultNestedObjectsAreJoined()
+        {
+            TransactionContext context;
+            Server.GTPNGSGSNPlugin server;
+            var plugin = StackedPlugin(out context, out server);
+            var eth = (client::Ixlevik.Valdelin.StackManager.L2EthernetPlugin)context.CreateNewObject(typeof(client::Ixlevik.Valdelin.StackManager.L2EthernetPlugin));
+            plugin.macPluginForRNC = eth;
+            Assert.Same(context.GetServerObject(eth), server.macPluginForRNC);
+
+            plugin.sgsnRangeList.Add(GTPNGSGSNRange._Create(context));    // the server adds its APN
+            plugin.portGroupData.apnList[0].qosv1.trafficClass = 1;
+            Assert.Equal(1, server.SGSNPortGroupData.apnList[0].qosv1.trafficClass);
+        }
+
+        [Fact]
+        public void ReadsGiveTheServersValues()
+        {
+            var qos = GTPNGQoSv1._Create(new TransactionContext());
+            qos.trafficClass = 3;
+            qos.trafficHandlingPriority = 2;
+            qos.signalingIndication = 1;
+            Assert.Equal(1, qos.trafficHandlingPriority);     // corrected by the server
+        }
+
+        [Fact]
+        public void SessionDataAnswersAboutTheSessionsStacks()
+        {
+            TransactionContext context;
+            Server.GTPNGSGSNPlugin server;
+            StackedPlugin(out context, out server);
+            var data = GTPNGSGSNSessionData._Create(context);
+            bool result = false;
+            data.HasStandalonePlugins(ref result);
+            Assert.True(result);
+            data.HasIratPlugins(ref result);
+            Assert.False(result);
+        }
+
+        [Fact]
+        public void PropertiesStartAtDefaults()
         {
             var context = new TransactionContext();
             var qos = GTPNGQoSv1._Create(context);
@@ -49,19 +117,6 @@ namespace GTPNG.Tests
             var ap = (GTPNGAPRange)context.CreateNewObject(typeof(GTPNGAPRange));
             Assert.Equal("IPv4", ap.ipType);
             Assert.NotNull(ap.qosv1);                       // a sub-node starts with an object of its type
-
-            var plugin = GTPNGSGSNPlugin._Create(context);
-            var first = GTPNGSGSNRange._Create(context);
-            var second = GTPNGSGSNRange._Create(context);
-            plugin.sgsnRangeList.Add(second);
-            plugin.sgsnRangeList.Insert(0, first);
-            Assert.Same(first, plugin.sgsnRangeList[0]);
-            Assert.Equal(new[] { first, second }, plugin.sgsnRangeList.ToArray());
-            Assert.Equal(1, plugin.sgsnRangeList.IndexOf(second));
-            plugin.sgsnRangeList.Remove(first);
-            Assert.False(plugin.sgsnRangeList.Contains(first));
-            plugin.sgsnRangeList.AddRange(new[] { first });
-            Assert.Equal(2, plugin.sgsnRangeList.Count);
 
             var ue = GTPNGUERange._Create(context);
             var sgsnRange = GTPNGSGSNRange._Create(context);
@@ -95,10 +150,6 @@ namespace GTPNG.Tests
             bool result = false;
             data.IsSpecAvailable("MARCH2014_SPEC", ref result);
             Assert.True(result);
-            data.HasStandalonePlugins(ref result);
-            Assert.False(result);                                   // no session holds SGSN plug-ins
-            data.HasIratPlugins(ref result);
-            Assert.False(result);
         }
 
         [Fact]
