@@ -335,7 +335,7 @@ namespace Ixlevik.RpFramework.Server.Core
 
     /// <summary>
     /// A property that holds a server object. Unless the property is [Polymorphic] it starts with
-    /// a new object of its type; the held object gets the owner as its parent.
+    /// a new object of its type; the held object gets the owner as its parent and, when set, is initialised.
     /// </summary>
     public class PropertyObject : PropertyBase
     {

@@ -512,7 +512,7 @@ namespace Ixlevik.Valdelin.StackManager
 
         public string name = String.Empty;
 
-        /// <summary>The plug-ins stacked on this one; adding one makes this its parent.</summary>
+        /// <summary>The plug-ins stacked on this one; adding one makes this its parent and initialises it.</summary>
         public readonly ChildList childrenList;
 
         public class ChildList : System.Collections.ObjectModel.Collection<LayerPlugin>
