@@ -887,8 +887,11 @@ namespace Ixlevik.Valdelin.StackManager
         internal void OnRangeStatusChanged(RangeBase range)
         {
             foreach (PropertyObjectList list in m_provider.GetRangeLists())
-                if (list.IndexOf(range) >= 0 && RangeStatusChanged != null)
-                    RangeStatusChanged(range, new RangeStatusChangedEventArgs { Index = list.IndexOf(range), Enabled = range.enabled });
+            {
+                int index = list.IndexOf(range);
+                if (index >= 0 && RangeStatusChanged != null)
+                    RangeStatusChanged(range, new RangeStatusChangedEventArgs { Index = index, Enabled = range.enabled });
+            }
         }
 
         public virtual void OnInitOnce()
