@@ -33,14 +33,15 @@ namespace Ixlevik.Valdelin.StackManager
         {
             get
             {
-                // When the port group has APNs, the first APN's type overrides the stored value.
-                // The setter still writes only the stored value.
+                // When the port group has APNs, the first enabled APN's type (the first APN's when
+                // none is enabled) overrides the stored value. The setter still writes only the
+                // stored value.
                 if (Parent == null || Parent.SGSNPortGroupData == null || Parent.SGSNPortGroupData.apnList.Count == 0)
                 {
                     return base.ipType;
                 }
 
-                return Parent.SGSNPortGroupData.apnList[0].ipType;
+                return (Parent.SGSNPortGroupData.apnList.Cast<GTPNGApnEntry>().FirstOrDefault(a => a.enabled) ?? Parent.SGSNPortGroupData.apnList[0]).ipType;
             }
 
             set { base.ipType = value; }

@@ -181,14 +181,14 @@ namespace Ixlevik.Valdelin.StackManager
         }
 
         /// <summary>
-        /// "&lt;All APNs&gt;" is accepted as a literal alternative. Otherwise the name is
+        /// "&lt;All APNs&gt;" is accepted as the whole name. Otherwise the name is
         /// dot-separated labels. Each label is alphanumeric and may hold inner hyphens but cannot
         /// start or end with one. The last label must start with a letter. For example,
         /// "apn-1.example" matches, while "1abc" and "a-.b" do not.
         /// </summary>
         [SerializableProperty]
         [DefaultValue("apn-1.example")]
-        [ValidationRegEx(@"<All APNs>|^(([a-zA-Z0-9]|[a-zA-Z0-9][a-zA-Z0-9\-]*[a-zA-Z0-9])\.)*([A-Za-z]|[A-Za-z][A-Za-z0-9\-]*[A-Za-z0-9])$")]
+        [ValidationRegEx(@"^<All APNs>$|^(([a-zA-Z0-9]|[a-zA-Z0-9][a-zA-Z0-9\-]*[a-zA-Z0-9])\.)*([A-Za-z]|[A-Za-z][A-Za-z0-9\-]*[A-Za-z0-9])$")]
         [Help(@"APN name")]
         public string name
         {

@@ -3,6 +3,7 @@ namespace Ixlevik.Valdelin.StackManager
 	using System;
 	using System.Collections;
 	using System.Collections.Generic;
+	using System.Linq;
 	using System.ComponentModel;
 	
 	using Ixlevik.RpFramework.Metaschema;
@@ -187,17 +188,17 @@ namespace Ixlevik.Valdelin.StackManager
             if (apns.Count > MaxSupportedApns)
                 throw new ValidationException("The configured number of Access Points ({0}) has exceeded the maximum of {1}.", apns.Count, MaxSupportedApns);
             
-            // Every enabled entry after the first must have the same IP type as apnList[0]. That
-            // holds whether or not apnList[0] itself is enabled.
+            // Every enabled entry must have the same IP type as the first enabled one.
+            GTPNGApnEntry firstApn = apnList.Cast<GTPNGApnEntry>().FirstOrDefault(a => a.enabled);
             for (int i = 1; i < apnList.Count; i++)
             {
                 if (apnList[i].enabled == true)
                 {
-                    if (apnList[i].ipType != apnList[0].ipType)
+                    if (apnList[i].ipType != firstApn.ipType)
                     {
                         throw new ValidationException("Different APN types are not supported in this version. " +
                                                       "Please modify " + apnList[i].name + " to have the same IP type as " +
-                                                      apnList[0].name + ".");
+                                                      firstApn.name + ".");
                     }
                 }
             }

@@ -190,7 +190,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
         [DisplayOrder(2)]
         [DefaultValue("apn-1.example")]
         [Help("APN name")]
-        [ValidationRegEx("<All APNs>|^(([a-zA-Z0-9]|[a-zA-Z0-9][a-zA-Z0-9\\-]*[a-zA-Z0-9])\\.)*([A-Za-z]|[A-Za-z][A-Za-z0-9\\-]*[A-Za-z0-9])$", "Empty strings are not valid.")]
+        [ValidationRegEx("^<All APNs>$|^(([a-zA-Z0-9]|[a-zA-Z0-9][a-zA-Z0-9\\-]*[a-zA-Z0-9])\\.)*([A-Za-z]|[A-Za-z][A-Za-z0-9\\-]*[A-Za-z0-9])$", "Empty strings are not valid.")]
         [SerializableProperty()]
         public string name
         {

@@ -189,9 +189,10 @@ namespace GTPNG.Tests
             stack = Build();
             apns = stack.Sgsn.SGSNPortGroupData.apnList;
             apns.Add(new GTPNGApnEntry());
-            apns[0].enabled = false;
+            apns[0].enabled = false;    // only the enabled entry counts, and the UEs take its type
             apns[1].ipType = "IPv6";
-            Assert.StartsWith("Different APN types are not supported", Assert.Throws<ValidationException>(() => stack.Sgsn.WalkTo(40000)).Message);
+            stack.Sgsn.WalkTo(40000);
+            Assert.Equal("IPv6", stack.Sgsn.ueRangeList[0].ipType);
 
             stack = Build();
             stack.Sgsn.sgsnRangeList[0].enabled = false;
