@@ -246,6 +246,14 @@ namespace Ixlevik.Valdelin.StackManager
                 {
                     GTPNG.BitRateEx.IsValid(m_guaranteedBitRateDLEx);
                 }
+                if (IsPropertyAvailable(m_maxBitRateULEx))
+                {
+                    GTPNG.BitRateEx.IsValid(m_maxBitRateULEx);
+                }
+                if (IsPropertyAvailable(m_guaranteedBitRateULEx))
+                {
+                    GTPNG.BitRateEx.IsValid(m_guaranteedBitRateULEx);
+                }
             }
             catch (Exception except)
             {

@@ -196,8 +196,12 @@ namespace Ixlevik.Valdelin.StackManager
 
 			// The length check runs before tzValue[0] is read, so an empty value throws a
 			// validation error instead of an index error. It checks the untrimmed value, so
-			// leading or trailing spaces count toward the 6 characters.
+			// leading or trailing spaces count toward the 6 characters; a value of spaces alone
+			// has an invalid format.
 			ValidateLength(property, 1, 6);
+			if(tzValue.Length == 0)
+				throw new ValidationException(
+					property.schema.Description + " has invalid format: " + property.Value + "; valid format is [+|-]HH[:MM]");
 			if(tzValue[0] == '-')
 				sign = -1;
 			if(tzValue[0] == '-' || tzValue[0] == '+')
@@ -226,8 +230,8 @@ namespace Ixlevik.Valdelin.StackManager
 			}
 			hours = hours * sign;
 			// Checks the signed hours, so "-00:30" passes as zero hours, and minutes keep no sign
-			// of their own. Only whole quarter hours are accepted.
-			if(hours > 14 || hours < -12 || minutes < 0 || minutes > 59 || minutes % 15 != 0)
+			// of their own. Only whole quarter hours are accepted, and none past 14:00 or -12:00.
+			if(hours > 14 || hours < -12 || minutes < 0 || minutes > 59 || minutes % 15 != 0 || ((hours == 14 || hours == -12) && minutes != 0))
 				throw new ValidationException(
 						property.schema.Description + " has invalid time zone: " + property.Value + "; valid interval is between -12:00 and 14:00");
 			// Quarter-hours from UTC, always computed on the absolute hours and then signed.
@@ -328,11 +332,13 @@ namespace Ixlevik.Valdelin.StackManager
 		{
 			// This reads only the current user's hive. A missing key or a value that is not a
 			// string counts as disabled.
-			RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Ixlevik\Wireless");
-			if (key == null)
-				return false;
-			string value = key.GetValue(regKeyName) as string;
-			return value != null && value.Equals(regKeyValue);
+			using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Ixlevik\Wireless"))
+			{
+				if (key == null)
+					return false;
+				string value = key.GetValue(regKeyName) as string;
+				return value != null && value.Equals(regKeyValue);
+			}
 		}
 
         /// <summary>

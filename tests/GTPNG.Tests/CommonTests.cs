@@ -135,6 +135,9 @@ namespace GTPNG.Tests
             qos.maxBitRateDLEx = 8700;    // the hidden basic rate is not checked
             qos.maxBitRateDL = 100;
             qos.OnValidate("AP-1");
+            qos.maxBitRateULEx = 8750;    // the uplink extended rates are checked too
+            Assert.Throws<ValidationException>(() => qos.OnValidate("AP-1"));
+            qos.maxBitRateULEx = 0;
             qos.trafficClass = 1;
             qos.guaranteedBitRateDLEx = 8750;
             Assert.Throws<ValidationException>(() => qos.OnValidate("AP-1"));
@@ -224,6 +227,7 @@ namespace GTPNG.Tests
             Assert.Throws<ValidationException>(() => GTPNGUtils.ValidateAndReturnTimeZone(Text("2:10"), out quarters, out zone));
             Assert.Contains("invalid format", Assert.Throws<ValidationException>(() => GTPNGUtils.ValidateAndReturnTimeZone(Text("ab"), out quarters, out zone)).Message);
             Assert.Contains("invalid length", Assert.Throws<ValidationException>(() => GTPNGUtils.ValidateAndReturnTimeZone(Text(""), out quarters, out zone)).Message);
+            Assert.Contains("invalid format", Assert.Throws<ValidationException>(() => GTPNGUtils.ValidateAndReturnTimeZone(Text("   "), out quarters, out zone)).Message);
         }
 
         [Fact]

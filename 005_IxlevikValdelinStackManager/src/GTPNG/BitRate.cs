@@ -72,7 +72,7 @@ namespace Ixlevik.Valdelin.StackManager.GTPNG
         /// Range and step rules match the bands ToOctet encodes without loss. The zero to 63 band
         /// has no step rule.
         /// </summary>
-        public static void IsValid(short value, string fieldName)
+        public static void IsValid(long value, string fieldName)
         {
             if (value >= 0 && value < 64)
             {
@@ -97,9 +97,7 @@ namespace Ixlevik.Valdelin.StackManager.GTPNG
 
         public static void IsValid(PropertyInt property)
         {
-            // The value is narrowed to short before checking, so very large values wrap before any
-            // range test.
-            IsValid((short) property.Value, property.schema.Help);
+            IsValid(property.Value, property.schema.Help);
         }
     }
 }
