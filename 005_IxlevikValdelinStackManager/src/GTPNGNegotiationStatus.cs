@@ -95,10 +95,10 @@ namespace Ixlevik.Valdelin.StackManager
         {
             // The first occurrence of the action word is used, so that word must not appear
             // earlier in the message.
-            var t1i = message.IndexOf(action);
-            t1i = message.IndexOf('>', t1i) + 1;
-            var idx = message.IndexOf('<', t1i);
-            values.UpdateFromMessage(message.Substring(t1i, idx - t1i));
+            var valuesStart = message.IndexOf(action);
+            valuesStart = message.IndexOf('>', valuesStart) + 1;
+            var valuesEnd = message.IndexOf('<', valuesStart);
+            values.UpdateFromMessage(message.Substring(valuesStart, valuesEnd - valuesStart));
         }
         #endregion
 

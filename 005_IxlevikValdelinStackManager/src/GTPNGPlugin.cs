@@ -150,81 +150,68 @@ namespace Ixlevik.Valdelin.StackManager
             // The FSM passes the target as object. If it is not a GTPNGPlugin the cast yields null
             // and the call throws NullReferenceException. The same applies to every static handler
             // below.
-            GTPNGPlugin gTPNGPlugin = i_target as GTPNGPlugin;
-            gTPNGPlugin.OnLicenseCheck(i_job);
+            (i_target as GTPNGPlugin).OnLicenseCheck(i_job);
         }
 
         private static void OnDeconfigure(object i_target, FsmJob i_job)
         {
-            GTPNGPlugin gTPNGPlugin = i_target as GTPNGPlugin;
-            gTPNGPlugin.OnDeconfigure(i_job);
+            (i_target as GTPNGPlugin).OnDeconfigure(i_job);
         }
 
         private static void OnLoadPorts(object i_target, FsmJob i_job)
         {
-            GTPNGPlugin gTPNGPlugin = i_target as GTPNGPlugin;
-            gTPNGPlugin.OnLoadPorts(i_job);
+            (i_target as GTPNGPlugin).OnLoadPorts(i_job);
         }
 
         private static void OnUnloadPorts(object i_target, FsmJob i_job)
         {
-            GTPNGPlugin gTPNGPlugin = i_target as GTPNGPlugin;
-            gTPNGPlugin.OnUnloadPorts(i_job);
+            (i_target as GTPNGPlugin).OnUnloadPorts(i_job);
         }
 
         private static void OnInitializePorts(object i_target, FsmJob i_job)
         {
-            GTPNGPlugin gTPNGPlugin = i_target as GTPNGPlugin;
-            gTPNGPlugin.OnInitializePorts(i_job);
+            (i_target as GTPNGPlugin).OnInitializePorts(i_job);
         }
 
         private static void OnDeinitializePorts(object i_target, FsmJob i_job)
         {
-            GTPNGPlugin gTPNGPlugin = i_target as GTPNGPlugin;
-            gTPNGPlugin.OnDeinitializePorts(i_job);
+            (i_target as GTPNGPlugin).OnDeinitializePorts(i_job);
         }
 
         private static void OnStartPlugin(object i_target, FsmJob i_job)
         {
-            GTPNGPlugin gTPNGPlugin = i_target as GTPNGPlugin;
-            gTPNGPlugin.OnStartPlugin(i_job);
+            (i_target as GTPNGPlugin).OnStartPlugin(i_job);
         }
 
         private static void OnStopPlugin(object i_target, FsmJob i_job)
         {
-            GTPNGPlugin gTPNGPlugin = i_target as GTPNGPlugin;
-            gTPNGPlugin.OnStopPlugin(i_job);
+            (i_target as GTPNGPlugin).OnStopPlugin(i_job);
         }
 
         private static void OnStartNegotiation(object i_target, FsmJob i_job)
         {
-            GTPNGPlugin gTPNGPlugin = i_target as GTPNGPlugin;
-            gTPNGPlugin.OnStartNegotiation(i_job);
+            (i_target as GTPNGPlugin).OnStartNegotiation(i_job);
         }
 
         private static void OnNegotiationCancel(object i_target, FsmJob i_job)
         {
-            GTPNGPlugin gTPNGPlugin = i_target as GTPNGPlugin;
-            gTPNGPlugin.OnNegotiationCancel(i_job);
+            (i_target as GTPNGPlugin).OnNegotiationCancel(i_job);
         }
 
         private static void OnStopNegotiation(object i_target, FsmJob i_job)
         {
-            GTPNGPlugin gTPNGPlugin = i_target as GTPNGPlugin;
-            gTPNGPlugin.OnStopNegotiation(i_job);
+            (i_target as GTPNGPlugin).OnStopNegotiation(i_job);
         }
 
 
         private static void OnActivate(object i_target, FsmJob i_job)
         {
-            GTPNGPlugin gTPNGPlugin = i_target as GTPNGPlugin;
-            gTPNGPlugin.OnActivate(i_job);
+            (i_target as GTPNGPlugin).OnActivate(i_job);
         }
 
         private static void OnDeactivate(object i_target, FsmJob i_job)
         {
-            GTPNGPlugin gTPNGPlugin = i_target as GTPNGPlugin;
-            gTPNGPlugin.OnDeactivate(i_job);
+            (i_target as GTPNGPlugin).OnDeactivate(i_job);
         }
         #endregion
 
@@ -365,11 +352,11 @@ namespace Ixlevik.Valdelin.StackManager
                 // interfaces on 3 ports gives 10/3 = 3 with remainder 1, so the subranges are
                 // (port 0, start 0, count 4), (port 1, start 4, count 3) and (port 2, start 7,
                 // count 3).
-                int retainValue = i < remainder ? localIfCount + 1 : localIfCount;
-                result.Add(new PortSubrange(i, localIndex, retainValue));
+                int portIfCount = i < remainder ? localIfCount + 1 : localIfCount;
+                result.Add(new PortSubrange(i, localIndex, portIfCount));
                 // Subranges are contiguous and cover the range exactly once, so their counts
                 // always sum to range.Count.
-                localIndex += retainValue;
+                localIndex += portIfCount;
             }
             return result;
         }
@@ -390,8 +377,7 @@ namespace Ixlevik.Valdelin.StackManager
             // This looks up a public instance method by name at run time and calls it with no
             // arguments. A misspelled name or a method that needs arguments only fails when
             // called, through InvokeMember's exception, not at compile time.
-            object retval = egtpPlugin.GetType().InvokeMember(method, System.Reflection.BindingFlags.InvokeMethod, null, egtpPlugin, null);
-            return retval;
+            return egtpPlugin.GetType().InvokeMember(method, BindingFlags.InvokeMethod, null, egtpPlugin, null);
         }
         #endregion
         }

@@ -1,7 +1,6 @@
 using System;
 using Ixlevik.RpFramework.Metaschema;
 using Ixlevik.RpFramework.Server.Core;
-using Ixlevik.Valdelin.StackManager;
 using Ixlevik.Valdelin.ChassisManager;
 
 namespace Ixlevik.Valdelin.StackManager
@@ -38,7 +37,7 @@ namespace Ixlevik.Valdelin.StackManager
             if (i_event.PropertyName == "trafficClass" ||
                 i_event.PropertyName == "trafficHandlingPriority")
             {
-                if (trafficClass == 3 && trafficHandlingPriority > 1 && signalingIndication == 1)
+                if (trafficClass == (long)eTrafficClass.kInteractive && trafficHandlingPriority > 1 && signalingIndication == 1)
                 {
                     signalingIndication = 0;
                     addObject = true;
@@ -46,7 +45,7 @@ namespace Ixlevik.Valdelin.StackManager
             }
             else if (i_event.PropertyName == "signalingIndication")
             {
-                if (trafficClass == 3 && signalingIndication == 1 && trafficHandlingPriority > 1)
+                if (trafficClass == (long)eTrafficClass.kInteractive && signalingIndication == 1 && trafficHandlingPriority > 1)
                 {
                     trafficHandlingPriority = 1;
                     addObject = true;
@@ -78,13 +77,13 @@ namespace Ixlevik.Valdelin.StackManager
                     available = maxBitRateULEx == 0;
                     break;
                 case "signalingIndication":
-                    available = trafficClass != 1
-                        && trafficClass != 2
-                        && trafficClass != 4;
+                    available = trafficClass != (long)eTrafficClass.kConversational
+                        && trafficClass != (long)eTrafficClass.kStreaming
+                        && trafficClass != (long)eTrafficClass.kBackground;
                     break;
                 case "sourceStatisticsDescriptor":
-                    available = trafficClass != 3
-                        && trafficClass != 4;
+                    available = trafficClass != (long)eTrafficClass.kInteractive
+                        && trafficClass != (long)eTrafficClass.kBackground;
                     break;
                 case "guaranteedBitRateDL":
                 case "guaranteedBitRateDLEx":
@@ -92,25 +91,25 @@ namespace Ixlevik.Valdelin.StackManager
                     // available while the basic field is hidden. Both need a non-zero maximum rate
                     // in the same direction. Both are hidden for classes 3 and 4.
                     available = (property == "guaranteedBitRateDLEx" || guaranteedBitRateDLEx == 0)
-                        && trafficClass != 3
-                        && trafficClass != 4
+                        && trafficClass != (long)eTrafficClass.kInteractive
+                        && trafficClass != (long)eTrafficClass.kBackground
                         && (maxBitRateDL != 0 || maxBitRateDLEx != 0);
                     break;
                 case "guaranteedBitRateUL":
                 case "guaranteedBitRateULEx":
                     available = (property == "guaranteedBitRateULEx" || guaranteedBitRateULEx == 0)
-                        && trafficClass != 3
-                        && trafficClass != 4
+                        && trafficClass != (long)eTrafficClass.kInteractive
+                        && trafficClass != (long)eTrafficClass.kBackground
                         && (maxBitRateUL != 0 || maxBitRateULEx != 0);
                     break;
                 case "transferDelay":
-                    available = trafficClass != 3
-                        && trafficClass != 4;
+                    available = trafficClass != (long)eTrafficClass.kInteractive
+                        && trafficClass != (long)eTrafficClass.kBackground;
                     break;
                 case "trafficHandlingPriority":
-                    available = trafficClass != 1
-                        && trafficClass != 2
-                        && trafficClass != 4;
+                    available = trafficClass != (long)eTrafficClass.kConversational
+                        && trafficClass != (long)eTrafficClass.kStreaming
+                        && trafficClass != (long)eTrafficClass.kBackground;
                     break;
 
             }

@@ -142,12 +142,12 @@ namespace Ixlevik.Valdelin.StackManager
         /// </summary>
         protected static bool IpRangesOverlap(string address1, UInt128 count1, string address2, UInt128 count2)
         {
-            UInt128 IP_BASE_1 = IpFactory.CreateAddress(address1);
-            UInt128 IP_BASE_2 = IpFactory.CreateAddress(address2);
+            UInt128 ipBase1 = IpFactory.CreateAddress(address1);
+            UInt128 ipBase2 = IpFactory.CreateAddress(address2);
 
             UInt128 rangeDuplicationPosition = ValidateUtils.Range.FindDuplicateValue(
-                                                IP_BASE_1, 1, count1,
-                                                IP_BASE_2, 1, count2);
+                                                ipBase1, 1, count1,
+                                                ipBase2, 1, count2);
             return (rangeDuplicationPosition != 0);
         }
 

@@ -347,16 +347,16 @@ namespace Ixlevik.Valdelin.StackManager
         /// </summary>
         public static object GetSvSession()
         {
-            Type t = PackageManager.GetType("Ixlevik.Valdelin.StatViewer.SessionManager");
-            if (t == null) return null;
+            Type sessionManagerType = PackageManager.GetType("Ixlevik.Valdelin.StatViewer.SessionManager");
+            if (sessionManagerType == null) return null;
 
-            Type t2 = PackageManager.GetType("Ixlevik.Valdelin.StatViewer.Session");
-            if (t2 == null) return null;
+            Type sessionType = PackageManager.GetType("Ixlevik.Valdelin.StatViewer.Session");
+            if (sessionType == null) return null;
 
-            MethodInfo info = t.GetMethod("GetInstance",
+            MethodInfo info = sessionManagerType.GetMethod("GetInstance",
                 BindingFlags.Public | BindingFlags.Static,
                 null,
-                new Type[1] { t2.MakeByRefType() },
+                new Type[1] { sessionType.MakeByRefType() },
                 null);
             if (info == null) return null;
 
@@ -376,7 +376,7 @@ namespace Ixlevik.Valdelin.StackManager
 		public static void GetSvPollingInterval(ref uint pollingInterval)
 		{
             try {
-                dynamic svSession = GTPNGUtils.GetSvSession();
+                dynamic svSession = GetSvSession();
                 if (svSession != null)
                 {
                     pollingInterval = (uint)(svSession.frequency);
@@ -395,10 +395,10 @@ namespace Ixlevik.Valdelin.StackManager
 			string chassisType = portDescription != null ? portDescription.cardTypeName : string.Empty;
 			int value;
 			if (!ms_socketBufferSizes.TryGetValue(chassisType, out value))
-				value = GTPNGUtils.kDefaultSocketBufferSize;
+				value = kDefaultSocketBufferSize;
 			// A null list is treated like a single small range and gets the scaled size.
 			if (rangeList == null)
-				return (int)(value * GTPNGUtils.kSocketBufferSizeMultiplier);
+				return (int)(value * kSocketBufferSizeMultiplier);
 			foreach(RangeBase range in rangeList)
 			{
 				if (range.enabled)
@@ -406,9 +406,9 @@ namespace Ixlevik.Valdelin.StackManager
 					// Ranges with more than 100 entries get the card's base size. Smaller ranges
 					// get 2.5 times that. Example: an unknown card with a small range gives 40960
 					// * 2.5 = 102400.
-					int rangeMultiplier = range.Count > 100 ? value : (int)(value * GTPNGUtils.kSocketBufferSizeMultiplier);
-					if (rangeMultiplier < minValue)
-						minValue = rangeMultiplier;
+					int rangeBufferSize = range.Count > 100 ? value : (int)(value * kSocketBufferSizeMultiplier);
+					if (rangeBufferSize < minValue)
+						minValue = rangeBufferSize;
 				}
 			}
 			// If no range is enabled, this returns Int32.MaxValue. It does not fall back to the
