@@ -250,7 +250,7 @@ namespace Ixlevik.Valdelin.StackManager
         private void ValidateImsi()
         {
             // The IMSI is checked as a number of 14 to 15 digits.
-            GTPNGUtils.ValidateNumber(m_imsi, 14, 15);
+            GTPNGUtils.ValidateNumber(m_imsi, GTPNGUtils.kImsiMinSize, GTPNGUtils.kImsiMaxSize);
         }
 
         private void CheckOverlappingUserPlaneIpV4()
@@ -377,7 +377,7 @@ namespace Ixlevik.Valdelin.StackManager
             }
 
             bool ipv6 = ipVersion == "IPv6";
-            int defaultIpPrefix = ipv6 ? 128 : 32, ipPrefix = defaultIpPrefix;
+            int ipPrefix = ipv6 ? 128 : 32;
             DualIPAddress ipGateway = new DualIPAddress(ipv6 ? "0::0" : "0.0.0.0", ipv6);
 
             ArrayList reservedInterfaces = null;

@@ -48,7 +48,7 @@ namespace Ixlevik.Valdelin.StackManager
             }
         }
 
-        private readonly string[] ms_egtpPluginTypeNames = { "EGTPPlugin_SGW", "EGTPPlugin_S5S8_PGW" };
+        private static readonly string[] ms_egtpPluginTypeNames = { "EGTPPlugin_SGW", "EGTPPlugin_S5S8_PGW" };
         static GTPNGGGSNPlugin()
         {
             SMSession.RegisterPlugin(typeof(GTPNGGGSNPlugin));
@@ -77,8 +77,8 @@ namespace Ixlevik.Valdelin.StackManager
                 {
                     if (EGTPPlugin != null)
                     {
-                        if (!((StateMachineEnabled)EGTPPlugin).Dirty)
-                            ((StateMachineEnabled)EGTPPlugin).Dirty = true;
+                        if (!EGTPPlugin.Dirty)
+                            EGTPPlugin.Dirty = true;
                     }
                 }
             }
@@ -316,7 +316,7 @@ namespace Ixlevik.Valdelin.StackManager
                 return configInfo as PluginStatPublisherDefs.ConfigInfo;
             }
 
-            PluginStatPublisherDefs.ConfigInfo configInfo1 = new PluginStatPublisherDefs.ConfigInfo();
+            PluginStatPublisherDefs.ConfigInfo apConfigInfo = new PluginStatPublisherDefs.ConfigInfo();
             // Depends on m_apDistribution having been built during validation. A null value here
             // throws.
             foreach (KeyValuePair<RangeBase, PortSubrangeList> kvp in m_apDistribution)
@@ -336,11 +336,11 @@ namespace Ixlevik.Valdelin.StackManager
                         ifaceInfo.count = 1;
                         ifaceInfo.rangeId = rangeId;
                         ifaceInfo.interfaceId = rangeId;
-                        configInfo1.interfaces.Add(ifaceInfo);
+                        apConfigInfo.interfaces.Add(ifaceInfo);
                     }
                 }
             }
-            return configInfo1;
+            return apConfigInfo;
         }
 
         private IMDirective GetGtpV1ImpairmentDirectives(PortDescription portDescription)

@@ -139,10 +139,10 @@ namespace Ixlevik.Valdelin.StackManager
 			// parent layer. It is skipped if there is no such ancestor.
 			if (instance.InterRatPGW)
 			{
-				IpV4V6Plugin pPlugin = instance.EGTPPlugin.GetAncestor(typeof(IpV4V6Plugin)) as IpV4V6Plugin;
-				if (pPlugin != null)
+				IpV4V6Plugin pgwIpPlugin = instance.EGTPPlugin.GetAncestor(typeof(IpV4V6Plugin)) as IpV4V6Plugin;
+				if (pgwIpPlugin != null)
 				{
-					imDirective.addTagLn("add-parent-layer", pPlugin.im_ProvideIdForStacking(portDescription));
+					imDirective.addTagLn("add-parent-layer", pgwIpPlugin.im_ProvideIdForStacking(portDescription));
 				}
 			}
 

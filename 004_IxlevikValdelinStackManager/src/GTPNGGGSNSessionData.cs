@@ -72,8 +72,8 @@ namespace Ixlevik.Valdelin.StackManager
         }
         private void generateTc2Tos()
         {
-            Schema traffic_class = GTPNGTc2TosEntry.ms_metaSchema.FindProperty("tc");
-            foreach (Schema.Choice ch in traffic_class.Choices)
+            Schema trafficClass = GTPNGTc2TosEntry.ms_metaSchema.FindProperty("tc");
+            foreach (Schema.Choice ch in trafficClass.Choices)
             {
                 tc2TosMap.Add(
                     new GTPNGTc2TosEntry(Convert.ToInt64(ch.Value), "10"));// Default value from 0 to 63; setting  to 10
