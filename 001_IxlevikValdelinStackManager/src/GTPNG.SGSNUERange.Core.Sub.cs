@@ -262,7 +262,7 @@ namespace Ixlevik.Valdelin.StackManager
 
         private void ValidateImsi()
         {
-            GTPNGUtils.ValidateNumber(m_imsi, 14, 15);
+            GTPNGUtils.ValidateNumber(m_imsi, GTPNGUtils.kImsiMinSize, GTPNGUtils.kImsiMaxSize);
 
             foreach (GTPNGUERange range in Parent.ueRangeList)
             {
@@ -275,7 +275,7 @@ namespace Ixlevik.Valdelin.StackManager
 
         private void ValidateImei()
         {
-            GTPNGUtils.ValidateNumber(m_imei, 14);
+            GTPNGUtils.ValidateNumber(m_imei, GTPNGUtils.kImeiSize);
 
             foreach (GTPNGUERange range in Parent.ueRangeList)
             {
@@ -288,12 +288,12 @@ namespace Ixlevik.Valdelin.StackManager
 
         private void ValidateSv()
         {
-            GTPNGUtils.ValidateNumber(m_sv, 2);
+            GTPNGUtils.ValidateNumber(m_sv, GTPNGUtils.kSvSize);
         }
 
         private void ValidateMsisdn()
         {
-            GTPNGUtils.ValidateNumber(m_msisdn, 11);
+            GTPNGUtils.ValidateNumber(m_msisdn, GTPNGUtils.kMsisdnSize);
 
             foreach (GTPNGUERange range in Parent.ueRangeList)
             {
@@ -326,10 +326,10 @@ namespace Ixlevik.Valdelin.StackManager
                     throw new ValidationException(string.Format("Ranges '{0}' and '{1}' have the same {2}.", sourceName, targetName, propertyName));
                 }
 
-                string sourceRequestsInfo = (sourceCount == 1) ? "value " + minSource : "values between " + minSource + " and " + (minSource + sourceCount - 1);
-                string goalRequestInfo = (targetCount == 1) ? "value " + minTarget : "values between " + minTarget + " and " + (minTarget + targetCount - 1);
+                string sourceRequestInfo = (sourceCount == 1) ? "value " + minSource : "values between " + minSource + " and " + (minSource + sourceCount - 1);
+                string targetRequestInfo = (targetCount == 1) ? "value " + minTarget : "values between " + minTarget + " and " + (minTarget + targetCount - 1);
                 throw new ValidationException(string.Format(
-                    "Overlapping {0}:\n'{1}' requests " + sourceRequestsInfo + " and\n'{2}' requests " + goalRequestInfo + ".", propertyName, sourceName, targetName));
+                    "Overlapping {0}:\n'{1}' requests " + sourceRequestInfo + " and\n'{2}' requests " + targetRequestInfo + ".", propertyName, sourceName, targetName));
             }
         }
 
@@ -371,20 +371,20 @@ namespace Ixlevik.Valdelin.StackManager
                 // parse is left unchanged.
                 var prevRange = sgsnPlugin.ueRangeList[sgsnPlugin.ueRangeList.Count - 2];
                 count = prevRange.count;
-                decimal tempValue;
-                if (decimal.TryParse(prevRange.imsi, out tempValue))
+                decimal previousValue;
+                if (decimal.TryParse(prevRange.imsi, out previousValue))
                 {
-                    imsi = (tempValue + prevRange.count).ToString().PadLeft(prevRange.imsi.Length, '0');
+                    imsi = (previousValue + prevRange.count).ToString().PadLeft(prevRange.imsi.Length, '0');
                 }
 
-                if (decimal.TryParse(prevRange.imei, out tempValue))
+                if (decimal.TryParse(prevRange.imei, out previousValue))
                 {
-                    imei = (tempValue + prevRange.count).ToString();
+                    imei = (previousValue + prevRange.count).ToString();
                 }
 
-                if (decimal.TryParse(prevRange.msisdn, out tempValue))
+                if (decimal.TryParse(prevRange.msisdn, out previousValue))
                 {
-                    msisdn = (tempValue + prevRange.count).ToString();
+                    msisdn = (previousValue + prevRange.count).ToString();
                 }
             }
         }
@@ -582,7 +582,7 @@ namespace Ixlevik.Valdelin.StackManager
                 }
 
                 Parent.Session.ClientLogInfo(name + ": Waiting for IP info from PCPU - received info for " + ipInfoMap.Count + " interfaces.", Parent);
-                System.Threading.Thread.Sleep(kIpInfoPollInterval);
+                Thread.Sleep(kIpInfoPollInterval);
             }
 
             Parent.Session.ClientLogInfo(name + ": IP info received successfuly.", Parent);
@@ -608,10 +608,7 @@ namespace Ixlevik.Valdelin.StackManager
                 }
 
                 int ueStartIndex = (int)Parent.GetUeStartIndex(this, portSubrange.PortIndex);
-                // A separate local is captured so each delegate is bound to its own port and not
-                // to the loop variable.
-                PortDescription capturePortDesc = portDesc;
-                IMMonitorInterface imMonitor = new IMMonitorDelegate(capturePortDesc, delegate(PortDescription reportingPort, string message)
+                IMMonitorInterface imMonitor = new IMMonitorDelegate(portDesc, delegate(PortDescription reportingPort, string message)
                 {
                     // Replies may arrive on other threads while GetIpInfoFromPCPU polls, so every
                     // write to the map takes its lock.
@@ -666,11 +663,11 @@ namespace Ixlevik.Valdelin.StackManager
             // leading zeros. For example, a start of 262010000000000 with startIndex 50 gives
             // 262010000000050.
             batch.addTagLn("imsiStart", (Convert.ToDecimal(imsi) + portSubrange.startIndex).ToString().PadLeft(imsi.Length, '0'));
-            batch.addTagLn("imeiStart", (Convert.ToDecimal(imei) + portSubrange.startIndex).ToString().PadLeft(14, '0'));
+            batch.addTagLn("imeiStart", (Convert.ToDecimal(imei) + portSubrange.startIndex).ToString().PadLeft(GTPNGUtils.kImeiSize, '0'));
             // "0f" is sent in place of a software version when SV is disabled.
             batch.addTagLn("sv", enableSV ? sv : "0f");
             // The MSISDN is padded to the 11 digits that ValidateMsisdn requires.
-            batch.addTagLn("msisdnStart", (Convert.ToDecimal(msisdn) + portSubrange.startIndex).ToString().PadLeft(11, '0'));
+            batch.addTagLn("msisdnStart", (Convert.ToDecimal(msisdn) + portSubrange.startIndex).ToString().PadLeft(GTPNGUtils.kMsisdnSize, '0'));
             batch.addLn("</basic>");
 
             batch.addLn("<mobility>");

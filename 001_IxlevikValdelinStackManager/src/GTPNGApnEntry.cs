@@ -96,7 +96,7 @@ namespace Ixlevik.Valdelin.StackManager
                     directive.addTagLn("ipType", IPTypeIPv4v6);
                     break;
             }
-            directive.addTagLn("name", (string)name);
+            directive.addTagLn("name", name);
             directive.addTagLn("selectionMode", selectionMode);
             directive.addTagLn("restriction", restriction);
             directive.addLn("<qosv1>");

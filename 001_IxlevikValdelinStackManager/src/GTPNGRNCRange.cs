@@ -72,7 +72,7 @@ namespace Ixlevik.Valdelin.StackManager
         /// <summary>
         /// Gets the range list that this range belongs to
         /// </summary>
-        public Ixlevik.RpFramework.Server.Core.PropertyObjectList RangeList
+        public PropertyObjectList RangeList
         {
             get
             {
@@ -319,9 +319,9 @@ namespace Ixlevik.Valdelin.StackManager
         /// <summary>
         /// Validate timezone.
         /// </summary>
-        protected void ValidateTimeZoneRanges(Ixlevik.RpFramework.Server.Core.PropertyString property, bool exceptional = true)
+        protected void ValidateTimeZoneRanges(PropertyString property, bool exceptional = true)
         {
-            Ixlevik.RpFramework.Server.Core.PropertyObjectList rangeList = this.RangeList;
+            PropertyObjectList rangeList = this.RangeList;
             if (rangeList == null)
             {
                 return;
@@ -341,7 +341,7 @@ namespace Ixlevik.Valdelin.StackManager
                         {
                             // On throw, m_dstErrorRange keeps the conflicting name, so a later
                             // ValidateDst reports the same conflict.
-                            throw new Ixlevik.RpFramework.Server.Core.ValidationException(exceptionMessage);
+                            throw new ValidationException(exceptionMessage);
                         }
 
                         // In the non-exceptional mode a conflict is only logged as a client
@@ -445,52 +445,52 @@ namespace Ixlevik.Valdelin.StackManager
         internal IMDirective GetIMDirective(PortSubrange portSubrange)
         {
             PortDescription pd = Parent.PortDescriptions[portSubrange.PortIndex] as PortDescription;
-            IMDirective xc = new IMDirective(pd, "ixim-pass");
-            xc.addTagLn("protocol-id", Parent.im_ProvideIdForStacking(pd));
+            IMDirective directive = new IMDirective(pd, "ixim-pass");
+            directive.addTagLn("protocol-id", Parent.im_ProvideIdForStacking(pd));
 
-            xc.addLn("<batch>");
-            xc.addLn("<add-rnc-range>");
+            directive.addLn("<batch>");
+            directive.addLn("<add-rnc-range>");
 
-            xc.addLn("<basic>");
-            xc.addTagLn("rangeId", RangeId);
-            xc.addTagLn("name", name);
-            xc.addTagLn("startIp",
+            directive.addLn("<basic>");
+            directive.addTagLn("rangeId", RangeId);
+            directive.addTagLn("name", name);
+            directive.addTagLn("startIp",
             IpRange.IsIpV6 ? GTPNGUtils.IncrementIPv6Address(IpRange.ipAddress,
                 (UInt128)portSubrange.startIndex * IpV6.AddressToNumber(IpRange.incrementBy)) :
                 GTPNGUtils.IncrementIPv4Address(IpRange.ipAddress,
                 (UInt128)portSubrange.startIndex * IpV4.AddressToNumber(IpRange.incrementBy)));
             // Round-trips incrementBy through its numeric form so it is emitted in the normalized
             // address form.
-            xc.addTagLn("incrementIp", IpRange.IsIpV6 ? IpV6.NumberToAddress(IpV6.AddressToNumber(IpRange.incrementBy)) : IpV4.NumberToAddress(IpV4.AddressToNumber(IpRange.incrementBy)));
-            xc.addTagLn("ipCount", portSubrange.count);
-            xc.addTagLn("dti",directTunnel);
-            xc.addTagLn("parentSgsn", parentSgsnRange.name);
-            xc.addLn("</basic>");
+            directive.addTagLn("incrementIp", IpRange.IsIpV6 ? IpV6.NumberToAddress(IpV6.AddressToNumber(IpRange.incrementBy)) : IpV4.NumberToAddress(IpV4.AddressToNumber(IpRange.incrementBy)));
+            directive.addTagLn("ipCount", portSubrange.count);
+            directive.addTagLn("dti",directTunnel);
+            directive.addTagLn("parentSgsn", parentSgsnRange.name);
+            directive.addLn("</basic>");
 
-            xc.addLn("<options>");
-            xc.addTagLn("timezone", m_timeZone);
-            xc.addTagLn("daylight", daylight);
-            xc.addLn("</options>");
+            directive.addLn("<options>");
+            directive.addTagLn("timezone", m_timeZone);
+            directive.addTagLn("daylight", daylight);
+            directive.addLn("</options>");
             
-            xc.addLn("<location>");
-            xc.addTagLn("locationType", locationType);
+            directive.addLn("<location>");
+            directive.addTagLn("locationType", locationType);
             // MNC is padded to two digits, then filled to three with 'F': "1" becomes "01F", "23"
             // becomes "23F", and "123" is unchanged.
-            xc.addTagLn("mnc", mnc.PadLeft(2, '0').PadRight(3, 'F'));
+            directive.addTagLn("mnc", mnc.PadLeft(2, '0').PadRight(3, 'F'));
             // "1" becomes "001".
-            xc.addTagLn("mcc", mcc.PadLeft(3, '0'));
-            xc.addTagLn("lac", lac.PadLeft(4, '0'));
+            directive.addTagLn("mcc", mcc.PadLeft(3, '0'));
+            directive.addTagLn("lac", lac.PadLeft(4, '0'));
             // RAC is padded to two hex digits and suffixed with "FF": "A" becomes "0AFF".
-            xc.addTagLn("rac", rac.PadLeft(2, '0') + "FF");
-            xc.addTagLn("ci", ci.PadLeft(4, '0'));
-            xc.addTagLn("sac", sac.PadLeft(4, '0'));
-            xc.addTagLn("camel", camel);
-            xc.addLn("</location>");
+            directive.addTagLn("rac", rac.PadLeft(2, '0') + "FF");
+            directive.addTagLn("ci", ci.PadLeft(4, '0'));
+            directive.addTagLn("sac", sac.PadLeft(4, '0'));
+            directive.addTagLn("camel", camel);
+            directive.addLn("</location>");
 
-            xc.addLn("</add-rnc-range>");
-            xc.addLn("</batch>");
+            directive.addLn("</add-rnc-range>");
+            directive.addLn("</batch>");
 
-            return xc.wrapRequestTag();
+            return directive.wrapRequestTag();
         }
         #endregion
 

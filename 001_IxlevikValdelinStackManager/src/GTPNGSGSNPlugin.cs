@@ -40,7 +40,7 @@ namespace Ixlevik.Valdelin.StackManager
                              "EGTPPlugin_SGW")]
     [PluginCategory("Ip")]
     [UseBaseStyles("IpV4V6Plugin")]
-    [PluginApplications((eApplications)(eApplications.Streams | eApplications.Lives))]
+    [PluginApplications(eApplications.Streams | eApplications.Lives)]
     public class GTPNGSGSNPlugin : GTPNGSGSNPluginSkeleton, IOneToOneRangeProvider, IIpDistributor, IRangeDistributorAcrossPorts
     {
         private const ulong kNegotiationStatusPollingTimeout = 20;
@@ -54,7 +54,7 @@ namespace Ixlevik.Valdelin.StackManager
         /// <summary>
         /// EGTP plugin type names that make this plugin run in InterRat mode.
         /// </summary>
-        private readonly string[] ms_egtpPluginTypeNames = { "EGTPPlugin", "EGTPPlugin_S5S8_SGW" };
+        private static readonly string[] ms_egtpPluginTypeNames = { "EGTPPlugin", "EGTPPlugin_S5S8_SGW" };
         static GTPNGSGSNPlugin()
         {
             SMSession.RegisterPlugin(typeof(GTPNGSGSNPlugin));
@@ -81,7 +81,7 @@ namespace Ixlevik.Valdelin.StackManager
         public GTPNGSGSNPlugin()
         {
             // FSM step timeout of 300000, presumably ms (5 min).
-            m_stateMachine = new Ixlevik.Valdelin.StackManager.Fsm.FsmObject(GTPNGPlugin.ms_fsmModel, 300000, this, this);
+            m_stateMachine = new FsmObject(GTPNGPlugin.ms_fsmModel, 300000, this, this);
             m_oneToOneHelper = new GTPNGSGSNOneToOneRangeHelper(this);
             m_uePlugin = new GTPNGUEPlugin(this);
             m_rncPlugin = new GTPNGRNCPlugin(this);
@@ -97,8 +97,8 @@ namespace Ixlevik.Valdelin.StackManager
             if (macPluginForRNC == null)
             {
                 macPluginForRNC = new L2EthernetPlugin();
-                IpV4V6Plugin ipV4VPlugin = new IpV4V6Plugin();
-                macPluginForRNC.childrenList.Add(ipV4VPlugin);
+                IpV4V6Plugin ipV4V6Plugin = new IpV4V6Plugin();
+                macPluginForRNC.childrenList.Add(ipV4V6Plugin);
                 macPluginForRNC.Distributor = this;
                 m_oneToOneHelper.AddMacHandlers();
             }
@@ -117,8 +117,8 @@ namespace Ixlevik.Valdelin.StackManager
             if (macPluginForRNC == null)
             {
                 macPluginForRNC = new L2EthernetPlugin();
-                IpV4V6Plugin ipV4VPlugin = new IpV4V6Plugin();
-                macPluginForRNC.childrenList.Add(ipV4VPlugin);
+                IpV4V6Plugin ipV4V6Plugin = new IpV4V6Plugin();
+                macPluginForRNC.childrenList.Add(ipV4V6Plugin);
                 macPluginForRNC.Distributor = this;
             }
             // Handlers are attached after each XML load, even when the MAC plugin already existed,
@@ -393,9 +393,9 @@ namespace Ixlevik.Valdelin.StackManager
             foreach (GTPNGUERange range in ueRangeList)
             {
                 if (!range.enabled) continue;
-                foreach (PortSubrange rnge in range.Distribution)
+                foreach (PortSubrange subrange in range.Distribution)
                 {
-                    imdirectives.Add(range.GetIMDirective(rnge));
+                    imdirectives.Add(range.GetIMDirective(subrange));
                 }
             }
 
@@ -405,9 +405,9 @@ namespace Ixlevik.Valdelin.StackManager
             foreach (GTPNGSGSNRange range in sgsnRangeList)
             {
                 if (!range.enabled) continue;
-                foreach (PortSubrange rnge in range.Distribution)
+                foreach (PortSubrange subrange in range.Distribution)
                 {
-                    imdirectives.Add(range.GetIMDirective(rnge));
+                    imdirectives.Add(range.GetIMDirective(subrange));
                 }
             }
 
@@ -417,9 +417,9 @@ namespace Ixlevik.Valdelin.StackManager
             foreach (GTPNGRNCRange range in rncRangeList)
             {
                 if (!range.enabled) continue;
-                foreach (PortSubrange rnge in range.Distribution)
+                foreach (PortSubrange subrange in range.Distribution)
                 {
-                    imdirectives.Add(range.GetIMDirective(rnge));
+                    imdirectives.Add(range.GetIMDirective(subrange));
                 }
             }
 
@@ -826,17 +826,16 @@ namespace Ixlevik.Valdelin.StackManager
             if (e.ListChangedType == ListChangedType.ItemAdded)
             {
                 GTPNGRNCRange rncRange = (GTPNGRNCRange)rncRangeList[e.NewIndex];
-                // This takes the last enabled SGSN range even though the variable name says first.
                 // An SGSN range is created if none is enabled, and an existing parent is kept.
-                GTPNGSGSNRange firstEnabledSGSNRange = sgsnRangeList.Cast<GTPNGSGSNRange>().LastOrDefault(r => r.enabled);
-                if (firstEnabledSGSNRange == null)
+                GTPNGSGSNRange lastEnabledSGSNRange = sgsnRangeList.Cast<GTPNGSGSNRange>().LastOrDefault(r => r.enabled);
+                if (lastEnabledSGSNRange == null)
                 {
-                    firstEnabledSGSNRange = new GTPNGSGSNRange();
-                    sgsnRangeList.Add(firstEnabledSGSNRange);
+                    lastEnabledSGSNRange = new GTPNGSGSNRange();
+                    sgsnRangeList.Add(lastEnabledSGSNRange);
                 }
                 if (rncRange.parentSgsnRange == null)
                 {
-                    rncRange.parentSgsnRange = firstEnabledSGSNRange;
+                    rncRange.parentSgsnRange = lastEnabledSGSNRange;
                 }
             }
             else if (e.ListChangedType == ListChangedType.ItemDeleted && !InterRat)
@@ -940,7 +939,7 @@ namespace Ixlevik.Valdelin.StackManager
             }
 
             PortSubrangeList distribution = new PortSubrangeList();
-            long startIterator = 0;
+            long startIndex = 0;
             long countPerPort = range.Count / portCount;
             long remainingCount = range.Count % portCount;
             for (int i = 0; i < portCount; ++i)
@@ -951,22 +950,22 @@ namespace Ixlevik.Valdelin.StackManager
                     // Example: 10 interfaces on 3 ports with budget [1, 1, 0] gives 4, 3, 3. The
                     // budget is decremented in place, so a later range sees only what is left of
                     // it.
-                    long distance = Math.Min(remainingCount, remainderDistribution[i]);
-                    localCount += distance;
-                    remainingCount -= distance;
-                    remainderDistribution[i] -= distance;
+                    long extra = Math.Min(remainingCount, remainderDistribution[i]);
+                    localCount += extra;
+                    remainingCount -= extra;
+                    remainderDistribution[i] -= extra;
                 }
                 // Start index and count are narrowed to int here, so a range past int.MaxValue
                 // would wrap.
-                distribution.Add(new PortSubrange(i, (int)startIterator, (int)localCount));
-                startIterator += localCount;
+                distribution.Add(new PortSubrange(i, (int)startIndex, (int)localCount));
+                startIndex += localCount;
             }
             return distribution;
         }
 
         private List<RangeBase> GetUeRangeList()
         {
-            var list = new System.Collections.Generic.List<RangeBase>();
+            var list = new List<RangeBase>();
             foreach (RangeBase r in ueRangeList)
             {
                 if (r.enabled)
@@ -1193,9 +1192,9 @@ namespace Ixlevik.Valdelin.StackManager
             // Under InterRat the stats layout comes from the EGTP plugin, which this calls by name
             // through reflection.
             if (InterRat) {
-                object o = InvokeEGTPMethod(EGTPPlugin, "GetStatsIRAT");
-                checkDist(o as PluginStatPublisherDefs.ConfigInfo);
-                return o as PluginStatPublisherDefs.ConfigInfo;
+                object configInfo = InvokeEGTPMethod(EGTPPlugin, "GetStatsIRAT");
+                checkDist(configInfo as PluginStatPublisherDefs.ConfigInfo);
+                return configInfo as PluginStatPublisherDefs.ConfigInfo;
             }
 
             // will return the list of char devices that have GTP interfaces on
@@ -1205,18 +1204,18 @@ namespace Ixlevik.Valdelin.StackManager
             foreach (GTPNGUERange range in ueRangeList)
             {
                 if (!range.enabled) continue;
-                foreach (PortSubrange rnge in range.Distribution)
+                foreach (PortSubrange subrange in range.Distribution)
                 {
                     PluginStatPublisherDefs.PluginInterfaceInfo info =
                         new PluginStatPublisherDefs.PluginInterfaceInfo();
-                    info.port = interfaceDescs[rnge.PortIndex] as PortDescription;
+                    info.port = interfaceDescs[subrange.PortIndex] as PortDescription;
                     info.range = range;
                     info.rangeId = ueRangeList.IndexOf(range);
-                    info.index = rnge.startIndex;
-                    info.count = rnge.count;
+                    info.index = subrange.startIndex;
+                    info.count = subrange.count;
                     // interfaceId is the port-local offset, which matches the interface-id sent in
                     // the start and stop requests.
-                    info.interfaceId = (int)GetUeStartIndex(range, rnge.PortIndex);
+                    info.interfaceId = (int)GetUeStartIndex(range, subrange.PortIndex);
 
                     cfgInfo.interfaces.Add(info);
                 }
@@ -1289,7 +1288,7 @@ namespace Ixlevik.Valdelin.StackManager
 
         #region EGTP plugin related
         private List<Type> m_egtpPluginTypes;
-        private System.Collections.Generic.IEnumerable<Type> EGTPPluginTypes
+        private IEnumerable<Type> EGTPPluginTypes
         {
             get
             {
@@ -1335,9 +1334,7 @@ namespace Ixlevik.Valdelin.StackManager
                 var pppoxPluginProperty = egtpPlugin.GetType().GetProperty("PppoxPlugin");
                 if (pppoxPluginProperty == null)
                     return null;
-                LayerPlugin pppoxPlugin =
-                    pppoxPluginProperty.GetValue(egtpPlugin, null) as LayerPlugin;
-                return pppoxPlugin;
+                return pppoxPluginProperty.GetValue(egtpPlugin, null) as LayerPlugin;
             }
         }
 

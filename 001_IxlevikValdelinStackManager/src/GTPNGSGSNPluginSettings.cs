@@ -8,7 +8,7 @@ namespace Ixlevik.Valdelin.StackManager
 {
     public class GTPNGSGSNPluginSettings : GTPNGSGSNPluginSettingsSkeleton
     {
-        public static bool StaticInitOnce = new bool();
+        public static bool StaticInitOnce = false;
         public override void GetFormName(out string o_formName)
         {
             o_formName = "SGSN";

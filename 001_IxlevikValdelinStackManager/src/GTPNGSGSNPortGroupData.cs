@@ -21,8 +21,8 @@ namespace Ixlevik.Valdelin.StackManager
         {
             // Registers this type as the port-group data for the SGSN plugin once, when the type
             // is first used.
-            Ixlevik.Valdelin.StackManager.PortGroup.RegisterPortGroupSpecificDataType(
-                typeof(global::Ixlevik.Valdelin.StackManager.GTPNGSGSNPlugin),
+            PortGroup.RegisterPortGroupSpecificDataType(
+                typeof(GTPNGSGSNPlugin),
                 typeof(GTPNGSGSNPortGroupData));
         }
 
@@ -101,9 +101,9 @@ namespace Ixlevik.Valdelin.StackManager
 			return "SGSN Port Group Data";
 		}
 
-        private static int GetMaxRate(bool DscMode)
+        private static int GetMaxRate(bool dscMode)
         {
-            if (DscMode) return 500;
+            if (dscMode) return 500;
             return 1000;
         }
 
@@ -115,15 +115,14 @@ namespace Ixlevik.Valdelin.StackManager
             if (instance.DscMode && instance.SGSNSessionData.useMaxRatesForDcp)
                 return maxRate;
             
-            long modRate;
             // Splits the group total across ports, and the remainder goes one each to the
             // lowest-indexed ports. Example: a value of 10 over 4 ports gives 10/4 = 2 with
             // remainder 2, so ports 0 and 1 get 3 and ports 2 and 3 get 2, which sums back to 10.
             // A portCount of zero would throw here.
-            modRate = rateProperty.Value / portCount + ((rateProperty.Value % portCount) > portIndex ? 1: 0);
+            long portRate = rateProperty.Value / portCount + ((rateProperty.Value % portCount) > portIndex ? 1: 0);
             // The cap applies per port. Example: 3000 over 2 ports is 1500 per port, which is cut
             // to 1000, or to 500 in DSC mode.
-            if (modRate > maxRate)
+            if (portRate > maxRate)
             {
                 // Each port is capped separately, but the warning is logged only for port 0, so it
                 // appears once per group and not once per port.
@@ -133,12 +132,12 @@ namespace Ixlevik.Valdelin.StackManager
                         instance.PortGroup.name,
                         instance.name,
                         rateProperty.schema.Description,
-                        modRate,
+                        portRate,
                         maxRate);
                 }
-                modRate = maxRate;
+                portRate = maxRate;
             }
-            return modRate;
+            return portRate;
         }
 
         protected override void OnPropertyChanged(string propertyName)

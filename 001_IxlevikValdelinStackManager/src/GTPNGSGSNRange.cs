@@ -138,7 +138,7 @@ namespace Ixlevik.Valdelin.StackManager
           {
               // Maps the stored ratType value to its schema choice name. Gives an empty string
               // when no choice matches.
-              foreach (Ixlevik.RpFramework.Metaschema.Schema.Choice choice in m_ratType.schema.Choices)
+              foreach (Schema.Choice choice in m_ratType.schema.Choices)
               {
                   if (object.Equals(choice.Value, this.ratType))
                   {

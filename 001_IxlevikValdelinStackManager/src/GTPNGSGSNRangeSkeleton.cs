@@ -151,8 +151,8 @@ namespace Ixlevik.Valdelin.StackManager
         /// Backing delegate for the "changing" notification of ipRangeName. It is read directly by
         /// the setter, not through the event.
         /// </summary>
-        private ValueChangeHandler au;
-        private ValueChangeHandler av;
+        private ValueChangeHandler m_ipRangeNameChanging;
+        private ValueChangeHandler m_ipRangeNameChanged;
         #endregion
         /// <summary>
         /// Every event accessor in this class uses the same lock-free pattern. Read the current
@@ -168,13 +168,13 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = au;
+                    prior = m_ipRangeNameChanging;
                     // Combine with a null prior returns just the new handler, so the first
                     // subscriber needs no special case.
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
                     // CompareExchange returns the value it found. Equality with prior means the
                     // swap happened and the loop can stop.
-                    if (System.Threading.Interlocked.CompareExchange(ref au, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ipRangeNameChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -182,12 +182,12 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = au;
+                    prior = m_ipRangeNameChanging;
                     // Remove returns null when the last handler goes. A later setter then sees no
                     // subscriber and skips the notification. Removing a handler that was never
                     // added leaves the list unchanged.
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref au, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ipRangeNameChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -202,9 +202,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = av;
+                    prior = m_ipRangeNameChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref av, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ipRangeNameChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -212,9 +212,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = av;
+                    prior = m_ipRangeNameChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref av, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ipRangeNameChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -267,7 +267,7 @@ namespace Ixlevik.Valdelin.StackManager
                 }
                 // Copying the field to a local keeps a concurrent unsubscribe from nulling it
                 // between the check and the call.
-                ValueChangeHandler del = au;
+                ValueChangeHandler del = m_ipRangeNameChanging;
                 // The "changing" handlers run synchronously on the caller's thread, and only when
                 // the current execution context has events enabled. If a handler throws, the value
                 // below is never stored.
@@ -282,7 +282,7 @@ namespace Ixlevik.Valdelin.StackManager
                 m_ipRangeName.Value = value;
                 // The "changed" list is read after the store, so a subscriber added during the
                 // "changing" call still gets the "changed" notice.
-                ValueChangeHandler ev = av;
+                ValueChangeHandler ev = m_ipRangeNameChanged;
                 if (ev != null)
                 {
 
@@ -298,8 +298,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler aw;
-        private ValueChangeHandler ax;
+        private ValueChangeHandler m_ggsnIpChanging;
+        private ValueChangeHandler m_ggsnIpChanged;
         #endregion
         public event ValueChangeHandler EventGgsnIpChanging
         {
@@ -308,9 +308,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = aw;
+                    prior = m_ggsnIpChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref aw, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ggsnIpChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -318,9 +318,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = aw;
+                    prior = m_ggsnIpChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref aw, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ggsnIpChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -332,9 +332,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ax;
+                    prior = m_ggsnIpChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ax, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ggsnIpChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -342,9 +342,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ax;
+                    prior = m_ggsnIpChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ax, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ggsnIpChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -382,13 +382,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = aw;
+                ValueChangeHandler del = m_ggsnIpChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_ggsnIp.Name, oldVal, value));
                 }
                 m_ggsnIp.Value = value;
-                ValueChangeHandler ev = ax;
+                ValueChangeHandler ev = m_ggsnIpChanged;
                 if (ev != null)
                 {
 
@@ -401,8 +401,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler ay;
-        private ValueChangeHandler az;
+        private ValueChangeHandler m_ggsnCountChanging;
+        private ValueChangeHandler m_ggsnCountChanged;
         #endregion
         public event ValueChangeHandler EventGgsnCountChanging
         {
@@ -411,9 +411,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ay;
+                    prior = m_ggsnCountChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ay, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ggsnCountChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -421,9 +421,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ay;
+                    prior = m_ggsnCountChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ay, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ggsnCountChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -435,9 +435,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = az;
+                    prior = m_ggsnCountChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref az, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ggsnCountChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -445,9 +445,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = az;
+                    prior = m_ggsnCountChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref az, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ggsnCountChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -492,13 +492,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = ay;
+                ValueChangeHandler del = m_ggsnCountChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_ggsnCount.Name, oldVal, value));
                 }
                 m_ggsnCount.Value = value;
-                ValueChangeHandler ev = az;
+                ValueChangeHandler ev = m_ggsnCountChanged;
                 if (ev != null)
                 {
 
@@ -511,8 +511,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler ba;
-        private ValueChangeHandler bb;
+        private ValueChangeHandler m_echoRequestChanging;
+        private ValueChangeHandler m_echoRequestChanged;
         #endregion
         public event ValueChangeHandler EventEchoRequestChanging
         {
@@ -521,9 +521,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ba;
+                    prior = m_echoRequestChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ba, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoRequestChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -531,9 +531,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ba;
+                    prior = m_echoRequestChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ba, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoRequestChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -545,9 +545,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bb;
+                    prior = m_echoRequestChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bb, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoRequestChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -555,9 +555,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bb;
+                    prior = m_echoRequestChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bb, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoRequestChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -586,13 +586,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = ba;
+                ValueChangeHandler del = m_echoRequestChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_echoRequest.Name, oldVal, value));
                 }
                 m_echoRequest.Value = value;
-                ValueChangeHandler ev = bb;
+                ValueChangeHandler ev = m_echoRequestChanged;
                 if (ev != null)
                 {
 
@@ -605,8 +605,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler bc;
-        private ValueChangeHandler bd;
+        private ValueChangeHandler m_echoIntervalChanging;
+        private ValueChangeHandler m_echoIntervalChanged;
         #endregion
         public event ValueChangeHandler EventEchoIntervalChanging
         {
@@ -615,9 +615,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bc;
+                    prior = m_echoIntervalChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bc, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoIntervalChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -625,9 +625,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bc;
+                    prior = m_echoIntervalChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bc, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoIntervalChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -639,9 +639,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bd;
+                    prior = m_echoIntervalChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bd, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoIntervalChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -649,9 +649,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bd;
+                    prior = m_echoIntervalChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bd, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoIntervalChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -692,13 +692,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = bc;
+                ValueChangeHandler del = m_echoIntervalChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_echoInterval.Name, oldVal, value));
                 }
                 m_echoInterval.Value = value;
-                ValueChangeHandler ev = bd;
+                ValueChangeHandler ev = m_echoIntervalChanged;
                 if (ev != null)
                 {
 
@@ -711,8 +711,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler be;
-        private ValueChangeHandler bf;
+        private ValueChangeHandler m_userPlaneEchoRequestChanging;
+        private ValueChangeHandler m_userPlaneEchoRequestChanged;
         #endregion
         public event ValueChangeHandler EventUserPlaneEchoRequestChanging
         {
@@ -721,9 +721,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = be;
+                    prior = m_userPlaneEchoRequestChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref be, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoRequestChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -731,9 +731,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = be;
+                    prior = m_userPlaneEchoRequestChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref be, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoRequestChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -745,9 +745,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bf;
+                    prior = m_userPlaneEchoRequestChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bf, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoRequestChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -755,9 +755,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bf;
+                    prior = m_userPlaneEchoRequestChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bf, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoRequestChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -785,13 +785,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = be;
+                ValueChangeHandler del = m_userPlaneEchoRequestChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_userPlaneEchoRequest.Name, oldVal, value));
                 }
                 m_userPlaneEchoRequest.Value = value;
-                ValueChangeHandler ev = bf;
+                ValueChangeHandler ev = m_userPlaneEchoRequestChanged;
                 if (ev != null)
                 {
 
@@ -804,8 +804,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler bg;
-        private ValueChangeHandler bh;
+        private ValueChangeHandler m_userPlaneEchoIntervalChanging;
+        private ValueChangeHandler m_userPlaneEchoIntervalChanged;
         #endregion
         public event ValueChangeHandler EventUserPlaneEchoIntervalChanging
         {
@@ -814,9 +814,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bg;
+                    prior = m_userPlaneEchoIntervalChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bg, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoIntervalChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -824,9 +824,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bg;
+                    prior = m_userPlaneEchoIntervalChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bg, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoIntervalChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -838,9 +838,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bh;
+                    prior = m_userPlaneEchoIntervalChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bh, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoIntervalChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -848,9 +848,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bh;
+                    prior = m_userPlaneEchoIntervalChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bh, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoIntervalChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -890,13 +890,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = bg;
+                ValueChangeHandler del = m_userPlaneEchoIntervalChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_userPlaneEchoInterval.Name, oldVal, value));
                 }
                 m_userPlaneEchoInterval.Value = value;
-                ValueChangeHandler ev = bh;
+                ValueChangeHandler ev = m_userPlaneEchoIntervalChanged;
                 if (ev != null)
                 {
 
@@ -909,8 +909,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler bi;
-        private ValueChangeHandler bj;
+        private ValueChangeHandler m_userPlaneEchoRequestTimeoutChanging;
+        private ValueChangeHandler m_userPlaneEchoRequestTimeoutChanged;
         #endregion
         public event ValueChangeHandler EventUserPlaneEchoRequestTimeoutChanging
         {
@@ -919,9 +919,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bi;
+                    prior = m_userPlaneEchoRequestTimeoutChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bi, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoRequestTimeoutChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -929,9 +929,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bi;
+                    prior = m_userPlaneEchoRequestTimeoutChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bi, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoRequestTimeoutChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -943,9 +943,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bj;
+                    prior = m_userPlaneEchoRequestTimeoutChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bj, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoRequestTimeoutChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -953,9 +953,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bj;
+                    prior = m_userPlaneEchoRequestTimeoutChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bj, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoRequestTimeoutChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -996,13 +996,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = bi;
+                ValueChangeHandler del = m_userPlaneEchoRequestTimeoutChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_userPlaneEchoRequestTimeout.Name, oldVal, value));
                 }
                 m_userPlaneEchoRequestTimeout.Value = value;
-                ValueChangeHandler ev = bj;
+                ValueChangeHandler ev = m_userPlaneEchoRequestTimeoutChanged;
                 if (ev != null)
                 {
 
@@ -1015,8 +1015,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler bk;
-        private ValueChangeHandler bl;
+        private ValueChangeHandler m_userPlaneEchoRequestRetriesChanging;
+        private ValueChangeHandler m_userPlaneEchoRequestRetriesChanged;
         #endregion
         public event ValueChangeHandler EventUserPlaneEchoRequestRetriesChanging
         {
@@ -1025,9 +1025,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bk;
+                    prior = m_userPlaneEchoRequestRetriesChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bk, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoRequestRetriesChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1035,9 +1035,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bk;
+                    prior = m_userPlaneEchoRequestRetriesChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bk, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoRequestRetriesChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1049,9 +1049,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bl;
+                    prior = m_userPlaneEchoRequestRetriesChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bl, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoRequestRetriesChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1059,9 +1059,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bl;
+                    prior = m_userPlaneEchoRequestRetriesChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bl, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_userPlaneEchoRequestRetriesChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1101,13 +1101,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = bk;
+                ValueChangeHandler del = m_userPlaneEchoRequestRetriesChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_userPlaneEchoRequestRetries.Name, oldVal, value));
                 }
                 m_userPlaneEchoRequestRetries.Value = value;
-                ValueChangeHandler ev = bl;
+                ValueChangeHandler ev = m_userPlaneEchoRequestRetriesChanged;
                 if (ev != null)
                 {
 
@@ -1120,8 +1120,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler bm;
-        private ValueChangeHandler bn;
+        private ValueChangeHandler m_ratTypeChanging;
+        private ValueChangeHandler m_ratTypeChanged;
         #endregion
         public event ValueChangeHandler EventRatTypeChanging
         {
@@ -1130,9 +1130,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bm;
+                    prior = m_ratTypeChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bm, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ratTypeChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1140,9 +1140,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bm;
+                    prior = m_ratTypeChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bm, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ratTypeChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1154,9 +1154,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bn;
+                    prior = m_ratTypeChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bn, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ratTypeChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1164,9 +1164,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bn;
+                    prior = m_ratTypeChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bn, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ratTypeChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1211,13 +1211,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = bm;
+                ValueChangeHandler del = m_ratTypeChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_ratType.Name, oldVal, value));
                 }
                 m_ratType.Value = value;
-                ValueChangeHandler ev = bn;
+                ValueChangeHandler ev = m_ratTypeChanged;
                 if (ev != null)
                 {
 
@@ -1230,8 +1230,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler bo;
-        private ValueChangeHandler bp;
+        private ValueChangeHandler m_timezoneChanging;
+        private ValueChangeHandler m_timezoneChanged;
         #endregion
         public event ValueChangeHandler EventTimezoneChanging
         {
@@ -1240,9 +1240,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bo;
+                    prior = m_timezoneChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bo, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_timezoneChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1250,9 +1250,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bo;
+                    prior = m_timezoneChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bo, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_timezoneChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1264,9 +1264,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bp;
+                    prior = m_timezoneChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bp, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_timezoneChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1274,9 +1274,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bp;
+                    prior = m_timezoneChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bp, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_timezoneChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1316,13 +1316,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = bo;
+                ValueChangeHandler del = m_timezoneChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_timezone.Name, oldVal, value));
                 }
                 m_timezone.Value = value;
-                ValueChangeHandler ev = bp;
+                ValueChangeHandler ev = m_timezoneChanged;
                 if (ev != null)
                 {
 
@@ -1335,8 +1335,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler bq;
-        private ValueChangeHandler br;
+        private ValueChangeHandler m_tZChanging;
+        private ValueChangeHandler m_tZChanged;
         #endregion
         public event ValueChangeHandler EventTZChanging
         {
@@ -1345,9 +1345,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bq;
+                    prior = m_tZChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bq, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_tZChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1355,9 +1355,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bq;
+                    prior = m_tZChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bq, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_tZChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1369,9 +1369,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = br;
+                    prior = m_tZChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref br, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_tZChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1379,9 +1379,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = br;
+                    prior = m_tZChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref br, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_tZChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1418,13 +1418,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = bq;
+                ValueChangeHandler del = m_tZChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_tZ.Name, oldVal, value));
                 }
                 m_tZ.Value = value;
-                ValueChangeHandler ev = br;
+                ValueChangeHandler ev = m_tZChanged;
                 if (ev != null)
                 {
 
@@ -1437,8 +1437,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler bs;
-        private ValueChangeHandler bt;
+        private ValueChangeHandler m_daylightChanging;
+        private ValueChangeHandler m_daylightChanged;
         #endregion
         public event ValueChangeHandler EventDaylightChanging
         {
@@ -1447,9 +1447,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bs;
+                    prior = m_daylightChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bs, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_daylightChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1457,9 +1457,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bs;
+                    prior = m_daylightChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bs, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_daylightChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1471,9 +1471,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bt;
+                    prior = m_daylightChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bt, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_daylightChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1481,9 +1481,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bt;
+                    prior = m_daylightChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bt, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_daylightChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1523,13 +1523,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = bs;
+                ValueChangeHandler del = m_daylightChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_daylight.Name, oldVal, value));
                 }
                 m_daylight.Value = value;
-                ValueChangeHandler ev = bt;
+                ValueChangeHandler ev = m_daylightChanged;
                 if (ev != null)
                 {
 
@@ -1542,8 +1542,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler bu;
-        private ValueChangeHandler bv;
+        private ValueChangeHandler m_chargingCharacteristicsEnableChanging;
+        private ValueChangeHandler m_chargingCharacteristicsEnableChanged;
         #endregion
         public event ValueChangeHandler EventChargingCharacteristicsEnableChanging
         {
@@ -1552,9 +1552,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bu;
+                    prior = m_chargingCharacteristicsEnableChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bu, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_chargingCharacteristicsEnableChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1562,9 +1562,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bu;
+                    prior = m_chargingCharacteristicsEnableChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bu, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_chargingCharacteristicsEnableChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1576,9 +1576,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bv;
+                    prior = m_chargingCharacteristicsEnableChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bv, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_chargingCharacteristicsEnableChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1586,9 +1586,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bv;
+                    prior = m_chargingCharacteristicsEnableChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bv, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_chargingCharacteristicsEnableChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1624,13 +1624,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = bu;
+                ValueChangeHandler del = m_chargingCharacteristicsEnableChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_chargingCharacteristicsEnable.Name, oldVal, value));
                 }
                 m_chargingCharacteristicsEnable.Value = value;
-                ValueChangeHandler ev = bv;
+                ValueChangeHandler ev = m_chargingCharacteristicsEnableChanged;
                 if (ev != null)
                 {
 
@@ -1643,8 +1643,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler bw;
-        private ValueChangeHandler bx;
+        private ValueChangeHandler m_chargingCharacteristicsValueChanging;
+        private ValueChangeHandler m_chargingCharacteristicsValueChanged;
         #endregion
         public event ValueChangeHandler EventChargingCharacteristicsValueChanging
         {
@@ -1653,9 +1653,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bw;
+                    prior = m_chargingCharacteristicsValueChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bw, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_chargingCharacteristicsValueChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1663,9 +1663,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bw;
+                    prior = m_chargingCharacteristicsValueChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bw, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_chargingCharacteristicsValueChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1677,9 +1677,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bx;
+                    prior = m_chargingCharacteristicsValueChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bx, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_chargingCharacteristicsValueChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1687,9 +1687,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bx;
+                    prior = m_chargingCharacteristicsValueChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bx, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_chargingCharacteristicsValueChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1745,13 +1745,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = bw;
+                ValueChangeHandler del = m_chargingCharacteristicsValueChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_chargingCharacteristicsValue.Name, oldVal, value));
                 }
                 m_chargingCharacteristicsValue.Value = value;
-                ValueChangeHandler ev = bx;
+                ValueChangeHandler ev = m_chargingCharacteristicsValueChanged;
                 if (ev != null)
                 {
 
@@ -1764,8 +1764,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler bz;
-        private ValueChangeHandler ca;
+        private ValueChangeHandler m_locationTypeChanging;
+        private ValueChangeHandler m_locationTypeChanged;
         #endregion
         public event ValueChangeHandler EventLocationTypeChanging
         {
@@ -1774,9 +1774,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bz;
+                    prior = m_locationTypeChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bz, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_locationTypeChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1784,9 +1784,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = bz;
+                    prior = m_locationTypeChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref bz, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_locationTypeChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1798,9 +1798,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ca;
+                    prior = m_locationTypeChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ca, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_locationTypeChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1808,9 +1808,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ca;
+                    prior = m_locationTypeChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ca, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_locationTypeChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1856,13 +1856,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = bz;
+                ValueChangeHandler del = m_locationTypeChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_locationType.Name, oldVal, value));
                 }
                 m_locationType.Value = value;
-                ValueChangeHandler ev = ca;
+                ValueChangeHandler ev = m_locationTypeChanged;
                 if (ev != null)
                 {
 
@@ -1875,8 +1875,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler cb;
-        private ValueChangeHandler cc;
+        private ValueChangeHandler m_mccChanging;
+        private ValueChangeHandler m_mccChanged;
         #endregion
         public event ValueChangeHandler EventMccChanging
         {
@@ -1885,9 +1885,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cb;
+                    prior = m_mccChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cb, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_mccChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1895,9 +1895,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cb;
+                    prior = m_mccChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cb, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_mccChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1909,9 +1909,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cc;
+                    prior = m_mccChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cc, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_mccChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1919,9 +1919,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cc;
+                    prior = m_mccChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cc, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_mccChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -1957,13 +1957,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = cb;
+                ValueChangeHandler del = m_mccChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_mcc.Name, oldVal, value));
                 }
                 m_mcc.Value = value;
-                ValueChangeHandler ev = cc;
+                ValueChangeHandler ev = m_mccChanged;
                 if (ev != null)
                 {
 
@@ -1976,8 +1976,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler cd;
-        private ValueChangeHandler ce;
+        private ValueChangeHandler m_mncChanging;
+        private ValueChangeHandler m_mncChanged;
         #endregion
         public event ValueChangeHandler EventMncChanging
         {
@@ -1986,9 +1986,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cd;
+                    prior = m_mncChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cd, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_mncChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -1996,9 +1996,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cd;
+                    prior = m_mncChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cd, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_mncChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2010,9 +2010,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ce;
+                    prior = m_mncChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ce, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_mncChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2020,9 +2020,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ce;
+                    prior = m_mncChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ce, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_mncChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2059,13 +2059,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = cd;
+                ValueChangeHandler del = m_mncChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_mnc.Name, oldVal, value));
                 }
                 m_mnc.Value = value;
-                ValueChangeHandler ev = ce;
+                ValueChangeHandler ev = m_mncChanged;
                 if (ev != null)
                 {
 
@@ -2078,8 +2078,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler cf;
-        private ValueChangeHandler cg;
+        private ValueChangeHandler m_ciChanging;
+        private ValueChangeHandler m_ciChanged;
         #endregion
         public event ValueChangeHandler EventCiChanging
         {
@@ -2088,9 +2088,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cf;
+                    prior = m_ciChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cf, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ciChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2098,9 +2098,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cf;
+                    prior = m_ciChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cf, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ciChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2112,9 +2112,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cg;
+                    prior = m_ciChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cg, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ciChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2122,9 +2122,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cg;
+                    prior = m_ciChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cg, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ciChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2161,13 +2161,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = cf;
+                ValueChangeHandler del = m_ciChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_ci.Name, oldVal, value));
                 }
                 m_ci.Value = value;
-                ValueChangeHandler ev = cg;
+                ValueChangeHandler ev = m_ciChanged;
                 if (ev != null)
                 {
 
@@ -2180,8 +2180,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler ch;
-        private ValueChangeHandler cj;
+        private ValueChangeHandler m_lacChanging;
+        private ValueChangeHandler m_lacChanged;
         #endregion
         public event ValueChangeHandler EventLacChanging
         {
@@ -2190,9 +2190,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ch;
+                    prior = m_lacChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ch, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_lacChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2200,9 +2200,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ch;
+                    prior = m_lacChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ch, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_lacChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2214,9 +2214,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cj;
+                    prior = m_lacChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cj, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_lacChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2224,9 +2224,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cj;
+                    prior = m_lacChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cj, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_lacChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2262,13 +2262,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = ch;
+                ValueChangeHandler del = m_lacChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_lac.Name, oldVal, value));
                 }
                 m_lac.Value = value;
-                ValueChangeHandler ev = cj;
+                ValueChangeHandler ev = m_lacChanged;
                 if (ev != null)
                 {
 
@@ -2281,8 +2281,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler ck;
-        private ValueChangeHandler cl;
+        private ValueChangeHandler m_sacChanging;
+        private ValueChangeHandler m_sacChanged;
         #endregion
         public event ValueChangeHandler EventSacChanging
         {
@@ -2291,9 +2291,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ck;
+                    prior = m_sacChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ck, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_sacChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2301,9 +2301,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ck;
+                    prior = m_sacChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ck, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_sacChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2315,9 +2315,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cl;
+                    prior = m_sacChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cl, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_sacChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2325,9 +2325,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cl;
+                    prior = m_sacChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cl, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_sacChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2363,13 +2363,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = ck;
+                ValueChangeHandler del = m_sacChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_sac.Name, oldVal, value));
                 }
                 m_sac.Value = value;
-                ValueChangeHandler ev = cl;
+                ValueChangeHandler ev = m_sacChanged;
                 if (ev != null)
                 {
 
@@ -2382,8 +2382,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler cm;
-        private ValueChangeHandler cn;
+        private ValueChangeHandler m_racChanging;
+        private ValueChangeHandler m_racChanged;
         #endregion
         public event ValueChangeHandler EventRacChanging
         {
@@ -2392,9 +2392,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cm;
+                    prior = m_racChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cm, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_racChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2402,9 +2402,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cm;
+                    prior = m_racChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cm, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_racChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2416,9 +2416,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cn;
+                    prior = m_racChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cn, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_racChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2426,9 +2426,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cn;
+                    prior = m_racChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cn, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_racChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2464,13 +2464,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = cm;
+                ValueChangeHandler del = m_racChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_rac.Name, oldVal, value));
                 }
                 m_rac.Value = value;
-                ValueChangeHandler ev = cn;
+                ValueChangeHandler ev = m_racChanged;
                 if (ev != null)
                 {
 
@@ -2483,8 +2483,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler co;
-        private ValueChangeHandler cp;
+        private ValueChangeHandler m_camelChanging;
+        private ValueChangeHandler m_camelChanged;
         #endregion
         public event ValueChangeHandler EventCamelChanging
         {
@@ -2493,9 +2493,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = co;
+                    prior = m_camelChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref co, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_camelChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2503,9 +2503,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = co;
+                    prior = m_camelChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref co, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_camelChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2517,9 +2517,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cp;
+                    prior = m_camelChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cp, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_camelChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2527,9 +2527,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cp;
+                    prior = m_camelChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cp, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_camelChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2566,13 +2566,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = co;
+                ValueChangeHandler del = m_camelChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_camel.Name, oldVal, value));
                 }
                 m_camel.Value = value;
-                ValueChangeHandler ev = cp;
+                ValueChangeHandler ev = m_camelChanged;
                 if (ev != null)
                 {
 
@@ -2585,8 +2585,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler cq;
-        private ValueChangeHandler cr;
+        private ValueChangeHandler m_echoRequestTimeoutChanging;
+        private ValueChangeHandler m_echoRequestTimeoutChanged;
         #endregion
         public event ValueChangeHandler EventEchoRequestTimeoutChanging
         {
@@ -2595,9 +2595,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cq;
+                    prior = m_echoRequestTimeoutChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cq, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoRequestTimeoutChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2605,9 +2605,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cq;
+                    prior = m_echoRequestTimeoutChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cq, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoRequestTimeoutChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2619,9 +2619,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cr;
+                    prior = m_echoRequestTimeoutChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cr, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoRequestTimeoutChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2629,9 +2629,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cr;
+                    prior = m_echoRequestTimeoutChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cr, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoRequestTimeoutChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2672,13 +2672,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = cq;
+                ValueChangeHandler del = m_echoRequestTimeoutChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_echoRequestTimeout.Name, oldVal, value));
                 }
                 m_echoRequestTimeout.Value = value;
-                ValueChangeHandler ev = cr;
+                ValueChangeHandler ev = m_echoRequestTimeoutChanged;
                 if (ev != null)
                 {
 
@@ -2691,8 +2691,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler cs;
-        private ValueChangeHandler ct;
+        private ValueChangeHandler m_echoRequestRetriesChanging;
+        private ValueChangeHandler m_echoRequestRetriesChanged;
         #endregion
         public event ValueChangeHandler EventEchoRequestRetriesChanging
         {
@@ -2701,9 +2701,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cs;
+                    prior = m_echoRequestRetriesChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cs, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoRequestRetriesChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2711,9 +2711,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cs;
+                    prior = m_echoRequestRetriesChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cs, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoRequestRetriesChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2725,9 +2725,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ct;
+                    prior = m_echoRequestRetriesChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ct, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoRequestRetriesChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2735,9 +2735,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = ct;
+                    prior = m_echoRequestRetriesChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref ct, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_echoRequestRetriesChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2778,13 +2778,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = cs;
+                ValueChangeHandler del = m_echoRequestRetriesChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_echoRequestRetries.Name, oldVal, value));
                 }
                 m_echoRequestRetries.Value = value;
-                ValueChangeHandler ev = ct;
+                ValueChangeHandler ev = m_echoRequestRetriesChanged;
                 if (ev != null)
                 {
 
@@ -2797,8 +2797,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler cu;
-        private ValueChangeHandler cv;
+        private ValueChangeHandler m_createPDPContextTimeoutChanging;
+        private ValueChangeHandler m_createPDPContextTimeoutChanged;
         #endregion
         public event ValueChangeHandler EventCreatePDPContextTimeoutChanging
         {
@@ -2807,9 +2807,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cu;
+                    prior = m_createPDPContextTimeoutChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cu, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_createPDPContextTimeoutChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2817,9 +2817,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cu;
+                    prior = m_createPDPContextTimeoutChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cu, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_createPDPContextTimeoutChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2831,9 +2831,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cv;
+                    prior = m_createPDPContextTimeoutChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cv, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_createPDPContextTimeoutChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2841,9 +2841,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cv;
+                    prior = m_createPDPContextTimeoutChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cv, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_createPDPContextTimeoutChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2883,13 +2883,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = cu;
+                ValueChangeHandler del = m_createPDPContextTimeoutChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_createPDPContextTimeout.Name, oldVal, value));
                 }
                 m_createPDPContextTimeout.Value = value;
-                ValueChangeHandler ev = cv;
+                ValueChangeHandler ev = m_createPDPContextTimeoutChanged;
                 if (ev != null)
                 {
 
@@ -2902,8 +2902,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler cw;
-        private ValueChangeHandler cx;
+        private ValueChangeHandler m_createPDPContextRetriesChanging;
+        private ValueChangeHandler m_createPDPContextRetriesChanged;
         #endregion
         public event ValueChangeHandler EventCreatePDPContextRetriesChanging
         {
@@ -2912,9 +2912,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cw;
+                    prior = m_createPDPContextRetriesChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cw, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_createPDPContextRetriesChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2922,9 +2922,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cw;
+                    prior = m_createPDPContextRetriesChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cw, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_createPDPContextRetriesChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2936,9 +2936,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cx;
+                    prior = m_createPDPContextRetriesChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cx, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_createPDPContextRetriesChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -2946,9 +2946,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cx;
+                    prior = m_createPDPContextRetriesChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cx, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_createPDPContextRetriesChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -2988,13 +2988,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = cw;
+                ValueChangeHandler del = m_createPDPContextRetriesChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_createPDPContextRetries.Name, oldVal, value));
                 }
                 m_createPDPContextRetries.Value = value;
-                ValueChangeHandler ev = cx;
+                ValueChangeHandler ev = m_createPDPContextRetriesChanged;
                 if (ev != null)
                 {
 
@@ -3007,8 +3007,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler cy;
-        private ValueChangeHandler cz;
+        private ValueChangeHandler m_updatePDPContextTimeoutChanging;
+        private ValueChangeHandler m_updatePDPContextTimeoutChanged;
         #endregion
         public event ValueChangeHandler EventUpdatePDPContextTimeoutChanging
         {
@@ -3017,9 +3017,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cy;
+                    prior = m_updatePDPContextTimeoutChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cy, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_updatePDPContextTimeoutChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -3027,9 +3027,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cy;
+                    prior = m_updatePDPContextTimeoutChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cy, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_updatePDPContextTimeoutChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -3041,9 +3041,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cz;
+                    prior = m_updatePDPContextTimeoutChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cz, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_updatePDPContextTimeoutChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -3051,9 +3051,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = cz;
+                    prior = m_updatePDPContextTimeoutChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref cz, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_updatePDPContextTimeoutChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -3093,13 +3093,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = cy;
+                ValueChangeHandler del = m_updatePDPContextTimeoutChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_updatePDPContextTimeout.Name, oldVal, value));
                 }
                 m_updatePDPContextTimeout.Value = value;
-                ValueChangeHandler ev = cz;
+                ValueChangeHandler ev = m_updatePDPContextTimeoutChanged;
                 if (ev != null)
                 {
 
@@ -3112,8 +3112,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler da;
-        private ValueChangeHandler db;
+        private ValueChangeHandler m_updatePDPContextRetriesChanging;
+        private ValueChangeHandler m_updatePDPContextRetriesChanged;
         #endregion
         public event ValueChangeHandler EventUpdatePDPContextRetriesChanging
         {
@@ -3122,9 +3122,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = da;
+                    prior = m_updatePDPContextRetriesChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref da, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_updatePDPContextRetriesChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -3132,9 +3132,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = da;
+                    prior = m_updatePDPContextRetriesChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref da, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_updatePDPContextRetriesChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -3146,9 +3146,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = db;
+                    prior = m_updatePDPContextRetriesChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref db, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_updatePDPContextRetriesChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -3156,9 +3156,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = db;
+                    prior = m_updatePDPContextRetriesChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref db, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_updatePDPContextRetriesChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -3198,13 +3198,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = da;
+                ValueChangeHandler del = m_updatePDPContextRetriesChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_updatePDPContextRetries.Name, oldVal, value));
                 }
                 m_updatePDPContextRetries.Value = value;
-                ValueChangeHandler ev = db;
+                ValueChangeHandler ev = m_updatePDPContextRetriesChanged;
                 if (ev != null)
                 {
 
@@ -3217,8 +3217,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler dc;
-        private ValueChangeHandler dd;
+        private ValueChangeHandler m_deletePDPContextTimeoutChanging;
+        private ValueChangeHandler m_deletePDPContextTimeoutChanged;
         #endregion
         public event ValueChangeHandler EventDeletePDPContextTimeoutChanging
         {
@@ -3227,9 +3227,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = dc;
+                    prior = m_deletePDPContextTimeoutChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref dc, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_deletePDPContextTimeoutChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -3237,9 +3237,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = dc;
+                    prior = m_deletePDPContextTimeoutChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref dc, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_deletePDPContextTimeoutChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -3251,9 +3251,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = dd;
+                    prior = m_deletePDPContextTimeoutChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref dd, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_deletePDPContextTimeoutChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -3261,9 +3261,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = dd;
+                    prior = m_deletePDPContextTimeoutChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref dd, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_deletePDPContextTimeoutChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -3303,13 +3303,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = dc;
+                ValueChangeHandler del = m_deletePDPContextTimeoutChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_deletePDPContextTimeout.Name, oldVal, value));
                 }
                 m_deletePDPContextTimeout.Value = value;
-                ValueChangeHandler ev = dd;
+                ValueChangeHandler ev = m_deletePDPContextTimeoutChanged;
                 if (ev != null)
                 {
 
@@ -3322,8 +3322,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler de;
-        private ValueChangeHandler df;
+        private ValueChangeHandler m_deletePDPContextRetriesChanging;
+        private ValueChangeHandler m_deletePDPContextRetriesChanged;
         #endregion
         public event ValueChangeHandler EventDeletePDPContextRetriesChanging
         {
@@ -3332,9 +3332,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = de;
+                    prior = m_deletePDPContextRetriesChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref de, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_deletePDPContextRetriesChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -3342,9 +3342,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = de;
+                    prior = m_deletePDPContextRetriesChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref de, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_deletePDPContextRetriesChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -3356,9 +3356,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = df;
+                    prior = m_deletePDPContextRetriesChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref df, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_deletePDPContextRetriesChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -3366,9 +3366,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = df;
+                    prior = m_deletePDPContextRetriesChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref df, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_deletePDPContextRetriesChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -3408,13 +3408,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = de;
+                ValueChangeHandler del = m_deletePDPContextRetriesChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_deletePDPContextRetries.Name, oldVal, value));
                 }
                 m_deletePDPContextRetries.Value = value;
-                ValueChangeHandler ev = df;
+                ValueChangeHandler ev = m_deletePDPContextRetriesChanged;
                 if (ev != null)
                 {
 
@@ -3427,8 +3427,8 @@ namespace Ixlevik.Valdelin.StackManager
         #endregion
         
         #region Event handler related fields
-        private ValueChangeHandler dg;
-        private ValueChangeHandler dh;
+        private ValueChangeHandler m_ggsnRestartSupportedChanging;
+        private ValueChangeHandler m_ggsnRestartSupportedChanged;
         #endregion
         public event ValueChangeHandler EventGgsnRestartSupportedChanging
         {
@@ -3437,9 +3437,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = dg;
+                    prior = m_ggsnRestartSupportedChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref dg, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ggsnRestartSupportedChanging, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -3447,9 +3447,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = dg;
+                    prior = m_ggsnRestartSupportedChanging;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref dg, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ggsnRestartSupportedChanging, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -3461,9 +3461,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = dh;
+                    prior = m_ggsnRestartSupportedChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Combine(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref dh, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ggsnRestartSupportedChanged, desired, prior) == prior) break;
                 } while (true);
             }
             remove
@@ -3471,9 +3471,9 @@ namespace Ixlevik.Valdelin.StackManager
                 ValueChangeHandler prior;
                 do
                 {
-                    prior = dh;
+                    prior = m_ggsnRestartSupportedChanged;
                     ValueChangeHandler desired = (ValueChangeHandler)Delegate.Remove(prior, value);
-                    if (System.Threading.Interlocked.CompareExchange(ref dh, desired, prior) == prior) break;
+                    if (System.Threading.Interlocked.CompareExchange(ref m_ggsnRestartSupportedChanged, desired, prior) == prior) break;
                 } while (true);
             }
         }
@@ -3502,13 +3502,13 @@ namespace Ixlevik.Valdelin.StackManager
                 if (Object.Equals(oldVal, value)) {
                     return;
                 }
-                ValueChangeHandler del = dg;
+                ValueChangeHandler del = m_ggsnRestartSupportedChanging;
                 if (del != null && !ExecContext.CurrentContext.DisableEvents)
                 {
                     del(this, new ValueChangeEvent(m_ggsnRestartSupported.Name, oldVal, value));
                 }
                 m_ggsnRestartSupported.Value = value;
-                ValueChangeHandler ev = dh;
+                ValueChangeHandler ev = m_ggsnRestartSupportedChanged;
                 if (ev != null)
                 {
 

@@ -18,12 +18,12 @@ namespace Ixlevik.Valdelin.StackManager
         {
             // Registers this type as the session-specific data for the SGSN plugin type, so it
             // must run before any session looks up data for that plugin.
-            SMSession.RegisterSessionSpecificDataType(typeof(Ixlevik.Valdelin.StackManager.GTPNGSGSNPlugin), typeof(Ixlevik.Valdelin.StackManager.GTPNGSGSNSessionData));
+            SMSession.RegisterSessionSpecificDataType(typeof(GTPNGSGSNPlugin), typeof(GTPNGSGSNSessionData));
         }
 
         public override Type TargetType
         {
-            get { return typeof(Ixlevik.Valdelin.StackManager.GTPNGSGSNPlugin); }
+            get { return typeof(GTPNGSGSNPlugin); }
         }
 
         /// <summary>
@@ -49,14 +49,14 @@ namespace Ixlevik.Valdelin.StackManager
 
         public GTPNGSGSNSessionData() : base()
         {
-            Type type = typeof(Ixlevik.Valdelin.StackManager.GTPNGSGSNPlugin);
+            Type type = typeof(GTPNGSGSNPlugin);
 
             // PortGroup dependent
             //
-            m_setupRateInitial = new MlDisPropertyInt((Ixlevik.RpFramework.Server.Core.PropertyInt)m_setupRateInitial, type, null, typeof(PortGroup));
-            m_maxOutstandingRequests = new MlDisPropertyInt((Ixlevik.RpFramework.Server.Core.PropertyInt)m_maxOutstandingRequests, type, null, typeof(PortGroup));
-            m_teardownRateInitial = new MlDisPropertyInt((Ixlevik.RpFramework.Server.Core.PropertyInt)m_teardownRateInitial, type, null, typeof(PortGroup));
-            m_maxOutstandingReleases = new MlDisPropertyInt((Ixlevik.RpFramework.Server.Core.PropertyInt)m_maxOutstandingReleases, type, null, typeof(PortGroup));
+            m_setupRateInitial = new MlDisPropertyInt(m_setupRateInitial, type, null, typeof(PortGroup));
+            m_maxOutstandingRequests = new MlDisPropertyInt(m_maxOutstandingRequests, type, null, typeof(PortGroup));
+            m_teardownRateInitial = new MlDisPropertyInt(m_teardownRateInitial, type, null, typeof(PortGroup));
+            m_maxOutstandingReleases = new MlDisPropertyInt(m_maxOutstandingReleases, type, null, typeof(PortGroup));
 
             // Global only
             //
@@ -115,7 +115,7 @@ namespace Ixlevik.Valdelin.StackManager
             // Walks layer and hidden plugins and stops at the first one that is not inter-RAT;
             // with no plugins the result is false.
             LayerPluginCollector plugins = new LayerAndHiddenPluginCollector(Session, typeof(GTPNGSGSNPlugin));
-            foreach (Ixlevik.Valdelin.StackManager.GTPNGSGSNPlugin plugin in plugins.Elements)
+            foreach (GTPNGSGSNPlugin plugin in plugins.Elements)
             {
                 if (!plugin.InterRat)
                 {
@@ -135,7 +135,7 @@ namespace Ixlevik.Valdelin.StackManager
             // Same walk as above but stops at the first inter-RAT plugin; with no plugins the
             // result is false.
             LayerPluginCollector plugins = new LayerAndHiddenPluginCollector(Session, typeof(GTPNGSGSNPlugin));
-            foreach (Ixlevik.Valdelin.StackManager.GTPNGSGSNPlugin plugin in plugins.Elements)
+            foreach (GTPNGSGSNPlugin plugin in plugins.Elements)
             {
                 if (plugin.InterRat)
                 {
@@ -239,12 +239,12 @@ namespace Ixlevik.Valdelin.StackManager
     /// Custom Stat Publisher definitions for GTP NG.
     /// </summary>
     [Serializable]
-    public class GTPNGSGSNStatPublisherDefs : Ixlevik.Valdelin.StackManager.PluginStatPublisherDefs
+    public class GTPNGSGSNStatPublisherDefs : PluginStatPublisherDefs
     {
         /// <summary>
         /// Single shared instance; the private constructor keeps other code from making more.
         /// </summary>
-        internal static Ixlevik.Valdelin.StackManager.GTPNGSGSNStatPublisherDefs Instance { get { return ms_instance; } }
+        internal static GTPNGSGSNStatPublisherDefs Instance { get { return ms_instance; } }
 
         public override string ProtocolValue
         {
@@ -258,7 +258,7 @@ namespace Ixlevik.Valdelin.StackManager
         {
             get
             {
-                return Ixlevik.Valdelin.StackManager.GTPv1_stats.GTPv1_stat;
+                return GTPv1_stats.GTPv1_stat;
             }
         }
 
@@ -271,12 +271,12 @@ namespace Ixlevik.Valdelin.StackManager
     }
 
     [Serializable]
-    public class GTPNGSGSNStatPublisherDefs_SGSN_Impairment : Ixlevik.Valdelin.StackManager.PluginStatPublisherDefs
+    public class GTPNGSGSNStatPublisherDefs_SGSN_Impairment : PluginStatPublisherDefs
     {
         /// <summary>
         /// Shared instance, though the public constructor still allows others to be created.
         /// </summary>
-        internal static Ixlevik.Valdelin.StackManager.GTPNGSGSNStatPublisherDefs_SGSN_Impairment Instance
+        internal static GTPNGSGSNStatPublisherDefs_SGSN_Impairment Instance
         {
             get { return _Instance; }
         }
@@ -293,7 +293,7 @@ namespace Ixlevik.Valdelin.StackManager
         {
             get
             {
-                return Ixlevik.Valdelin.StackManager.GTPv1_stats.GTPv1_SGSN_ImpairmentStats;
+                return GTPv1_stats.GTPv1_SGSN_ImpairmentStats;
             }
         }
 

@@ -14,12 +14,12 @@ namespace Ixlevik.Valdelin.StackManager
 /// </summary>
 public abstract class GTPNGUEMobilityPathEntrySkeleton : IxLoadRestObject
 {
-    public static readonly Ixlevik.RpFramework.Metaschema.SchemaNode ms_metaSchema;
+    public static readonly SchemaNode ms_metaSchema;
     public static readonly ReadOnlyDictionary<string, PropertyMetadata> ms_propertyMetadataMap;
     protected new static readonly Hashtable ms_Methods = null;
 
-    protected Ixlevik.RpFramework.Server.Core.PropertyObject m_nextSgsn;
-    protected Ixlevik.RpFramework.Server.Core.PropertyObject m_next;
+    protected PropertyObject m_nextSgsn;
+    protected PropertyObject m_next;
 
     static GTPNGUEMobilityPathEntrySkeleton()
     {
@@ -35,8 +35,8 @@ public abstract class GTPNGUEMobilityPathEntrySkeleton : IxLoadRestObject
 
     public GTPNGUEMobilityPathEntrySkeleton()
     {
-            m_nextSgsn = new Ixlevik.RpFramework.Server.Core.PropertyObject(this, "nextSgsn");
-            m_next = new Ixlevik.RpFramework.Server.Core.PropertyObject(this, "next");
+            m_nextSgsn = new PropertyObject(this, "nextSgsn");
+            m_next = new PropertyObject(this, "next");
     }
 
     protected override void Dispose(bool disposing)
@@ -74,12 +74,12 @@ public abstract class GTPNGUEMobilityPathEntrySkeleton : IxLoadRestObject
 
     [Polymorphic]
     [SerializableProperty]
-    public Ixlevik.Valdelin.StackManager.GTPNGSGSNRange nextSgsn
+    public GTPNGSGSNRange nextSgsn
     {
         get
         {
             InitOnce();
-                        return ((Ixlevik.Valdelin.StackManager.GTPNGSGSNRange)m_nextSgsn.Value);
+                        return ((GTPNGSGSNRange)m_nextSgsn.Value);
         }
         set
         {
@@ -96,7 +96,7 @@ public abstract class GTPNGUEMobilityPathEntrySkeleton : IxLoadRestObject
             ValueChangeHandler handler = this.m_nextSgsnChanging;
             if ((handler != null) && !ExecContext.CurrentContext.DisableEvents)
             {
-                handler((IxLoadRestObject) this, new ValueChangeEvent(this.m_nextSgsn.Name, oldValue, value));
+                handler(this, new ValueChangeEvent(this.m_nextSgsn.Name, oldValue, value));
             }
 
             this.m_nextSgsn.Value = value;
@@ -117,29 +117,29 @@ public abstract class GTPNGUEMobilityPathEntrySkeleton : IxLoadRestObject
         {
             // Lock-free subscribe: combine with the current delegate and retry until no other
             // thread has replaced it in between.
-            ValueChangeHandler handler;
-            ValueChangeHandler handler1 = this.m_nextSgsnChanging;
+            ValueChangeHandler prior;
+            ValueChangeHandler current = this.m_nextSgsnChanging;
             do
             {
-                handler = handler1;
-                ValueChangeHandler handler2 = (ValueChangeHandler) Delegate.Combine(handler, value);
-                handler1 = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextSgsnChanging, handler2, handler);
+                prior = current;
+                ValueChangeHandler desired = (ValueChangeHandler) Delegate.Combine(prior, value);
+                current = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextSgsnChanging, desired, prior);
             }
-            while (handler1 != handler);
+            while (current != prior);
         }
         remove
         {
             // Lock-free unsubscribe, retried the same way if another thread changed the delegate
             // concurrently.
-            ValueChangeHandler handler;
-            ValueChangeHandler handler1 = this.m_nextSgsnChanging;
+            ValueChangeHandler prior;
+            ValueChangeHandler current = this.m_nextSgsnChanging;
             do
             {
-                handler = handler1;
-                ValueChangeHandler handler2 = (ValueChangeHandler) Delegate.Remove(handler, value);
-                handler1 = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextSgsnChanging, handler2, handler);
+                prior = current;
+                ValueChangeHandler desired = (ValueChangeHandler) Delegate.Remove(prior, value);
+                current = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextSgsnChanging, desired, prior);
             }
-            while (handler1 != handler);
+            while (current != prior);
         }
     }
 
@@ -150,27 +150,27 @@ public abstract class GTPNGUEMobilityPathEntrySkeleton : IxLoadRestObject
     {
         add
         {
-            ValueChangeHandler handler;
-            ValueChangeHandler handler1 = this.m_nextSgsnChanged;
+            ValueChangeHandler prior;
+            ValueChangeHandler current = this.m_nextSgsnChanged;
             do
             {
-                handler = handler1;
-                ValueChangeHandler handler2 = (ValueChangeHandler) Delegate.Combine(handler, value);
-                handler1 = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextSgsnChanged, handler2, handler);
+                prior = current;
+                ValueChangeHandler desired = (ValueChangeHandler) Delegate.Combine(prior, value);
+                current = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextSgsnChanged, desired, prior);
             }
-            while (handler1 != handler);
+            while (current != prior);
         }
         remove
         {
-            ValueChangeHandler handler;
-            ValueChangeHandler handler1 = this.m_nextSgsnChanged;
+            ValueChangeHandler prior;
+            ValueChangeHandler current = this.m_nextSgsnChanged;
             do
             {
-                handler = handler1;
-                ValueChangeHandler handler2 = (ValueChangeHandler) Delegate.Remove(handler, value);
-                handler1 = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextSgsnChanged, handler2, handler);
+                prior = current;
+                ValueChangeHandler desired = (ValueChangeHandler) Delegate.Remove(prior, value);
+                current = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextSgsnChanged, desired, prior);
             }
-            while (handler1 != handler);
+            while (current != prior);
         }
     }
 
@@ -197,7 +197,7 @@ public abstract class GTPNGUEMobilityPathEntrySkeleton : IxLoadRestObject
             ValueChangeHandler handler = this.m_nextChanging;
             if ((handler != null) && !ExecContext.CurrentContext.DisableEvents)
             {
-                handler((IxLoadRestObject) this, new ValueChangeEvent(this.m_next.Name, oldValue, value));
+                handler(this, new ValueChangeEvent(this.m_next.Name, oldValue, value));
             }
 
             this.m_next.Value = value;
@@ -214,27 +214,27 @@ public abstract class GTPNGUEMobilityPathEntrySkeleton : IxLoadRestObject
     {
         add
         {
-            ValueChangeHandler handler;
-            ValueChangeHandler handler1 = this.m_nextChanging;
+            ValueChangeHandler prior;
+            ValueChangeHandler current = this.m_nextChanging;
             do
             {
-                handler = handler1;
-                ValueChangeHandler handler2 = (ValueChangeHandler) Delegate.Combine(handler, value);
-                handler1 = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextChanging, handler2, handler);
+                prior = current;
+                ValueChangeHandler desired = (ValueChangeHandler) Delegate.Combine(prior, value);
+                current = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextChanging, desired, prior);
             }
-            while (handler1 != handler);
+            while (current != prior);
         }
         remove
         {
-            ValueChangeHandler handler;
-            ValueChangeHandler handler1 = this.m_nextChanging;
+            ValueChangeHandler prior;
+            ValueChangeHandler current = this.m_nextChanging;
             do
             {
-                handler = handler1;
-                ValueChangeHandler handler2 = (ValueChangeHandler) Delegate.Remove(handler, value);
-                handler1 = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextChanging, handler2, handler);
+                prior = current;
+                ValueChangeHandler desired = (ValueChangeHandler) Delegate.Remove(prior, value);
+                current = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextChanging, desired, prior);
             }
-            while (handler1 != handler);
+            while (current != prior);
         }
     }
 
@@ -245,27 +245,27 @@ public abstract class GTPNGUEMobilityPathEntrySkeleton : IxLoadRestObject
     {
         add
         {
-            ValueChangeHandler handler;
-            ValueChangeHandler handler1 = this.m_nextChanged;
+            ValueChangeHandler prior;
+            ValueChangeHandler current = this.m_nextChanged;
             do
             {
-                handler = handler1;
-                ValueChangeHandler handler2 = (ValueChangeHandler) Delegate.Combine(handler, value);
-                handler1 = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextChanged, handler2, handler);
+                prior = current;
+                ValueChangeHandler desired = (ValueChangeHandler) Delegate.Combine(prior, value);
+                current = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextChanged, desired, prior);
             }
-            while (handler1 != handler);
+            while (current != prior);
         }
         remove
         {
-            ValueChangeHandler handler;
-            ValueChangeHandler handler1 = this.m_nextChanged;
+            ValueChangeHandler prior;
+            ValueChangeHandler current = this.m_nextChanged;
             do
             {
-                handler = handler1;
-                ValueChangeHandler handler2 = (ValueChangeHandler) Delegate.Remove(handler, value);
-                handler1 = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextChanged, handler2, handler);
+                prior = current;
+                ValueChangeHandler desired = (ValueChangeHandler) Delegate.Remove(prior, value);
+                current = System.Threading.Interlocked.CompareExchange<ValueChangeHandler>(ref this.m_nextChanged, desired, prior);
             }
-            while (handler1 != handler);
+            while (current != prior);
         }
     }
 
