@@ -3,7 +3,6 @@ using Ixlevik.RpFramework.Client.Marshaller;
 using Ixlevik.RpFramework.Metaschema;
 using System;
 using System.ComponentModel;
-using _ixl = Ixlevik.Valdelin.StackManager.Client;
 using DefaultValueAttribute = Ixlevik.RpFramework.Metaschema.DefaultValueAttribute;
 namespace Ixlevik.Valdelin.StackManager.stubs
 {
@@ -656,7 +655,7 @@ public   class GTPNGQoSv1 : IxLoadRestObject
     request.AddArg(o_result, typeof(bool), eArgumentDirection.kDirOutput);
     // The second argument of QueueRequest is false for both server calls in this class; the sync
     // flag travels on the request itself.
-    context.QueueRequest(request, (false));
+    context.QueueRequest(request, false);
   }
   [DisplayOrder(0)]
   [Help("Verify property")]
@@ -689,7 +688,7 @@ public   class GTPNGQoSv1 : IxLoadRestObject
     // The value is sent as a string whatever the property's own type, so a number such as 8640
     // goes over as "8640".
     request.AddArg(i_value, typeof(String), eArgumentDirection.kDirInput);
-    context.QueueRequest(request, (false));
+    context.QueueRequest(request, false);
   }
   [DisplayOrder(1)]
   [Help("Verify property")]

@@ -13,7 +13,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
     public class GTPNGRange : IpDynamicProviderRange
     {
        
-        public static readonly Ixlevik.RpFramework.Metaschema.SchemaNode ms_metaSchema;
+        public static readonly SchemaNode ms_metaSchema;
         public static readonly ReadOnlyDictionary<string, PropertyMetadata> ms_propertyMetadataMap;
         protected static bool ms_serverInstantiate = false;
         protected static int ms_serverClassVersion = 1;
@@ -28,7 +28,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
             ms_metaSchema = new SchemaNode(typeof(GTPNGRange), ms_propertyMetadataMap);
         }
 
-        public static GTPNGRange _Create(Ixlevik.RpFramework.Client.ITransactionContext i_context)
+        public static GTPNGRange _Create(ITransactionContext i_context)
         {
             return (GTPNGRange) i_context.CreateNewObject(typeof(GTPNGRange));
         }
@@ -37,7 +37,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
         /// Returns the object with this id if the context already holds one, otherwise creates it
         /// under that id.
         /// </summary>
-        public static GTPNGRange _Create(Ixlevik.RpFramework.Client.ITransactionContext i_context, Guid i_objectId)
+        public static GTPNGRange _Create(ITransactionContext i_context, Guid i_objectId)
         {
             return (GTPNGRange)i_context.CreateOrGetObject(typeof(GTPNGRange), i_objectId);
         }
@@ -46,7 +46,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
         /// Protected so that instances come from the _Create factories through the transaction
         /// context.
         /// </summary>
-        protected GTPNGRange(Ixlevik.RpFramework.Client.ITransactionContext i_context, Guid i_objectId)
+        protected GTPNGRange(ITransactionContext i_context, Guid i_objectId)
             : base(i_context, i_objectId)
         {
             init();

@@ -19,7 +19,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
         public const string k_tc = "tc";
         public const string k_tos = "tos";
        
-        public static readonly Ixlevik.RpFramework.Metaschema.SchemaNode ms_metaSchema;
+        public static readonly SchemaNode ms_metaSchema;
         public static readonly ReadOnlyDictionary<string, PropertyMetadata> ms_propertyMetadataMap;
         protected static bool ms_serverInstantiate = false;
         protected static int ms_serverClassVersion = 1;
@@ -32,7 +32,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
             ms_metaSchema = new SchemaNode(typeof(GTPNGTc2TosEntry), ms_propertyMetadataMap);
         }
 
-        public static GTPNGTc2TosEntry _Create(Ixlevik.RpFramework.Client.ITransactionContext i_context)
+        public static GTPNGTc2TosEntry _Create(ITransactionContext i_context)
         {
             return (GTPNGTc2TosEntry) i_context.CreateNewObject(typeof(GTPNGTc2TosEntry));
         }
@@ -41,14 +41,14 @@ namespace Ixlevik.Valdelin.StackManager.stubs
         /// Reuses the object with this id if the context already holds one, otherwise creates it
         /// under that id.
         /// </summary>
-        public static GTPNGTc2TosEntry _Create(Ixlevik.RpFramework.Client.ITransactionContext i_context, Guid i_objectId)
+        public static GTPNGTc2TosEntry _Create(ITransactionContext i_context, Guid i_objectId)
         {
             return (GTPNGTc2TosEntry)i_context.CreateOrGetObject(typeof(GTPNGTc2TosEntry), i_objectId);
         }
 
 
 
-        protected GTPNGTc2TosEntry(Ixlevik.RpFramework.Client.ITransactionContext i_context, Guid i_objectId)
+        protected GTPNGTc2TosEntry(ITransactionContext i_context, Guid i_objectId)
             : base(i_context, i_objectId)
         {
             this.init();
