@@ -112,7 +112,7 @@ namespace Ixlevik.Valdelin.StackManager
 	    {
 	      // Typed wrappers over the base list; the cast throws if an element of another type was
 	      // stored through the base list.
-	      get { return (GTPNGGGSNRange)(object)base[i_index]; }
+	      get { return (GTPNGGGSNRange)base[i_index]; }
 	      set { base[i_index] = (ServerObjectBase)value; }
 	    }  
 	
@@ -156,7 +156,7 @@ namespace Ixlevik.Valdelin.StackManager
 	
 	    public new GTPNGAPRange this[int i_index]
 	    {
-	      get { return (GTPNGAPRange)(object)base[i_index]; }
+	      get { return (GTPNGAPRange)base[i_index]; }
 	      set { base[i_index] = (ServerObjectBase)value; }
 	    }  
 	
