@@ -256,17 +256,17 @@ namespace Ixlevik.Valdelin.StackManager.stubs
         public void SetNetworkSettings([Help(@"The PluginSettings associations for this plugin")] PluginSettingsHelper.PluginSettingsAssociationList i_pluginSettingsAssociationList)
         {
             // The blocking form supplies its own callback and waits on it.
-            GenericCallback cb = new GenericCallback(_Context);
-            SetNetworkSettings( i_pluginSettingsAssociationList, cb.Callback, true );
+            GenericCallback callback = new GenericCallback(_Context);
+            SetNetworkSettings( i_pluginSettingsAssociationList, callback.Callback, true );
             // Blocks the calling thread until the queued request completes.
-            cb.WaitOne();
+            callback.WaitOne();
 
         }
 
         /// <summary>
         ///  Schema for the object
         /// </summary>
-        public override Ixlevik.RpFramework.Metaschema.SchemaNode _Schema
+        public override SchemaNode _Schema
         {
             get
             {

@@ -121,7 +121,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
         /// <summary>
         ///  Schema for the object
         /// </summary>
-        public override Ixlevik.RpFramework.Metaschema.SchemaNode _Schema
+        public override SchemaNode _Schema
         {
             get
             {

@@ -400,7 +400,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs {
     /// Shared body for the sync and async overloads. o_result is registered as an Out argument, so
     /// the value passed in is not what the caller gets back.
     /// </summary>
-    private void HasStandalonePlugins(bool o_result, Ixlevik.RpFramework.Client.ArgumentsCallback i_callBack, bool i_sync) {
+    private void HasStandalonePlugins(bool o_result, ArgumentsCallback i_callBack, bool i_sync) {
       ITransactionContext context = this._Context;
       Request request = new Request(this, "HasStandalonePlugins", i_sync);
       request.Callback = i_callBack;
@@ -414,7 +414,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs {
     /// never to o_result.
     /// </summary>
     [DisplayOrderAttribute(0)]
-    public void HasStandalonePlugins([HelpAttribute("True if the test contains standalone SGSN plugins.")] bool o_result, Ixlevik.RpFramework.Client.ArgumentsCallback i_callBack) {
+    public void HasStandalonePlugins([HelpAttribute("True if the test contains standalone SGSN plugins.")] bool o_result, ArgumentsCallback i_callBack) {
       this.HasStandalonePlugins(o_result, i_callBack, false);
     }
     
@@ -434,7 +434,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs {
     /// <summary>
     /// Same request pattern as HasStandalonePlugins, using the server method name "HasIratPlugins".
     /// </summary>
-    private void HasIratPlugins(bool o_result, Ixlevik.RpFramework.Client.ArgumentsCallback i_callBack, bool i_sync) {
+    private void HasIratPlugins(bool o_result, ArgumentsCallback i_callBack, bool i_sync) {
       ITransactionContext context = this._Context;
       Request request = new Request(this, "HasIratPlugins", i_sync);
       request.Callback = i_callBack;
@@ -443,7 +443,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs {
     }
     
     [DisplayOrderAttribute(1)]
-    public void HasIratPlugins([HelpAttribute("True if the test contains SGSN plugins in IRAT stacks.")] bool o_result, Ixlevik.RpFramework.Client.ArgumentsCallback i_callBack) {
+    public void HasIratPlugins([HelpAttribute("True if the test contains SGSN plugins in IRAT stacks.")] bool o_result, ArgumentsCallback i_callBack) {
       this.HasIratPlugins(o_result, i_callBack, false);
     }
     
@@ -462,7 +462,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs {
     /// Arguments are added in order: the In spec name first, then the Out result. Keep this order
     /// when changing the signature.
     /// </summary>
-    private void IsSpecAvailable(string i_spec, bool o_result, Ixlevik.RpFramework.Client.ArgumentsCallback i_callBack, bool i_sync) {
+    private void IsSpecAvailable(string i_spec, bool o_result, ArgumentsCallback i_callBack, bool i_sync) {
       ITransactionContext context = this._Context;
       Request request = new Request(this, "IsSpecAvailable", i_sync);
       request.Callback = i_callBack;
@@ -475,7 +475,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs {
     /// Async form: o_result is ignored on return, and the answer comes through i_callBack.
     /// </summary>
     [DisplayOrderAttribute(2)]
-    public void IsSpecAvailable(string i_spec, bool o_result, Ixlevik.RpFramework.Client.ArgumentsCallback i_callBack) {
+    public void IsSpecAvailable(string i_spec, bool o_result, ArgumentsCallback i_callBack) {
       this.IsSpecAvailable(i_spec, o_result, i_callBack, false);
     }
     
