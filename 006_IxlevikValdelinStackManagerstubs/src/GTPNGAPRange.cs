@@ -35,18 +35,18 @@ namespace Ixlevik.Valdelin.StackManager.stubs
     protected static bool ms_serverInstantiate = false;
     protected static int ms_serverClassVersion = 1;
 
-    internal Ixlevik.RpFramework.Client.PropertyString m_apn;
-    internal Ixlevik.RpFramework.Client.PropertyString m_ipType;
-    internal Ixlevik.RpFramework.Client.PropertyString m_userPlaneIPv4Address;
-    internal Ixlevik.RpFramework.Client.PropertyString m_userPlaneIPv6Address;
-    internal Ixlevik.RpFramework.Client.PropertyInt m_userPlaneIpCount;
-    internal Ixlevik.RpFramework.Client.PropertyString m_imsi;
-    internal Ixlevik.RpFramework.Client.PropertyString m_poolStartIPv4;
-    internal Ixlevik.RpFramework.Client.PropertyString m_poolStartIPv6;
-    internal Ixlevik.RpFramework.Client.PropertyInt m_poolSize;
-    internal Ixlevik.RpFramework.Client.PropertyInt m_mss;
-    internal Ixlevik.RpFramework.Client.PropertyString m_qosLabel;
-    internal Ixlevik.RpFramework.Client.PropertySubNode m_qosv1;
+    internal PropertyString m_apn;
+    internal PropertyString m_ipType;
+    internal PropertyString m_userPlaneIPv4Address;
+    internal PropertyString m_userPlaneIPv6Address;
+    internal PropertyInt m_userPlaneIpCount;
+    internal PropertyString m_imsi;
+    internal PropertyString m_poolStartIPv4;
+    internal PropertyString m_poolStartIPv6;
+    internal PropertyInt m_poolSize;
+    internal PropertyInt m_mss;
+    internal PropertyString m_qosLabel;
+    internal PropertySubNode m_qosv1;
     
     
     /// <summary>
@@ -55,8 +55,8 @@ namespace Ixlevik.Valdelin.StackManager.stubs
     /// </summary>
     static GTPNGAPRange()
     {
-      ms_propertyMetadataMap = Ixlevik.RpFramework.Metaschema.PropertyMetadata.GetPropertiesMetadata(typeof(GTPNGAPRange));
-      ms_metaSchema = new Ixlevik.RpFramework.Metaschema.SchemaNode(typeof(GTPNGAPRange), ms_propertyMetadataMap);
+      ms_propertyMetadataMap = PropertyMetadata.GetPropertiesMetadata(typeof(GTPNGAPRange));
+      ms_metaSchema = new SchemaNode(typeof(GTPNGAPRange), ms_propertyMetadataMap);
     }
     
     /// <summary>
@@ -64,7 +64,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
     /// of the requested type.
     /// </summary>
     public static GTPNGAPRange _Create(
-      Ixlevik.RpFramework.Client.ITransactionContext i_context)
+      ITransactionContext i_context)
     {
       return (GTPNGAPRange)i_context.CreateNewObject(typeof(GTPNGAPRange));
     }
@@ -74,8 +74,8 @@ namespace Ixlevik.Valdelin.StackManager.stubs
     /// that id.
     /// </summary>
     public static GTPNGAPRange _Create(
-      Ixlevik.RpFramework.Client.ITransactionContext i_context,
-      System.Guid i_objectId)
+      ITransactionContext i_context,
+      Guid i_objectId)
     {
       return (GTPNGAPRange)i_context.CreateOrGetObject(typeof(GTPNGAPRange), i_objectId);
     }
@@ -85,8 +85,8 @@ namespace Ixlevik.Valdelin.StackManager.stubs
     /// than from direct construction.
     /// </summary>
     protected GTPNGAPRange(
-      Ixlevik.RpFramework.Client.ITransactionContext i_context,
-      System.Guid i_objectId) : base (i_context, i_objectId)
+      ITransactionContext i_context,
+      Guid i_objectId) : base (i_context, i_objectId)
     {
       init();
     }
@@ -97,18 +97,18 @@ namespace Ixlevik.Valdelin.StackManager.stubs
     /// </summary>
     private void init()
     {
-      m_apn = new Ixlevik.RpFramework.Client.PropertyString(this, k_apn);
-      m_ipType = new Ixlevik.RpFramework.Client.PropertyString(this, k_ipType);
-      m_userPlaneIPv4Address = new Ixlevik.RpFramework.Client.PropertyString(this, k_userPlaneIPv4Address);
-      m_userPlaneIPv6Address = new Ixlevik.RpFramework.Client.PropertyString(this, k_userPlaneIPv6Address);
-      m_userPlaneIpCount = new Ixlevik.RpFramework.Client.PropertyInt(this, k_userPlaneIpCount);
-      m_imsi = new Ixlevik.RpFramework.Client.PropertyString(this, k_imsi);
-      m_poolStartIPv4 = new Ixlevik.RpFramework.Client.PropertyString(this, k_poolStartIPv4);
-      m_poolStartIPv6 = new Ixlevik.RpFramework.Client.PropertyString(this, k_poolStartIPv6);
-      m_poolSize = new Ixlevik.RpFramework.Client.PropertyInt(this, k_poolSize);
-      m_mss = new Ixlevik.RpFramework.Client.PropertyInt(this, k_mss);
-      m_qosLabel = new Ixlevik.RpFramework.Client.PropertyString(this, k_qosLabel);
-      m_qosv1 = new Ixlevik.RpFramework.Client.PropertySubNode(this, k_qosv1);
+      m_apn = new PropertyString(this, k_apn);
+      m_ipType = new PropertyString(this, k_ipType);
+      m_userPlaneIPv4Address = new PropertyString(this, k_userPlaneIPv4Address);
+      m_userPlaneIPv6Address = new PropertyString(this, k_userPlaneIPv6Address);
+      m_userPlaneIpCount = new PropertyInt(this, k_userPlaneIpCount);
+      m_imsi = new PropertyString(this, k_imsi);
+      m_poolStartIPv4 = new PropertyString(this, k_poolStartIPv4);
+      m_poolStartIPv6 = new PropertyString(this, k_poolStartIPv6);
+      m_poolSize = new PropertyInt(this, k_poolSize);
+      m_mss = new PropertyInt(this, k_mss);
+      m_qosLabel = new PropertyString(this, k_qosLabel);
+      m_qosv1 = new PropertySubNode(this, k_qosv1);
     }
 
     [System.ComponentModel.Description("Access Point Name")]

@@ -24,7 +24,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
     protected static bool ms_serverInstantiate = false;
     protected static int ms_serverClassVersion = 1;
 
-    internal Ixlevik.RpFramework.Client.PropertySubNode m_portGroupData;
+    internal PropertySubNode m_portGroupData;
     internal GTPNGGGSNPlugin.GTPNGGGSNRange_List m_ggsnRangeList;
     internal GTPNGGGSNPlugin.GTPNGAPRange_List m_apRangeList;
     
@@ -34,26 +34,26 @@ namespace Ixlevik.Valdelin.StackManager.stubs
     /// </summary>
     static GTPNGGGSNPlugin()
     {
-      ms_propertyMetadataMap = Ixlevik.RpFramework.Metaschema.PropertyMetadata.GetPropertiesMetadata(typeof(GTPNGGGSNPlugin));
-      ms_metaSchema = new Ixlevik.RpFramework.Metaschema.SchemaNode(typeof(GTPNGGGSNPlugin), ms_propertyMetadataMap);
+      ms_propertyMetadataMap = PropertyMetadata.GetPropertiesMetadata(typeof(GTPNGGGSNPlugin));
+      ms_metaSchema = new SchemaNode(typeof(GTPNGGGSNPlugin), ms_propertyMetadataMap);
     }
     
     public static GTPNGGGSNPlugin _Create(
-      Ixlevik.RpFramework.Client.ITransactionContext i_context)
+      ITransactionContext i_context)
     {
       return (GTPNGGGSNPlugin)i_context.CreateNewObject(typeof(GTPNGGGSNPlugin));
     }
 
     public static GTPNGGGSNPlugin _Create(
-      Ixlevik.RpFramework.Client.ITransactionContext i_context,
-      System.Guid i_objectId)
+      ITransactionContext i_context,
+      Guid i_objectId)
     {
       return (GTPNGGGSNPlugin)i_context.CreateOrGetObject(typeof(GTPNGGGSNPlugin), i_objectId);
     }
 
     protected GTPNGGGSNPlugin(
-      Ixlevik.RpFramework.Client.ITransactionContext i_context,
-      System.Guid i_objectId) : base (i_context, i_objectId)
+      ITransactionContext i_context,
+      Guid i_objectId) : base (i_context, i_objectId)
     {
       init();
     }
@@ -64,7 +64,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
     /// </summary>
     private void init()
     {
-      m_portGroupData = new Ixlevik.RpFramework.Client.PropertySubNode(this, k_portGroupData);
+      m_portGroupData = new PropertySubNode(this, k_portGroupData);
       m_ggsnRangeList = new GTPNGGGSNPlugin.GTPNGGGSNRange_List(this, k_ggsnRangeList);
       m_apRangeList = new GTPNGGGSNPlugin.GTPNGAPRange_List(this, k_apRangeList);
     }
@@ -136,9 +136,9 @@ namespace Ixlevik.Valdelin.StackManager.stubs
     /// Typed wrapper over the untyped sub-node list, restricted to GTPNGGGSNRange elements through
     /// the type passed to the base class.
     /// </summary>
-    public class GTPNGGGSNRange_List : Ixlevik.RpFramework.Client.PropertySubNodeList
+    public class GTPNGGGSNRange_List : PropertySubNodeList
     {
-      public GTPNGGGSNRange_List(Ixlevik.RpFramework.Client.ClientObjectBase i_container, string i_name)
+      public GTPNGGGSNRange_List(ClientObjectBase i_container, string i_name)
         : base(i_container, i_name, typeof(GTPNGGGSNRange))
       {
       }
@@ -166,7 +166,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
       /// </summary>
       public void AddRange(IEnumerable<GTPNGGGSNRange> i_values)
       {
-        base.AddRange(((IEnumerable) i_values).Cast<ClientObjectBase>());
+        base.AddRange(i_values.Cast<ClientObjectBase>());
       }
       public int Add(GTPNGGGSNRange i_value)
       {
@@ -186,16 +186,16 @@ namespace Ixlevik.Valdelin.StackManager.stubs
       }
       public GTPNGGGSNRange Get(int i_index)
       {
-        return ((GTPNGGGSNRange) this[i_index]);
+        return this[i_index];
       }
     }
     
     /// <summary>
     /// Same pattern as the GGSN range list, but for GTPNGAPRange elements.
     /// </summary>
-    public class GTPNGAPRange_List : Ixlevik.RpFramework.Client.PropertySubNodeList
+    public class GTPNGAPRange_List : PropertySubNodeList
     {
-      public GTPNGAPRange_List(Ixlevik.RpFramework.Client.ClientObjectBase i_container, string i_name)
+      public GTPNGAPRange_List(ClientObjectBase i_container, string i_name)
         : base(i_container, i_name, typeof(GTPNGAPRange))
       {
       }
@@ -218,7 +218,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
       }
       public void AddRange(IEnumerable<GTPNGAPRange> i_values)
       {
-        base.AddRange(((IEnumerable) i_values).Cast<ClientObjectBase>());
+        base.AddRange(i_values.Cast<ClientObjectBase>());
       }
       public int Add(GTPNGAPRange i_value)
       {
@@ -238,7 +238,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
       }
       public GTPNGAPRange Get(int i_index)
       {
-        return ((GTPNGAPRange) this[i_index]);
+        return this[i_index];
       }
     }
     

@@ -20,7 +20,7 @@ namespace Ixlevik.Valdelin.StackManager.stubs
     protected static bool ms_serverInstantiate = false;
     protected static int ms_serverClassVersion = 1;
 
-    internal Ixlevik.RpFramework.Client.PropertyString m_pcpuLogLevel;
+    internal PropertyString m_pcpuLogLevel;
     
     
     /// <summary>
@@ -28,33 +28,33 @@ namespace Ixlevik.Valdelin.StackManager.stubs
     /// </summary>
     static GTPNGGGSNPortGroupData()
     {
-      ms_propertyMetadataMap = Ixlevik.RpFramework.Metaschema.PropertyMetadata.GetPropertiesMetadata(typeof(GTPNGGGSNPortGroupData));
-      ms_metaSchema = new Ixlevik.RpFramework.Metaschema.SchemaNode(typeof(GTPNGGGSNPortGroupData), ms_propertyMetadataMap);
+      ms_propertyMetadataMap = PropertyMetadata.GetPropertiesMetadata(typeof(GTPNGGGSNPortGroupData));
+      ms_metaSchema = new SchemaNode(typeof(GTPNGGGSNPortGroupData), ms_propertyMetadataMap);
     }
     
     public static GTPNGGGSNPortGroupData _Create(
-      Ixlevik.RpFramework.Client.ITransactionContext i_context)
+      ITransactionContext i_context)
     {
       return (GTPNGGGSNPortGroupData)i_context.CreateNewObject(typeof(GTPNGGGSNPortGroupData));
     }
 
     public static GTPNGGGSNPortGroupData _Create(
-      Ixlevik.RpFramework.Client.ITransactionContext i_context,
-      System.Guid i_objectId)
+      ITransactionContext i_context,
+      Guid i_objectId)
     {
       return (GTPNGGGSNPortGroupData)i_context.CreateOrGetObject(typeof(GTPNGGGSNPortGroupData), i_objectId);
     }
 
     protected GTPNGGGSNPortGroupData(
-      Ixlevik.RpFramework.Client.ITransactionContext i_context,
-      System.Guid i_objectId) : base (i_context, i_objectId)
+      ITransactionContext i_context,
+      Guid i_objectId) : base (i_context, i_objectId)
     {
       init();
     }
    
     private void init()
     {
-      m_pcpuLogLevel = new Ixlevik.RpFramework.Client.PropertyString(this, k_pcpuLogLevel);
+      m_pcpuLogLevel = new PropertyString(this, k_pcpuLogLevel);
     }
 
     /// <summary>

@@ -62,17 +62,17 @@ namespace Ixlevik.Valdelin.StackManager.stubs
         {
             // The double cast through object lets the framework's return type be cast to this
             // class; a context that builds another type fails here with InvalidCastException.
-            return (GTPNGGGSNRange)(object)i_context.CreateNewObject(typeof(GTPNGGGSNRange));
+            return (GTPNGGGSNRange)i_context.CreateNewObject(typeof(GTPNGGGSNRange));
         }
 
-        public static GTPNGGGSNRange _Create(ITransactionContext i_context, System.Guid i_objectId)
+        public static GTPNGGGSNRange _Create(ITransactionContext i_context, Guid i_objectId)
         {
             // Unlike the overload above, this returns the existing object when the id is already
             // known to the context instead of always making a new one.
-            return (GTPNGGGSNRange)(object)i_context.CreateOrGetObject(typeof(GTPNGGGSNRange), i_objectId);
+            return (GTPNGGGSNRange)i_context.CreateOrGetObject(typeof(GTPNGGGSNRange), i_objectId);
         }
 
-        protected GTPNGGGSNRange(ITransactionContext i_context, System.Guid i_objectId) : base((ITransactionContext)i_context, i_objectId)
+        protected GTPNGGGSNRange(ITransactionContext i_context, Guid i_objectId) : base((ITransactionContext)i_context, i_objectId)
         {
             // The property wrappers are null until init() runs, so every accessor below relies on
             // this constructor having finished.
@@ -81,15 +81,15 @@ namespace Ixlevik.Valdelin.StackManager.stubs
 
         private void init()
         {
-            m_ipRangeName = new PropertyString((ClientObjectBase)this, k_ipRangeName);
-            m_echoRequest = new PropertyBool((ClientObjectBase)this, k_echoRequest);
-            m_echoInterval = new PropertyInt((ClientObjectBase)this, k_echoInterval);
-            m_echoRequestTimeout = new PropertyInt((ClientObjectBase)this, k_echoRequestTimeout);
-            m_echoRequestRetries = new PropertyInt((ClientObjectBase)this, k_echoRequestRetries);
-            m_ipRange = new PropertySubNode((ClientObjectBase)this, k_ipRange);
-            m_restartCounter = new PropertyInt((ClientObjectBase)this, k_restartCounter);
-            m_restartValue = new PropertyInt((ClientObjectBase)this, k_restartValue);
-            m_restartSeed = new PropertyInt((ClientObjectBase)this, k_restartSeed);
+            m_ipRangeName = new PropertyString(this, k_ipRangeName);
+            m_echoRequest = new PropertyBool(this, k_echoRequest);
+            m_echoInterval = new PropertyInt(this, k_echoInterval);
+            m_echoRequestTimeout = new PropertyInt(this, k_echoRequestTimeout);
+            m_echoRequestRetries = new PropertyInt(this, k_echoRequestRetries);
+            m_ipRange = new PropertySubNode(this, k_ipRange);
+            m_restartCounter = new PropertyInt(this, k_restartCounter);
+            m_restartValue = new PropertyInt(this, k_restartValue);
+            m_restartSeed = new PropertyInt(this, k_restartSeed);
         }
         
         [SerializableProperty]

@@ -107,26 +107,26 @@ namespace Ixlevik.Valdelin.StackManager.stubs
 
         public static GTPNGGGSNSessionData _Create(ITransactionContext i_context)
         {
-            return (GTPNGGGSNSessionData)(object)i_context.CreateNewObject(typeof(GTPNGGGSNSessionData));
+            return (GTPNGGGSNSessionData)i_context.CreateNewObject(typeof(GTPNGGGSNSessionData));
         }
 
-        public static GTPNGGGSNSessionData _Create(ITransactionContext i_context, System.Guid i_objectId)
+        public static GTPNGGGSNSessionData _Create(ITransactionContext i_context, Guid i_objectId)
         {
-            return (GTPNGGGSNSessionData)(object)i_context.CreateOrGetObject(typeof(GTPNGGGSNSessionData), i_objectId);
+            return (GTPNGGGSNSessionData)i_context.CreateOrGetObject(typeof(GTPNGGGSNSessionData), i_objectId);
         }
 
-        protected GTPNGGGSNSessionData(ITransactionContext i_context, System.Guid i_objectId) : base((ITransactionContext)i_context, i_objectId)
+        protected GTPNGGGSNSessionData(ITransactionContext i_context, Guid i_objectId) : base((ITransactionContext)i_context, i_objectId)
         {
             init();
         }
 
         private void init()
         {
-            m_enableDynamicQosCtrl = new PropertyBool((ClientObjectBase)this, k_enableDynamicQosCtrl);
+            m_enableDynamicQosCtrl = new PropertyBool(this, k_enableDynamicQosCtrl);
             // Unlike the scalar wrappers, the list is created once here and returned directly by
             // tc2TosMap, so callers edit this same instance.
             m_tc2TosMap = new GTPNGTc2TosEntry_List(this, k_tc2TosMap);
-            m_tsVersion = new PropertyString((ClientObjectBase)this, k_tsVersion);
+            m_tsVersion = new PropertyString(this, k_tsVersion);
         }
         
         [SerializableProperty]

@@ -31,15 +31,15 @@ namespace Ixlevik.Valdelin.StackManager.stubs
 
         public static GTPNGPCRFPlugin _Create(ITransactionContext i_context)
         {
-            return (GTPNGPCRFPlugin)(object)i_context.CreateNewObject(typeof(GTPNGPCRFPlugin));
+            return (GTPNGPCRFPlugin)i_context.CreateNewObject(typeof(GTPNGPCRFPlugin));
         }
 
-        public static GTPNGPCRFPlugin _Create(ITransactionContext i_context, System.Guid i_objectId)
+        public static GTPNGPCRFPlugin _Create(ITransactionContext i_context, Guid i_objectId)
         {
-            return (GTPNGPCRFPlugin)(object)i_context.CreateOrGetObject(typeof(GTPNGPCRFPlugin), i_objectId);
+            return (GTPNGPCRFPlugin)i_context.CreateOrGetObject(typeof(GTPNGPCRFPlugin), i_objectId);
         }
 
-        protected GTPNGPCRFPlugin(ITransactionContext i_context, System.Guid i_objectId) : base((ITransactionContext)i_context, i_objectId)
+        protected GTPNGPCRFPlugin(ITransactionContext i_context, Guid i_objectId) : base((ITransactionContext)i_context, i_objectId)
         {
             init();
         }
