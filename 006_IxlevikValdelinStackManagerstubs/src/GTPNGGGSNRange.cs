@@ -3,7 +3,6 @@ using System.Linq;
 using System.ComponentModel;
 using Ixlevik.RpFramework.Client;
 using Ixlevik.RpFramework.Metaschema;
-using Ixlevik.Valdelin.StackManager.stubs;
 using DefaultValueAttribute = Ixlevik.RpFramework.Metaschema.DefaultValueAttribute;
 
 namespace Ixlevik.Valdelin.StackManager.stubs

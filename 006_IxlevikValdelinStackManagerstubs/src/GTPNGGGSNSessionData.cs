@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using Ixlevik.RpFramework.Client;
 using Ixlevik.RpFramework.Metaschema;
-using Ixlevik.Valdelin.StackManager.stubs;
 using DefaultValueAttribute = Ixlevik.RpFramework.Metaschema.DefaultValueAttribute;
 
 namespace Ixlevik.Valdelin.StackManager.stubs

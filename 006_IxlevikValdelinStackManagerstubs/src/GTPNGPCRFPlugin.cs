@@ -1,7 +1,6 @@
 using System;
 using Ixlevik.RpFramework.Client;
 using Ixlevik.RpFramework.Metaschema;
-using Ixlevik.Valdelin.StackManager.stubs;
 
 namespace Ixlevik.Valdelin.StackManager.stubs
 {
