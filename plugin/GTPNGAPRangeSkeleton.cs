@@ -1,7 +1,6 @@
 using Ixlevik.RpFramework.Metaschema;
 using System.ComponentModel;
 using System.Collections;
-using Ixlevik.Valdelin.StackManager;
 using Ixlevik.RpFramework.Server.Core;
 using Ixlevik.RpFramework.Server.Core.PackageManager;
 using DefaultValueAttribute = Ixlevik.RpFramework.Metaschema.DefaultValueAttribute;
