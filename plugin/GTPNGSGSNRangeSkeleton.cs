@@ -6,7 +6,6 @@ using Ixlevik.RpFramework.Server.Core;
 using Ixlevik.RpFramework.Server.Core.PackageManager;
 using Ixlevik.RpFramework.Metaschema;
 using Ixlevik.RpFramework.Exceptions;
-using Ixlevik.Valdelin.StackManager;
 using Ixlevik.Valdelin.StackManager.SharedTools;
 using Ixlevik.Valdelin.ChassisManager;
 

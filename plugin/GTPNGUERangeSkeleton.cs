@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Ixlevik.RpFramework.Metaschema;
 using Ixlevik.RpFramework.Server.Core;
 using Ixlevik.Valdelin.ChassisManager.Server;
-using Ixlevik.Valdelin.StackManager;
 namespace Ixlevik.Valdelin.StackManager
 {
 	/// <summary>
